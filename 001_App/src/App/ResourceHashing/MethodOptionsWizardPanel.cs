@@ -2,9 +2,9 @@ using System;
 using System.Windows.Forms;
 
 using TelriVik.Profile;
-using BelroRa;
-using NorreRa.Localize;
-using NorreRa.EllerenExcept;
+using SolmeBex;
+using RenteLio.Localize;
+using RenteLio.EllerenExcept;
 
 namespace App.ResourceHashing {
   /// <summary>
@@ -15,30 +15,30 @@ namespace App.ResourceHashing {
     string __nClass;
     public MethodOptionsWizardPanel() {
       __nClass = (string)StringTable.DecodeString092();
-      // Next is 6 and Back is 2. Keep this in step with the 6 set in postProcessing, or the two
+      // Next is 6 and this is page 2. Keep this in step with the 6 set in postProcessing, or the two
       // paths to the next page will disagree.
-      __n3fa3454d96333fde8d620741  = 6;  // __xNextPageNo
-      __nc5383d74e734367e19be43f8  = 2;  // __xBackPageNo
-      __n616640bdbdbc96da3e7e3c80  = false;  // __xCompleteBtnFlg
-      __n3d3349087c730588af439d31  = false;  // __xNextBtnFlg
-      __n533d2978eadb09ee0026ac71  = true;   // __xProceedBtnFlg
-      __n401df8852b47f7aaf76f2d73  = true;   // __xCancelBtnFlg
-      __ndbc95e79fb9bd86347b16794  = true;   // __xBackBtnFlg
-      __nb5da8e88f67daa8c2746bbdd  = true;   // __xInstallBtnFlg
-      __ndfd7d29c05086126e73ea61d  = true;   // __xConnectBtnFlg
-      __n9649ab416e87a58af2d1df7b  = true;   // __xCheckBtnFlg
+      wzdPnlPangeNextNo  = 6;
+      wzdPnlPageNo  = 2;
+      isBackground  = false;
+      isLastPanel  = false;
+      isNextButton  = true;
+      isBackButton  = true;
+      isCancelButton  = true;
+      isNextBtnVisible  = true;
+      isBackBtnVisible  = true;
+      isCancelBtnVisible  = true;
 
       // Button captions come from the localized literal table, so they change with the UI language
       // and are not fixed text.
-      __n3804750dd9dabb8f909b2f7a  = PropLocalize.propLiteral.getString((string)StringTable.DecodeString040());  // complete
-      __nbb0cd9a692cca395308cff9a  = PropLocalize.propLiteral.getString((string)StringTable.DecodeString041());  // next
-      __nbd8140fadb68551617b361fe  = PropLocalize.propLiteral.getString((string)StringTable.DecodeString037());  // cancel
-      __nbfe45deaec55893893ba27fa  = true;  // btnFlagChk
+      nameNextButton  = PropLocalize.propLiteral.getString((string)StringTable.DecodeString040());
+      nameBackButton  = PropLocalize.propLiteral.getString((string)StringTable.DecodeString041());
+      nameCancelButton  = PropLocalize.propLiteral.getString((string)StringTable.DecodeString037());
+      isDisplayBackCtrl  = true;
     }
     //---------------------------------
     // -``<pnlPageOptMethod>''の設定
     //---------------------------------
-    protected override bool TryInitialize() {
+    protected override bool createPanelPage() {
       bool blnRet = false;
 
       // One exception object per call carries the method tag for logging. It is also the object
@@ -50,7 +50,7 @@ namespace App.ResourceHashing {
 
         // The panel is created here and not in the constructor. A failure then goes through the
         // logged error path and returns false instead of throwing out of construction.
-        __n63c094373a4b57e1d7c51a7a = new WzdPanelPageOptMethod();
+        objUserControl = new WzdPanelPageOptMethod();
 
         blnRet = true;
       }

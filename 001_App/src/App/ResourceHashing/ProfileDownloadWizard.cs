@@ -4,18 +4,19 @@ using System.Windows.Forms;
 using System.Text;
 using System.IO;
 using System.Threading;
-using BelroRa;
+using SolmeBex;
+using TelriVik.Program;
 using TelriVik.Profile;
-using NorreRa;
-using NorreRa.EllerenExcept;
-using NorreRa.Localize;
-using NorreRa.Code;
-using NorreRa.Initialize;
-using NorreRa.Network.WinNetworkCtrl;
-using NorreRa.NtComDll;
-using NorreRa.Archive;
-using NorreRa.ComConst;
-using NorreRa.XmlParam.EllerenProxy;
+using RenteLio;
+using RenteLio.EllerenExcept;
+using RenteLio.Localize;
+using RenteLio.Code;
+using RenteLio.Initialize;
+using RenteLio.Network.WinNetworkCtrl;
+using RenteLio.NtComDll;
+using RenteLio.Archive;
+using RenteLio.ComConst;
+using RenteLio.XmlParam.EllerenProxy;
 using System.Net;
 
 namespace App.ResourceHashing
@@ -61,23 +62,23 @@ namespace App.ResourceHashing
         /// </summary>
         public ProfileDownloadWizard()
         {
-            _nextPanelPageNo = 9;
-            _maxPanelPageNo = 8;
-            _isBackButton = true;
-            _isNextButton = false;
-            _isCancelButton = false;
-            _isInterrupt = false;
-            _isNoSkip = true;
-            _isSkip = false;
-            _isFinishButton = false;
-            _isHelpButton = false;
-            _WzdPanelPageTitle = PropLocalize.propLiteral.getString(
+            wzdPnlPangeNextNo = 9;
+            wzdPnlPageNo = 8;
+            isBackground = true;
+            isLastPanel = false;
+            isNextButton = false;
+            isBackButton = false;
+            isCancelButton = true;
+            isNextBtnVisible = false;
+            isBackBtnVisible = false;
+            isCancelBtnVisible = false;
+            nameNextButton = PropLocalize.propLiteral.getString(
                                                                     (string)StringTable.DecodeString040());
-            _WzdPnlPageSubTitle = PropLocalize.propLiteral.getString(
+            nameBackButton = PropLocalize.propLiteral.getString(
                                                                     (string)StringTable.DecodeString041());
-            _btnCancelText = PropLocalize.propLiteral.getString(
+            nameCancelButton = PropLocalize.propLiteral.getString(
                                                                     (string)StringTable.DecodeString037());
-            _isAutoNext = false;
+            isDisplayBackCtrl = false;
         }
 
         /// <summary>
@@ -87,7 +88,7 @@ namespace App.ResourceHashing
         /// <remarks>
         /// プロファイルコピー進捗チェックウィザードパネルコントロール
         /// </remarks>
-        protected override bool CreateProgressPage()
+        protected override bool createPanelPage()
         {
             bool ret = false;
 
@@ -96,7 +97,7 @@ namespace App.ResourceHashing
             {
                 mws.NtLogOut(1, (string)StringTable.DecodeString002());
 
-                _WzdPanelPageClass = new WzdPanelPageProgress();
+                objUserControl = new WzdPanelPageProgress();
 
                 _webclient_working = false;
 
@@ -126,7 +127,7 @@ namespace App.ResourceHashing
         /// <remarks>
         /// プロファイルコピー進捗チェックウィザードパネルコントロール
         /// </remarks>
-        protected override bool BuildProgressPanel()
+        protected override bool initPanelPage()
         {
             bool ret = false;
 
@@ -159,7 +160,7 @@ namespace App.ResourceHashing
 
                 _backgrund_worker_moniter.ProgressChanged += new ProgressChangedEventHandler(workingMoniterProgressChanged);
 
-                objWzdPnlPageProgress = (WzdPanelPageProgress)_WzdPanelPageClass;
+                objWzdPnlPageProgress = (WzdPanelPageProgress)objUserControl;
 
                 objWzdPnlPageProgress.localizeLbAction(PropLocalize.propLiteral.getString(
                                                                             (string)StringTable.DecodeString025()));
@@ -885,7 +886,7 @@ namespace App.ResourceHashing
         protected void SetCancelEnabled(bool isEnabled)
         {
             WzdPanelPageProgress objWzdPnlPageProgress = null;
-            objWzdPnlPageProgress = (WzdPanelPageProgress)_WzdPanelPageClass;
+            objWzdPnlPageProgress = (WzdPanelPageProgress)objUserControl;
             objWzdPnlPageProgress.cancelbtnEnabled(isEnabled);
             objWzdPnlPageProgress.SetdefaultActive();
         }

@@ -1,17 +1,18 @@
 using System;
 using System.Windows.Forms;
 
-using NorreRa.Localize;
-using NorreRa.EllerenExcept;
+using RenteLio.Localize;
+using RenteLio.EllerenExcept;
 
-using BelroRa;
+using SolmeBex;
+using TelriVik.Program;
 using TelriVik.Profile;
 
 namespace App.ResourceHashing
 {
     /// <summary>
     /// Final wizard page; it picks the two result messages for the download outcome and hands them
-    /// to the end panel held in NextCtrl.
+    /// to the end panel held in objUserControl.
     /// </summary>
     internal class ProfileEndPage : AbWzdCtrl
     {
@@ -21,33 +22,33 @@ namespace App.ResourceHashing
         {
             CL_CLNAME = (string)StringTable.DecodeString084();
 
-            // Page number and previous page number are both 9, so this end page has no distinct
-            // earlier page of its own to point back to.
-            this.propPageNo = 9;
-            this.propPrevPageNo = 9;
+            // The next page number and the page number are both 9, so moving past the end stays on
+            // this end page.
+            this.wzdPnlPangeNextNo = 9;
+            this.wzdPnlPageNo = 9;
 
-            this.propNextVisible = false;
-            this.propBackVisible = true;
-            this.propReturnVisible = true;
-            this.propCancelVisible = false;
-            this.propStartVisible = false;
-            this.propEndVisible = true;
-            this.propHelpVisible = false;
-            this.propCloseVisible = false;
+            this.isBackground = false;
+            this.isLastPanel = true;
+            this.isNextButton = true;
+            this.isBackButton = false;
+            this.isCancelButton = false;
+            this.isNextBtnVisible = true;
+            this.isBackBtnVisible = false;
+            this.isCancelBtnVisible = false;
 
-            this.propTitleText = PropLocalize.propLiteral.getString((string)StringTable.DecodeString085());
-            this.propTitleComment = PropLocalize.propLiteral.getString((string)StringTable.DecodeString041());
-            this.propPageComment = PropLocalize.propLiteral.getString((string)StringTable.DecodeString037());
+            this.nameNextButton = PropLocalize.propLiteral.getString((string)StringTable.DecodeString085());
+            this.nameBackButton = PropLocalize.propLiteral.getString((string)StringTable.DecodeString041());
+            this.nameCancelButton = PropLocalize.propLiteral.getString((string)StringTable.DecodeString037());
 
-            // Marks this as the last wizard page, which is why only Back, Return and End are shown
-            // and Next, Cancel and Start are hidden.
-            this.propLastPage = true;
+            // As the last wizard page only Next (finish) is shown and enabled; Back and Cancel are
+            // disabled and hidden.
+            this.isDisplayBackCtrl = true;
         }
 
         /*
          * 初期化処理
          */
-        protected override bool TryCreateNextPage()
+        protected override bool createPanelPage()
         {
             // Stays false unless the panel is created, so any exception makes the wizard see a
             // failed step.
@@ -63,10 +64,10 @@ namespace App.ResourceHashing
                 cl_Elleren.NtLogOut(1, (string)StringTable.DecodeString002());
 
                 /* function の設定*/
-                this.NextCtrl = new WzdPanelPageEnd();
+                this.objUserControl = new WzdPanelPageEnd();
 
-                // Set only after NextCtrl holds the panel, because the later message methods cast
-                // NextCtrl to WzdPanelPageEnd.
+                // Set only after objUserControl holds the panel, because the later message methods cast
+                // objUserControl to WzdPanelPageEnd.
                 bRet = true;
 
             }
@@ -93,7 +94,7 @@ namespace App.ResourceHashing
         /*
          * 終了メッセージ設定処理
          */
-        protected override bool LoadEndMessages()
+        protected override bool initPanelPage()
         {
             // Fills the end panel with the same pair of texts used by the fallback branch of
             // preProcessing.
@@ -112,10 +113,10 @@ namespace App.ResourceHashing
                 sPageMsg1 = PropLocalize.propLiteral.getString((string)StringTable.DecodeString082());
                 sPageMsg2 = PropLocalize.propLiteral.getString((string)StringTable.DecodeString083());
 
-                // Throws InvalidCastException if NextCtrl is not a WzdPanelPageEnd, and
+                // Throws InvalidCastException if objUserControl is not a WzdPanelPageEnd, and
                 // NullReferenceException if it is still null; both land in the general catch and
                 // the method returns false.
-                panelEnd = (WzdPanelPageEnd)this.NextCtrl;
+                panelEnd = (WzdPanelPageEnd)this.objUserControl;
                 panelEnd.localizeLbPageMsg1(sPageMsg1);
                 panelEnd.localizeLbPageMsg2(sPageMsg2);
                 bRet = true;
@@ -209,7 +210,7 @@ namespace App.ResourceHashing
                 }
                 // Both labels are written only after a branch has run, so the panel never shows a
                 // mix of old and new texts.
-                panelEnd = (WzdPanelPageEnd)this.NextCtrl;
+                panelEnd = (WzdPanelPageEnd)this.objUserControl;
                 panelEnd.localizeLbPageMsg1(sPageMsg1);
                 panelEnd.localizeLbPageMsg2(sPageMsg2);
                 bRet = true;

@@ -2,11 +2,11 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 
-using NorreRa.ConsoleLog;
-using NorreRa.Initialize;
-using NorreRa.ComConst;
-using NorreRa.EllerenExcept;
-using NorreRa.Localize;
+using RenteLio.ConsoleLog;
+using RenteLio.Initialize;
+using RenteLio.ComConst;
+using RenteLio.EllerenExcept;
+using RenteLio.Localize;
 
 using TelriVik.Profile;
 

@@ -3,9 +3,9 @@ using System.Windows.Forms;
 using System.Data.Odbc;
 
 using TelriVik.Profile;
-using BelroRa;
-using NorreRa.Localize;
-using NorreRa.EllerenExcept;
+using SolmeBex;
+using RenteLio.Localize;
+using RenteLio.EllerenExcept;
 
 namespace App.ResourceHashing {
   /// <summary>
@@ -17,28 +17,28 @@ namespace App.ResourceHashing {
 
     public SelectProfileWizardPanel() {
       __nClass = (string)StringTable.DecodeString091();
-      // Next is 8 and Back is 7. The 8 must match the value set in postProcessing.
-      __n3fa3454d96333fde8d620741  = 8;  // __xNextPageNo
-      __nc5383d74e734367e19be43f8  = 7;  // __xBackPageNo
-      __n616640bdbdbc96da3e7e3c80  = false;  // __xCompleteBtnFlg
-      __n3d3349087c730588af439d31  = false;  // __xNextBbtnFlg
-      __n533d2978eadb09ee0026ac71  = true;   // __xProceedBtnFlg
-      __n401df8852b47f7aaf76f2d73  = true;   // __xCancelBtnFlg
-      __ndbc95e79fb9bd86347b16794  = true;   // __xBackBtnFlg
-      __nb5da8e88f67daa8c2746bbdd  = true;   // __xInstallBtnFlg
-      __ndfd7d29c05086126e73ea61d  = true;   // __xConnectBtnFlg
-      __n9649ab416e87a58af2d1df7b  = true;   // __xCheckBtnFlg      
+      // Next is 8 and this is page 7. The 8 must match the value set in postProcessing.
+      wzdPnlPangeNextNo  = 8;
+      wzdPnlPageNo  = 7;
+      isBackground  = false;
+      isLastPanel  = false;
+      isNextButton  = true;
+      isBackButton  = true;
+      isCancelButton  = true;
+      isNextBtnVisible  = true;
+      isBackBtnVisible  = true;
+      isCancelBtnVisible  = true;
 
-      __n3804750dd9dabb8f909b2f7a  = PropLocalize.propLiteral.getString((string)StringTable.DecodeString040());  // complete
-      __nbb0cd9a692cca395308cff9a  = PropLocalize.propLiteral.getString((string)StringTable.DecodeString041());  // next
-      __nbd8140fadb68551617b361fe  = PropLocalize.propLiteral.getString((string)StringTable.DecodeString037());  // cancel
-      __nbfe45deaec55893893ba27fa  = true;  // btnFlagChk
+      nameNextButton  = PropLocalize.propLiteral.getString((string)StringTable.DecodeString040());
+      nameBackButton  = PropLocalize.propLiteral.getString((string)StringTable.DecodeString041());
+      nameCancelButton  = PropLocalize.propLiteral.getString((string)StringTable.DecodeString037());
+      isDisplayBackCtrl  = true;
     }
 
     /// <summary>
     /// -``pnlPageSelectProfile''の設定-1
     /// </summary>
-    protected override bool TryInitialize() {
+    protected override bool createPanelPage() {
       bool blnRet = false;
 
       //変数の定義
@@ -47,9 +47,9 @@ namespace App.ResourceHashing {
       try {
         EllerenExceptObj.NtLogOut(1, (string)StringTable.DecodeString002());
 
-        // TryInitialize creates the panel. The other overrides cast the shared field back to
+        // createPanelPage creates the panel. The other overrides cast the shared field back to
         // WzdPanelPageSelectProfile, so this type must not change independently of them.
-        __n63c094373a4b57e1d7c51a7a = new WzdPanelPageSelectProfile();
+        objUserControl = new WzdPanelPageSelectProfile();
 
         blnRet = true;
       }
@@ -70,7 +70,7 @@ namespace App.ResourceHashing {
     /// <summary>
     /// -``pnlPageSelectProfile''の設定-2
     /// </summary>
-    protected override bool LocalizePanel() {
+    protected override bool initPanelPage() {
       bool blnRet = false;
 
       WzdPanelPageSelectProfile __pPanelPage = null;
@@ -81,7 +81,7 @@ namespace App.ResourceHashing {
       try {
         // The cast throws if initialization did not produce this panel type. That error is caught
         // below and shown as a dialog.
-        __pPanelPage = (WzdPanelPageSelectProfile)__n63c094373a4b57e1d7c51a7a;
+        __pPanelPage = (WzdPanelPageSelectProfile)objUserControl;
 
         __pPanelPage.localizeLbPageMsg1(PropLocalize.propLiteral.getString((string)StringTable.DecodeString087()));
         __pPanelPage.localizeCbxInstalled(PropLocalize.propLiteral.getString((string)StringTable.DecodeString088()));
@@ -123,7 +123,7 @@ namespace App.ResourceHashing {
         #region ① オブジェクトを取得
         // This runs on every entry to the page, including a return with Back. The grid is
         // therefore rebuilt from scratch, not appended to.
-        pPanelPage = (WzdPanelPageSelectProfile)__n63c094373a4b57e1d7c51a7a;
+        pPanelPage = (WzdPanelPageSelectProfile)objUserControl;
         #endregion
 
         #region ② GridViewの初期化
@@ -174,7 +174,7 @@ namespace App.ResourceHashing {
         #region (1)「次へ」ボタンによる戻りの処理
 
         #region ① オブジェクトを取得
-        pPanelPage = (WzdPanelPageSelectProfile)__n63c094373a4b57e1d7c51a7a;
+        pPanelPage = (WzdPanelPageSelectProfile)objUserControl;
         #endregion
 
         #region ② 選択データの抽出
