@@ -22,7 +22,7 @@ namespace RenteLio.Localize
 		/// <summary>
 		/// Each derived table supplies its own value through this member.
 		/// </summary>
-		protected abstract string __n275ed5ab61c3c280fad1a5ae();
+		protected abstract string getLocalizeFileName();
 		
 		private Hashtable m_hash = new Hashtable();
 

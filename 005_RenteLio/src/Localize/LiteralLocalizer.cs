@@ -27,17 +27,17 @@ namespace RenteLio.Localize
         {
             // The class name from XmlParams is the base name of the resource file.
             this.classname = XmlParams.getInstance().strClassName;
-            // getLang must run before getLocalizeID, because the path built there uses propLang
+            // getLang must run before getLocalizeFileName, because the path built there uses propLang
             // and propTwoLang.
             getLang();
-            string str = getLocalizeID();
+            string str = getLocalizeFileName();
             setLocalizeID(str);
         }
 
         #endregion
 
 
-        protected override string getLocalizeID()
+        protected override string getLocalizeFileName()
         {
 
 

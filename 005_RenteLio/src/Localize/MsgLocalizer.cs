@@ -7,6 +7,7 @@
  * exists.
  */
 using System;
+using RenteLio.ActionInfo;
 
 namespace RenteLio.Localize
 {
@@ -40,7 +41,7 @@ namespace RenteLio.Localize
         /// </summary>
         public MsgLocalizer()
         {
-            this.m_strFilename = ActionInfo.localizeFileName; // ファイル名設定
+            this.m_strFilename = ActionInfoConst.localizeFileName; // ファイル名設定
             getLang();
             // ファイル名
             string localizeFileName = getLocalizeFileName();
@@ -78,7 +79,7 @@ namespace RenteLio.Localize
             try
             {
                 // 切替指定ファイル"a_whole_ja.lang"を読み込む
-                ImportFilePath = path + ActionInfo.languageFolderName + this.m_strFilename + "_" + this.propLang + ActionInfo.languageFileType;
+                ImportFilePath = path + ActionInfoConst.languageFolderName + this.m_strFilename + "_" + this.propLang + ActionInfoConst.languageFileType;
                 if (System.IO.File.Exists(ImportFilePath))
                 {
                     // 指定されている言語リソースファイルが存在した場合はそれを使用する
@@ -88,7 +89,7 @@ namespace RenteLio.Localize
                 {
                     // Reached only when the propLang file is absent; builds the same path with
                     // propTwoLang in place of propLang.
-                    ImportFilePath = path + ActionInfo.languageFolderName + this.m_strFilename + "_" + this.propTwoLang + ActionInfo.languageFileType;
+                    ImportFilePath = path + ActionInfoConst.languageFolderName + this.m_strFilename + "_" + this.propTwoLang + ActionInfoConst.languageFileType;
                     if (System.IO.File.Exists(ImportFilePath))
                     {
                         // 指定されている言語リソースファイルが存在した場合はそれを使用する
@@ -98,7 +99,7 @@ namespace RenteLio.Localize
                     {
                         // 指定されている言語リソースファイルが存在しない
                         // 言語リソースファイルが存在していない
-                        ImportFilePath = path + ActionInfo.languageFolderName + this.m_strFilename + ActionInfo.languageFileType;
+                        ImportFilePath = path + ActionInfoConst.languageFolderName + this.m_strFilename + ActionInfoConst.languageFileType;
                         // Last resort is the file with no language suffix, so a base message file
                         // alone is enough for any language.
                         if (System.IO.File.Exists(ImportFilePath))
@@ -107,7 +108,7 @@ namespace RenteLio.Localize
                         }
                         else
                         {
-                            errMessage = String.Format(ActionInfo.error1_0081, new object[] { System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, this.GetType().Namespace, this.m_strFilename});
+                            errMessage = String.Format(ActionInfoConst.error1_0081, new object[] { System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, this.GetType().Namespace, this.m_strFilename});
                             throw new System.Exception(errMessage);
                         }
                     }
@@ -115,7 +116,7 @@ namespace RenteLio.Localize
             }
             catch (Exception e) // 読込に失敗しても続行する
             {
-                Console.WriteLine(ActionInfo.error1_0082 + e.Message + ActionInfo.error1_0083);
+                Console.WriteLine(ActionInfoConst.error1_0082 + e.Message + ActionInfoConst.error1_0083);
                 // setLocalizeID receives null when no candidate file exists or when building a
                 // path fails.
                 redirectFile = null;

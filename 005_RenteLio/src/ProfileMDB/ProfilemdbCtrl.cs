@@ -119,7 +119,7 @@ namespace RenteLio.ProfileMDB
                 {
                     // MCRコード取得
                     RenteLio.Code.CodeCtrl.CodeString(false, ComConst.AbComConst.CODE_FLG3_PARAM,
-                        RenteLio.Properties.Resource.PropResource.propCopyCat.propLocaleID, out szParam2);
+                        RenteLio.Properties.Resource.PropResource.propCopyCat.propLocaleID, ref szParam2);
                     // MCRコードが一致する場合
                     if (szParam2.CompareTo((string)ActionInfo.s.mv()) == 0)
                     {

@@ -13,6 +13,7 @@ using RenteLio.EllerenExcept;
 using RenteLio.Properties;
 using RenteLio.NtComDll;
 using RenteLio.ComConst;
+using RenteLio.ActionInfo;
 
 namespace RenteLio.XmlParam
 {
@@ -27,13 +28,13 @@ namespace RenteLio.XmlParam
          public XmlParamDevices()
         {
             /* XMLヘッダ,ルートノード設定 */
-            XML_ROOTNAME = ActionInfo.PARAM_DEVICE_ROOT;
+            XML_ROOTNAME = ActionInfoConst.PARAM_DEVICE_ROOT;
 
             /* 配列ヘッダ設定 */
             xmlAryEntryTop = new ArrayList();
             xmlAryEntryTop.Clear();
 
-            strXmlEncoding = ActionInfo.XML_ENCODE;
+            strXmlEncoding = ActionInfoConst.XML_ENCODE;
             xmlAryEntryTop.Clear();
 
             setDefNode();
@@ -56,14 +57,14 @@ namespace RenteLio.XmlParam
         {
              String errInfo;
              Boolean flag = false;
-             EllerenException mlExcept = new EllerenException(XML_ROOTNAME + ActionInfo.MLOG_DEVICE_GETDEVINFO);
+             EllerenException mlExcept = new EllerenException(XML_ROOTNAME + ActionInfoConst.MLOG_DEVICE_GETDEVINFO);
 
             try
             {
                 /* ログ出力*/
                 /* 起動ログ */
                 mlExcept.NtLogOut(1,
-                                  ActionInfo.MLOG_INFO_STATEMENT_GETDEVICES_STR);
+                                  ActionInfoConst.MLOG_INFO_STATEMENT_GETDEVICES_STR);
 
                 /* デバイスインストールフォルダのパスを取得する */
                 StringBuilder cszInstalldir = new StringBuilder(AbComConst.REG_MAX_KEY_SIZE);
@@ -74,7 +75,7 @@ namespace RenteLio.XmlParam
                 if ( ret != AbComConst.NT_SUCCESS )
                 {
                     // ディレクトリ取得失敗
-                    errInfo = ActionInfo.PARAM_DEVICE_ERR_REG_GET_DIR + AbComConst.REG_KEY_INSTALLDIR  +  ActionInfo.PARAM_DEVICE_ERR_REG_KEY + regKey + ActionInfo.PARAM_DEVICE_ERR_REG_GET_FAILED;
+                    errInfo = ActionInfoConst.PARAM_DEVICE_ERR_REG_GET_DIR + AbComConst.REG_KEY_INSTALLDIR  +  ActionInfoConst.PARAM_DEVICE_ERR_REG_KEY + regKey + ActionInfoConst.PARAM_DEVICE_ERR_REG_GET_FAILED;
                     mlExcept.SetParameter(EllerenException.OUT_MODE_ERROUT, errInfo);
                     // Thrown so that the EllerenException catch below outputs it in the mode just
                     // set, leaving flag false.
@@ -82,7 +83,7 @@ namespace RenteLio.XmlParam
                 }
 
                 /* レジストリファイルのパスを取得する */
-                devInfoPath = cszInstalldir + ActionInfo.DEV_LICENSE_PATH + AbComConst.PARAM_DEVICE_FILE;
+                devInfoPath = cszInstalldir + ActionInfoConst.DEV_LICENSE_PATH + AbComConst.PARAM_DEVICE_FILE;
 
                 flag = true;
 
@@ -101,7 +102,7 @@ namespace RenteLio.XmlParam
             {
                 /* 終了ログ */
                 mlExcept.NtLogOut(1,
-                                  ActionInfo.MLOG_INFO_STATEMENT_GETDEVICES_END);
+                                  ActionInfoConst.MLOG_INFO_STATEMENT_GETDEVICES_END);
             }
             return flag;
          }

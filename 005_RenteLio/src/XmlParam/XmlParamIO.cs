@@ -13,12 +13,9 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.IO;
 using System.Text;
-using Ionic.Zip;
 
 
 using RenteLio;
-using RenteLio.WinFormsCtrl;
-using RenteLio.ErrorInfo;
 using RenteLio.Code;
 using RenteLio.EllerenExcept;
 using RenteLio.ComConst;
@@ -210,7 +207,7 @@ namespace RenteLio.XmlParam
                                             if (CodeCtrl.CodeString(false,
                                                                     ComConst.AbComConst.CODE_FLG3_PARAM,
                                                                     readValue,
-                                                                    out decodedValue) == false)
+                                                                    ref decodedValue) == false)
                                             {
                                                 //ERROR
                                                 ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, "コードの解読に失敗しました。[Parameter]");
@@ -347,7 +344,7 @@ namespace RenteLio.XmlParam
                                 if (!(CodeCtrl.CodeString(true,
                                                         ComConst.AbComConst.CODE_FLG3_PARAM,
                                                         value,
-                                                        out value)))
+                                                        ref value)))
                                 {
                                     //ERROR
                                     ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, "コードのエンコードに失敗しました。[Parameter]");

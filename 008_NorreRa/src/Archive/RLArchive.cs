@@ -2,11 +2,11 @@ using System;
 using System.IO;
 using java.io;
 using java.util.zip;
-using NorreRa.EllerenExcept;
-using NorreRa.Properties;
+using RenteLio.EllerenExcept;
+using RenteLio.Properties;
 
 
-namespace NorreRa.Archive
+namespace RenteLio.Archive
 {
     /// <summary>
     /// Static facade over the nested ArchiveHelper; every entry point reports failure by returning

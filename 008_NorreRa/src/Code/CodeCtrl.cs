@@ -1,12 +1,12 @@
 using System;
-using NorreRa;
-using NorreRa.EllerenExcept;
-using NorreRa.NtComDll;
+using RenteLio;
+using RenteLio.EllerenExcept;
+using RenteLio.NtComDll;
 using System.Security.Cryptography;
 using System.Text;
 using System.IO;
 
-namespace NorreRa.Code
+namespace RenteLio.Code
 {
 	/// <summary>
 	/// 暗号を制御するクラス
@@ -29,7 +29,7 @@ namespace NorreRa.Code
 		/// <param name="inString">入力文字列</param>
 		/// <param name="outString">出力文字列</param>
 		/// <returns>0：失敗 1：成功</returns>
-		public static bool CodeString(bool IsEncrypt , int procFlg , string inString , out string outString)
+		public static bool CodeString(bool IsEncrypt , int procFlg , string inString , ref string outString)
 		{
             // 処理開始
             string procName = PropertyResource.GetString("CODE_STRING");
@@ -352,14 +352,14 @@ namespace NorreRa.Code
 				}
 
 				// パラメータ向けの暗号を復号
-				if (!CodeCtrl.CodeString(false , ComConst.AbComConst.CODE_FLG3_PARAM , inputStr , out decryStr))
+				if (!CodeCtrl.CodeString(false , ComConst.AbComConst.CODE_FLG3_PARAM , inputStr , ref decryStr))
 				{
 					me.SetParameter(EllerenException.OUT_MODE_ERROUT, PropertyResource.GetString("DECRY_NW2_PARAM_PARAM_ERR1"));
 					throw (me);
 				}
 
 				// ネットワーク向けに暗号化
-				if (!CodeCtrl.CodeString(true , ComConst.AbComConst.CODE_FLG1_NW , decryStr , out output))
+				if (!CodeCtrl.CodeString(true , ComConst.AbComConst.CODE_FLG1_NW , decryStr , ref output))
 				{
 					me.SetParameter(EllerenException.OUT_MODE_ERROUT, PropertyResource.GetString("DECRY_NW2_PARAM_PARAM_ERR2"));
 					throw (me);
@@ -418,7 +418,7 @@ namespace NorreRa.Code
 				}
 
 				// ネットワーク向けの暗号を復号
-				if (!CodeCtrl.CodeString(false , ComConst.AbComConst.CODE_FLG1_NW , inputStr , out outputDecry))
+				if (!CodeCtrl.CodeString(false , ComConst.AbComConst.CODE_FLG1_NW , inputStr , ref outputDecry))
 				{
 					me.SetParameter(EllerenException.OUT_MODE_ERROUT, PropertyResource.GetString("DECRY_NW2_PARAM_PARAM_ERR1"));
 					throw (me);
@@ -472,7 +472,7 @@ namespace NorreRa.Code
 
 				if (CodeCtrl.DecryNW2Param(inputStr , ref outputDecry) == true)
 				{
-					if (CodeCtrl.CodeString(true , ComConst.AbComConst.CODE_FLG3_PARAM , outputDecry , out outputEncry) == false)
+					if (CodeCtrl.CodeString(true , ComConst.AbComConst.CODE_FLG3_PARAM , outputDecry , ref outputEncry) == false)
 					{
 						// 復号文字列から暗号文字列への変更に失敗しました。
 						procName = PropertyResource.GetString("DECRY_NW2_PARAM_PARAM_ERR2");

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace NorreRa.ComConst
+namespace RenteLio.ComConst
 {
     #region 定数クラス定義
     /// <summary>定数クラス</summary>
@@ -75,6 +75,35 @@ namespace NorreRa.ComConst
 		//
 
 		// 共通
+
+		/// <summary>ログレベル</summary>
+		public enum NTLOG_LEVEL
+		{
+			/// <summary>情報</summary>
+			LOG_INFO = 1,
+		}
+
+		/// <summary>ログ出力ID</summary>
+		public enum ERORLOGID
+		{
+			/// <summary>既定のログ</summary>
+			I_DEFAULTLOG = 1,
+		}
+
+		/// <summary>ログ：関数開始</summary>
+		public static string MTH_ST = "START";
+
+		/// <summary>ログ：関数終了</summary>
+		public static string MTH_END = "END";
+
+		/// <summary>空文字列</summary>
+		public static string EMPTY_STRING = "";
+
+		/// <summary>アンダースコア</summary>
+		public static string USCORE = "_";
+
+		/// <summary>名前用バッファサイズ</summary>
+		public static int SIZE_NAME = 256;
 
 		/// <summary>成功</summary>
 		public static int NT_SUCCESS = 0;
@@ -236,6 +265,15 @@ namespace NorreRa.ComConst
 
         /// <summary>プロキシに関する情報を保存するファイル名　'.dat'</summary>
         public static string PARAM_PROXY_FILE = Properties.Resources.PARAM_PROXY_FILE;
+
+        /// <summary>デバイス一覧を保存するファイル名</summary>
+        public static string PARAM_DEVICE_FILE = "Devices.xml";
+
+        /// <summary>通知設定を保存するファイル名</summary>
+        public static string PARAM_FE_NOTIFY_FILE = "fwNotify.xml";
+
+        /// <summary>XMLパラメータ：コード変換する値のキー（識別対象キー）</summary>
+        public static string[] PARAM_KEY_NODEVAL = { "TARGET" };
 
         //
         // ライセンス認証ステータス
@@ -497,12 +535,24 @@ namespace NorreRa.ComConst
         // ファームウェア更新処理
         public static string MODE_FWUP_PRG_UP = Properties.Resources.MODE_FWUP_PRG_UP;
 
+        // ファームウェア更新処理（サイレント）
+        public static string MODE_FWUP_SILENT = "FwupSilent";
+
+        // ファームウェア更新の通知設定
+        public static string MODE_FWUP_NOTIFY_SETTING = "FwupNotifySetting";
+
         // TALLATIA Toolの多重起動防止名
         public static string MUTEX_NAME = Properties.Resources.MUTEX_NAME;
 
 
         /// <summary>ファームウェアの更新対象：ファームウェア更新対象の中に記録しているｐｒｏｄｕｃｔｎｏ</summary>
         public static string FIRMWARE_UPDATE_PRODUCT_NO = Properties.Resources.MPRODUCTNO;
+
+        /// <summary>ファームウェアの更新対象：スタンドアロン時のｐｒｏｄｕｃｔｎｏ</summary>
+        public static string FIRMWARE_UPDATE_PRODUCT_NO_SA = "FWUP_SA";
+
+        /// <summary>初期化フラグファイル名</summary>
+        public static string FLAG_INIT_FILE = "Init.flg";
 
         /// <summary>ファームウェアファイル名　拡張子（.lpb）</summary>
         public static string FIRMWARE_ROM_FILE_NAME_EXTENSION = Properties.Resources.MROM_EXTENSION;
@@ -550,6 +600,10 @@ namespace NorreRa.ComConst
         public static int FIRMWARE_COMTYPE_XP = 2;
         /// <summary>通信形式（WinVISTA, WinXPx64SP2, WinVISTAx64SP1, Win7x64）</summary>
         public static int FIRMWARE_COMTYPE_WQ = 3;
+        /// <summary>通信コマンド形式（MRL3）</summary>
+        public static string FIRMWARE_COMTYPE_STR_MRL3 = "MRL3";
+        /// <summary>通信コマンド形式（MGL2C）</summary>
+        public static string FIRMWARE_COMTYPE_STR_MGL2C = "MGL2C";
 
         /// <summary> 1394　Stat動作文字列</summary>
         public static string FIRMWARE_1394_STAT = Properties.Resources.MFIRM1394_STAT;

@@ -1,11 +1,11 @@
-namespace NorreRa.Initialize
+namespace RenteLio.Initialize
 {
-	using NorreRa.ComConst;
-	using NorreRa.EllerenExcept;
-	using NorreRa.Properties;
-	using NorreRa.XmlParam;
-	using NorreRa.XmlParam.Firmware;
-	using NorreRa.XmlParam.EllerenProxy;
+	using RenteLio.ComConst;
+	using RenteLio.EllerenExcept;
+	using RenteLio.Properties;
+	using RenteLio.XmlParam;
+	using RenteLio.XmlParam.Firmware;
+	using RenteLio.XmlParam.EllerenProxy;
 	using System;
 	using System.IO;
 
@@ -18,6 +18,7 @@ namespace NorreRa.Initialize
 		private static InitData instance;
 		private XmlParamProxy paramProxy;
 		private XmlParamUndoInfo paramUndoInfo;
+		private XmlParamFWNotify paramFWNotify;
 		private XmlParamIO xmlParamIO;
 		private AbAppInitialize logOut;
 		private string argBat;
@@ -35,6 +36,7 @@ namespace NorreRa.Initialize
 			this.paramProxy = new XmlParamProxy();
 			this.xmlParamIO = new XmlParamIO(this.regWeb);
 			this.paramUndoInfo = new XmlParamUndoInfo();
+			this.paramFWNotify = new XmlParamFWNotify();
 			// Uses only the drive root of the path in that environment variable. For example,
 			// "C:\Windows" gives "C:\", and the products folder is placed under it.
 			var root = Path.GetPathRoot(Environment.GetEnvironmentVariable((string)g.sf()));
@@ -62,6 +64,15 @@ namespace NorreRa.Initialize
 			}
 			get {
 				return this.paramUndoInfo;
+			}
+		}
+
+		public XmlParamFWNotify ParamFWNotifyInstance {
+			set {
+				this.paramFWNotify = value;
+			}
+			get {
+				return this.paramFWNotify;
 			}
 		}
 

@@ -1,18 +1,25 @@
 using System;
 using System.Collections;
-using NorreRa.FileFolder.Confirm;
-using NorreRa.EllerenExcept;
-using NorreRa.Localize;
-using NorreRa.Properties;
+using RenteLio.FileFolder.Confirm;
+using RenteLio.EllerenExcept;
+using RenteLio.Localize;
+using RenteLio.Properties;
 
-namespace NorreRa.XmlParam {
+namespace RenteLio.XmlParam {
 	/// <summary>
 	/// XMLパラメーター抽象クラス
 	/// </summary>
 	public abstract class AbXmlParam {
-		protected static string XML_TAG_BASE = (string)NorreRa.Properties.g.mp();
-		protected static string XML_VERSION = (string)NorreRa.Properties.g.mo();
-		protected static string XML_ENCODE = (string)NorreRa.Properties.g.mq();
+		protected static string XML_TAG_BASE = (string)RenteLio.Properties.g.mp();
+		protected static string XML_VERSION = (string)RenteLio.Properties.g.mo();
+		protected static string XML_ENCODE = (string)RenteLio.Properties.g.mq();
+
+		/// <summary>識別対象キー</summary>
+		protected static string KEY_TARGET = "TARGET";
+		/// <summary>設定値：有効</summary>
+		protected static string VALUE_TRUE = "true";
+		/// <summary>設定値：無効</summary>
+		protected static string VALUE_FALSE = "false";
 
 		protected string nodeName;
 
@@ -22,11 +29,13 @@ namespace NorreRa.XmlParam {
 
 		protected string sDirFolder;
 
+		protected string strXmlEncoding;
+
 		/// <summary>
 		/// Subclasses assign sDirFolder again in their own constructors with the same value.
 		/// </summary>
 		public AbXmlParam () {
-			this.sDirFolder = (string)NorreRa.Properties.g.mb();
+			this.sDirFolder = (string)RenteLio.Properties.g.mb();
 		}
 
 		/// <summary>
@@ -86,7 +95,7 @@ namespace NorreRa.XmlParam {
 			string wkver = (string)this.nodeData[AbXmlParam.XML_VERSION];
 			// Only a value equal to the placeholder is replaced, so a version the caller set
 			// explicitly is kept.
-			if ( wkver.Equals((string)NorreRa.Properties.g.mb()) ) {
+			if ( wkver.Equals((string)RenteLio.Properties.g.mb()) ) {
 				this.nodeData[AbXmlParam.XML_VERSION] = this.sDirFolder;
 			}
 		}

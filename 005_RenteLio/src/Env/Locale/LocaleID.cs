@@ -10,7 +10,6 @@ using System.IO;
 //  Using Name Space
 //****************************************
 using RenteLio.ComConst;
-using RenteLio.UtilTool;
 using RenteLio.XmlParam;
 using RenteLio.NtComDll;
 using RenteLio.EllerenExcept;

@@ -53,12 +53,12 @@ namespace RenteLio.License.Confirm
                 ellerenEx.NtLogOut((int)AbComConst.NTLOG_LEVEL.LOG_INFO, (string)XmlParam.LOGOUT_B);
 
                 // 認証方法チェック
-                string value;
+                string value = null;
                 CodeCtrl.CodeString(
                     false,
                     AbComConst.CODE_FLG3_PARAM,
                     PropResource.propCopyCat.propAuthMode,
-                    out value
+                    ref value
                     );
 
                 // Convert.ToInt32 throws on non-numeric text, which lands in the generic catch; a
@@ -133,12 +133,12 @@ namespace RenteLio.License.Confirm
                 ellerenEx.NtLogOut((int)AbComConst.NTLOG_LEVEL.LOG_INFO, (string)XmlParam.LOGOUT_B);
 
                 // 認証方法チェック
-                string value;
+                string value = null;
                 CodeCtrl.CodeString(
                     false,
                     AbComConst.CODE_FLG3_PARAM,
                     PropResource.propCopyCat.propAuthMode,
-                    out value
+                    ref value
                     );
 
                 int authMethod = Convert.ToInt32(value);

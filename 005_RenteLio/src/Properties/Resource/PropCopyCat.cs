@@ -33,7 +33,7 @@ namespace RenteLio.Properties.Resource
             usageDate = ComConst.AbComConst.INI_USAGEDATE;
 
             // クラス名を設定
-            base.ar = classname;
+            base.m_Resource = classname;
           }
 
         //●［機　能］ インスタンスの実体取得

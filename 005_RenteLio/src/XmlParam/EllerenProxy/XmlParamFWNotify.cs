@@ -34,12 +34,12 @@ namespace RenteLio.XmlParam.EllerenProxy
             this.ls_title = (string)ActionInfo.s.lu();
 
             // private変数に各値を設定する。
-            m_tagName = (string)ActionInfo.s.ic(); // タグ名を設定
-            m_fileName = XmlParamFWNotify.FE_NOTIFY; // ファイル名を設定
+            nodeName = (string)ActionInfo.s.ic(); // タグ名を設定
+            sDirFolder = XmlParamFWNotify.FE_NOTIFY; // ファイル名を設定
             // A fresh table per instance matters because SetImportantValues uses Hashtable.Add,
             // which throws on a key that is already present.
-            m_hashParam = new System.Collections.Hashtable();
-            m_hashParam.Clear(); // ハッシュテーブルを初期化
+            nodeData = new System.Collections.Hashtable();
+            nodeData.Clear(); // ハッシュテーブルを初期化
 
             // important値をハッシュテーブルに設定
             SetImportantValues();
@@ -53,7 +53,7 @@ namespace RenteLio.XmlParam.EllerenProxy
          */
         public bool Init(string regkey)
         {
-            // m_filePath is set only when this returns true, so callers should check the result
+            // authFilePath is set only when this returns true, so callers should check the result
             // before relying on the path.
             return ReadRegistryPath(regkey);
         }
@@ -63,7 +63,7 @@ namespace RenteLio.XmlParam.EllerenProxy
             get {
                 // Only a stored value equal to VALUE_TRUE gives true; any other string gives
                 // false, and a null stored value would make Equals throw.
-                string value_notify = (string)m_hashParam[XmlParamFWNotify.NOTIFY_PROPERTY];
+                string value_notify = (string)nodeData[XmlParamFWNotify.NOTIFY_PROPERTY];
                 return value_notify.Equals(AbXmlParam.VALUE_TRUE);
             }
             set {
@@ -80,7 +80,7 @@ namespace RenteLio.XmlParam.EllerenProxy
                 }
                 // Indexer assignment replaces the entry the constructor added; Add here would
                 // throw because the key already exists.
-                m_hashParam[XmlParamFWNotify.NOTIFY_PROPERTY] = value_notify;
+                nodeData[XmlParamFWNotify.NOTIFY_PROPERTY] = value_notify;
             }
         }
 
@@ -90,18 +90,18 @@ namespace RenteLio.XmlParam.EllerenProxy
         private void SetImportantValues()
         {
             string key_target = AbXmlParam.KEY_TARGET; // 識別対象キー
-            // m_tagName must already be assigned, which the constructor does before calling this
+            // nodeName must already be assigned, which the constructor does before calling this
             // method; otherwise the target entry would hold null.
-            string value = this.m_tagName; // 値
+            string value = this.nodeName; // 値
             string key_notify_property = XmlParamFWNotify.NOTIFY_PROPERTY; // 通知-通知保存先指示可・不可タグ
             string value_notify_property = (string)ActionInfo.s.lt(); // 通知可否デフォルト値
 
             // Both Add calls would throw ArgumentException if this method ran twice on the same
             // table.
-            m_hashParam.Add(key_target, value);
+            nodeData.Add(key_target, value);
 
             // 通知-FW保存先指示可・不可タグを設定
-            m_hashParam.Add(key_notify_property, value_notify_property);
+            nodeData.Add(key_notify_property, value_notify_property);
         }
 
         /**
@@ -142,7 +142,7 @@ namespace RenteLio.XmlParam.EllerenProxy
                 }
 
                 // 取得したパスに「fwNotify.xml」を付けて設定
-                this.m_filePath = string.Concat(sb_installDir, ActionInfo.s.iu(), AbComConst.PARAM_FE_NOTIFY_FILE);
+                this.authFilePath = string.Concat(sb_installDir, ActionInfo.s.iu(), AbComConst.PARAM_FE_NOTIFY_FILE);
 
                 // 正終了
                 retValue = true;

@@ -11,8 +11,6 @@ using System.Collections;
 using System.Text;
 using System.Windows.Forms;
 using RenteLio;
-using RenteLio.WinFormsCtrl;
-using RenteLio.ErrorInfo;
 using RenteLio.EllerenExcept;
 using RenteLio.ComConst;
 using RenteLio.Network.WinNetworkCtrl;
@@ -57,14 +55,14 @@ namespace RenteLio.XmlParam.EllerenProxy
         {
             this.m_msgHeader = "プロキシ設定パラメタ：";
 
-            this.bj = "ProxyParam.xml";
+            this.nodeName = "ProxyParam.xml";
 
-            this.bg = s_confName;
+            this.sDirFolder = s_confName;
 
             // A new Hashtable is created for each instance before InitParamTable runs.
             // InitParamTable needs it empty, because Hashtable.Add throws on a duplicate key.
-            this.bi = new Hashtable();
-            this.bi.Clear();
+            this.nodeData = new Hashtable();
+            this.nodeData.Clear();
 
             this.InitParamTable();
         }
@@ -97,21 +95,21 @@ namespace RenteLio.XmlParam.EllerenProxy
             {
                 string useValue = null;
 
-                useValue = (string)this.bi[KEY_USE];
-                // An empty string or any value other than AbXmlParam.be reads as false, so with
+                useValue = (string)this.nodeData[KEY_USE];
+                // An empty string or any value other than AbXmlParam.VALUE_TRUE reads as false, so with
                 // the defaults from InitParamTable proxy use is off. The entry must not be null,
                 // or Equals throws.
-                return useValue.Equals(AbXmlParam.be);
+                return useValue.Equals(AbXmlParam.VALUE_TRUE);
             }
             set
             {
                 if (value)
                 {
-                    this.bi[KEY_USE] = AbXmlParam.be;
+                    this.nodeData[KEY_USE] = AbXmlParam.VALUE_TRUE;
                 }
                 else
                 {
-                    this.bi[KEY_USE] = AbXmlParam.bf;
+                    this.nodeData[KEY_USE] = AbXmlParam.VALUE_FALSE;
                 }
             }
         }
@@ -123,11 +121,11 @@ namespace RenteLio.XmlParam.EllerenProxy
         {
             get
             {
-                return (string)this.bi[KEY_ADDRESS];
+                return (string)this.nodeData[KEY_ADDRESS];
             }
             set
             {
-                this.bi[KEY_ADDRESS] = value;
+                this.nodeData[KEY_ADDRESS] = value;
             }
         }
 
@@ -141,12 +139,12 @@ namespace RenteLio.XmlParam.EllerenProxy
                 // Convert.ToInt32 parses a stored string and passes through an int stored by the
                 // setter; for example "8080" gives 8080. The empty-string default throws
                 // FormatException, so a port must be set or loaded before this is read.
-                return Convert.ToInt32(this.bi[KEY_PORTNO]);
+                return Convert.ToInt32(this.nodeData[KEY_PORTNO]);
             }
             set
             {
                 // Stores the int itself, not a string.
-                this.bi[KEY_PORTNO] = value;
+                this.nodeData[KEY_PORTNO] = value;
             }
         }
 
@@ -159,20 +157,20 @@ namespace RenteLio.XmlParam.EllerenProxy
             {
                 string accountValue = null;
 
-                accountValue = (string)this.bi[KEY_ACCOUNT];
-                // Same rule as propUse: only AbXmlParam.be reads as true, and the empty default
+                accountValue = (string)this.nodeData[KEY_ACCOUNT];
+                // Same rule as propUse: only AbXmlParam.VALUE_TRUE reads as true, and the empty default
                 // reads as false.
-                return accountValue.Equals(AbXmlParam.be);
+                return accountValue.Equals(AbXmlParam.VALUE_TRUE);
             }
             set
             {
                 if (value)
                 {
-                    this.bi[KEY_ACCOUNT] = AbXmlParam.be;
+                    this.nodeData[KEY_ACCOUNT] = AbXmlParam.VALUE_TRUE;
                 }
                 else
                 {
-                    this.bi[KEY_ACCOUNT] = AbXmlParam.bf;
+                    this.nodeData[KEY_ACCOUNT] = AbXmlParam.VALUE_FALSE;
                 }
             }
         }
@@ -184,11 +182,11 @@ namespace RenteLio.XmlParam.EllerenProxy
         {
             get
             {
-                return (string)this.bi[KEY_USER];
+                return (string)this.nodeData[KEY_USER];
             }
             set
             {
-                this.bi[KEY_USER] = value;
+                this.nodeData[KEY_USER] = value;
             }
         }
 
@@ -199,11 +197,11 @@ namespace RenteLio.XmlParam.EllerenProxy
         {
             get
             {
-                return (string)this.bi[KEY_PASSWORD];
+                return (string)this.nodeData[KEY_PASSWORD];
             }
             set
             {
-                this.bi[KEY_PASSWORD] = value;
+                this.nodeData[KEY_PASSWORD] = value;
             }
         }
 
@@ -221,9 +219,9 @@ namespace RenteLio.XmlParam.EllerenProxy
             string passwordValue;
 
 
-            // The bj value set in the constructor is stored under the AbXmlParam.bd key alongside
+            // The bj value set in the constructor is stored under the AbXmlParam.KEY_TARGET key alongside
             // the settings.
-            fileName = this.bj;
+            fileName = this.nodeName;
             useValue = "";
             addressValue = "";
             portValue = "";
@@ -232,15 +230,15 @@ namespace RenteLio.XmlParam.EllerenProxy
             passwordValue = "";
 
             //パラメータキーとプロパティ名称を格納
-            this.bi.Add(AbXmlParam.bd, fileName);
+            this.nodeData.Add(AbXmlParam.KEY_TARGET, fileName);
             // Every setting starts as an empty string, so the string getters return "" rather than
             // null and the bool getters return false.
-            this.bi.Add(KEY_USE, useValue);
-            this.bi.Add(KEY_ADDRESS, addressValue);
-            this.bi.Add(KEY_PORTNO, portValue);
-            this.bi.Add(KEY_ACCOUNT, accountValue);
-            this.bi.Add(KEY_USER, userValue);
-            this.bi.Add(KEY_PASSWORD, passwordValue);
+            this.nodeData.Add(KEY_USE, useValue);
+            this.nodeData.Add(KEY_ADDRESS, addressValue);
+            this.nodeData.Add(KEY_PORTNO, portValue);
+            this.nodeData.Add(KEY_ACCOUNT, accountValue);
+            this.nodeData.Add(KEY_USER, userValue);
+            this.nodeData.Add(KEY_PASSWORD, passwordValue);
 
         }
 
@@ -288,7 +286,7 @@ namespace RenteLio.XmlParam.EllerenProxy
                 //---------------------------------------
                 //各ファイルのフルパスを作成
                 //---------------------------------------
-                this.bh = string.Concat(installDir.ToString(),
+                this.authFilePath = string.Concat(installDir.ToString(),
                                         "\\",
                                         ComConst.AbComConst.PARAM_PROXY_FILE);
 

@@ -3,13 +3,14 @@
  * AbXmlParam, where each property reads or writes one key copied from ActionInfo. The constructor
  * must run first: it sets the element name and parameter tag, puts a new table in place and seeds
  * every key with null through setInitProp. Init then passes the file path to
- * XmlParamUndoInfoPutGet, which hands it to the base through AbXmlParamFileFullPath. That method
+ * XmlParamUndoInfoPutGet, which hands it to the base through propFilePath. That method
  * logs start and end, reports any failure through EllerenException and returns false in that case.
  */
 using System;
 using System.Collections;
 
 using RenteLio.EllerenExcept;
+using RenteLio.ActionInfo;
 
 namespace RenteLio.XmlParam.Firmware
 {
@@ -27,51 +28,51 @@ namespace RenteLio.XmlParam.Firmware
         private string m_ActionId;
 
         // 実行パラメータタグ
-        private static string CST_EXEC_PARAM_TAG_UNDO_INFO = ActionInfo.TAG_UNDO_INFO;
+        private static string CST_EXEC_PARAM_TAG_UNDO_INFO = ActionInfoConst.TAG_UNDO_INFO;
 
         //---------------------------------------------
         // Undo用データ保持領域（実行時のみ使用）
         //---------------------------------------------
 
         // 旧Ver
-        private static string CST_OLD_VER = ActionInfo.VER_OLD;
+        private static string CST_OLD_VER = ActionInfoConst.VER_OLD;
 
         // 旧メインプログラム
-        private static string CST_OLD_STEP_INFO = ActionInfo.PRM_OLD;
+        private static string CST_OLD_STEP_INFO = ActionInfoConst.PRM_OLD;
 
         // 旧メインプログラム(商品名)
-        private static string CST_OLD_STEP_NAME = ActionInfo.PGM_OLD;
+        private static string CST_OLD_STEP_NAME = ActionInfoConst.PGM_OLD;
 
         // 旧プログラムパラメータ
-        private static string CST_OLD_PRM_INFO = ActionInfo.PARMS_OLD;
+        private static string CST_OLD_PRM_INFO = ActionInfoConst.PARMS_OLD;
 
         // 旧プログラムパラメータ(商品名)
-        private static string CST_OLD_PRM_NAME = ActionInfo.PARMN_OLD;
+        private static string CST_OLD_PRM_NAME = ActionInfoConst.PARMN_OLD;
 
         // 旧メインプログラム適応日時
-        private static string CST_OLD_STEP_DATE = ActionInfo.PRM_TMO;
+        private static string CST_OLD_STEP_DATE = ActionInfoConst.PRM_TMO;
 
         // 旧プログラムパラメータ適応日時
-        private static string CST_OLD_PRM_DATE = ActionInfo.PARM_TMO;
+        private static string CST_OLD_PRM_DATE = ActionInfoConst.PARM_TMO;
 
         // 旧OSバージョン
-        private static string CST_OLD_SYS_VER = ActionInfo.SYS_OLD;
+        private static string CST_OLD_SYS_VER = ActionInfoConst.SYS_OLD;
 
         //---------------------------------------------
         // Undo・WebDivUpのダウンロード後用
         //---------------------------------------------
 
         // 新Ver
-        private static string CST_NEW_VER = ActionInfo.VER_NEW;
+        private static string CST_NEW_VER = ActionInfoConst.VER_NEW;
 
         // 新Ver(基準用)
-        private static string CST_NEW_Up_VER = ActionInfo.VER_NEWUP;
+        private static string CST_NEW_Up_VER = ActionInfoConst.VER_NEWUP;
 
         // 新プログラムパラメータ
-        private static string CST_NEW_PRM_NAME = ActionInfo.PARMN_NEW;
+        private static string CST_NEW_PRM_NAME = ActionInfoConst.PARMN_NEW;
 
         // 新プログラムパラメータ取得日時
-        private static string CST_NEW_PRM_DATE = ActionInfo.PARM_NEW;
+        private static string CST_NEW_PRM_DATE = ActionInfoConst.PARM_NEW;
 
         #endregion
 
@@ -83,18 +84,18 @@ namespace RenteLio.XmlParam.Firmware
         public XmlParamUndoInfo() : base()
         {
             // メッセージ識別ID（ファームウェア）
-            m_ActionId = ActionInfo.FWL;
+            m_ActionId = ActionInfoConst.FWL;
 
             // UndoInfoExecElm初期化
-            base.ExecElmName = ActionInfo.UNDO_INFO_EXEC_ELM;
+            base.sDirFolder = ActionInfoConst.UNDO_INFO_EXEC_ELM;
 
             // The key constants are static fields copied from ActionInfo once, when the type is
             // first used, so every instance shares the same key names.
-            base.ExecParamTag = CST_EXEC_PARAM_TAG_UNDO_INFO;
+            base.nodeName = CST_EXEC_PARAM_TAG_UNDO_INFO;
             // A new table replaces whatever the base held, and it must exist before setInitProp
             // runs, because Add on a null table would throw NullReferenceException.
-            base.myExecParamHashtable = new Hashtable();
-            base.myExecParamHashtable.Clear();
+            base.nodeData = new Hashtable();
+            base.nodeData.Clear();
 
             // データ構成エレメント作成
             setInitProp();
@@ -129,13 +130,13 @@ namespace RenteLio.XmlParam.Firmware
             // a string would throw InvalidCastException.
             get
             {
-                return (string)myExecParamHashtable[CST_OLD_VER];
+                return (string)nodeData[CST_OLD_VER];
             }
             set
             {
                 // The indexer setter adds the key or replaces its value, so it never fails on a
                 // key that already exists, unlike the Add calls in setInitProp.
-                myExecParamHashtable[CST_OLD_VER] = value;
+                nodeData[CST_OLD_VER] = value;
             }
         }
 
@@ -146,11 +147,11 @@ namespace RenteLio.XmlParam.Firmware
         {
             get
             {
-                return (string)myExecParamHashtable[CST_OLD_STEP_INFO];
+                return (string)nodeData[CST_OLD_STEP_INFO];
             }
             set
             {
-                myExecParamHashtable[CST_OLD_STEP_INFO] = value;
+                nodeData[CST_OLD_STEP_INFO] = value;
             }
         }
 
@@ -161,11 +162,11 @@ namespace RenteLio.XmlParam.Firmware
         {
             get
             {
-                return (string)myExecParamHashtable[CST_OLD_STEP_NAME];
+                return (string)nodeData[CST_OLD_STEP_NAME];
             }
             set
             {
-                myExecParamHashtable[CST_OLD_STEP_NAME] = value;
+                nodeData[CST_OLD_STEP_NAME] = value;
             }
         }
 
@@ -176,11 +177,11 @@ namespace RenteLio.XmlParam.Firmware
         {
             get
             {
-                return (string)myExecParamHashtable[CST_OLD_PRM_INFO];
+                return (string)nodeData[CST_OLD_PRM_INFO];
             }
             set
             {
-                myExecParamHashtable[CST_OLD_PRM_INFO] = value;
+                nodeData[CST_OLD_PRM_INFO] = value;
             }
         }
 
@@ -191,11 +192,11 @@ namespace RenteLio.XmlParam.Firmware
         {
             get
             {
-                return (string)myExecParamHashtable[CST_OLD_PRM_NAME];
+                return (string)nodeData[CST_OLD_PRM_NAME];
             }
             set
             {
-                myExecParamHashtable[CST_OLD_PRM_NAME] = value;
+                nodeData[CST_OLD_PRM_NAME] = value;
             }
         }
 
@@ -208,11 +209,11 @@ namespace RenteLio.XmlParam.Firmware
             // under the old main program date comment.
             get
             {
-                return (string)myExecParamHashtable[CST_OLD_STEP_DATE];
+                return (string)nodeData[CST_OLD_STEP_DATE];
             }
             set
             {
-                myExecParamHashtable[CST_OLD_STEP_DATE] = value;
+                nodeData[CST_OLD_STEP_DATE] = value;
             }
         }
 
@@ -223,11 +224,11 @@ namespace RenteLio.XmlParam.Firmware
         {
             get
             {
-                return (string)myExecParamHashtable[CST_OLD_PRM_DATE];
+                return (string)nodeData[CST_OLD_PRM_DATE];
             }
             set
             {
-                myExecParamHashtable[CST_OLD_PRM_DATE] = value;
+                nodeData[CST_OLD_PRM_DATE] = value;
             }
         }
 
@@ -240,11 +241,11 @@ namespace RenteLio.XmlParam.Firmware
             // field comment describes as the old OS version, not a date.
             get
             {
-                return (string)myExecParamHashtable[CST_OLD_SYS_VER];
+                return (string)nodeData[CST_OLD_SYS_VER];
             }
             set
             {
-                myExecParamHashtable[CST_OLD_SYS_VER] = value;
+                nodeData[CST_OLD_SYS_VER] = value;
             }
         }
         //---------------------------------------------
@@ -257,11 +258,11 @@ namespace RenteLio.XmlParam.Firmware
         {
             get
             {
-                return (string)myExecParamHashtable[CST_NEW_VER];
+                return (string)nodeData[CST_NEW_VER];
             }
             set
             {
-                myExecParamHashtable[CST_NEW_VER] = value;
+                nodeData[CST_NEW_VER] = value;
             }
         }
 
@@ -274,11 +275,11 @@ namespace RenteLio.XmlParam.Firmware
             // stored and changed independently.
             get
             {
-                return (string)myExecParamHashtable[CST_NEW_Up_VER];
+                return (string)nodeData[CST_NEW_Up_VER];
             }
             set
             {
-                myExecParamHashtable[CST_NEW_Up_VER] = value;
+                nodeData[CST_NEW_Up_VER] = value;
             }
         }
 
@@ -289,11 +290,11 @@ namespace RenteLio.XmlParam.Firmware
         {
             get
             {
-                return (string)myExecParamHashtable[CST_NEW_PRM_NAME];
+                return (string)nodeData[CST_NEW_PRM_NAME];
             }
             set
             {
-                myExecParamHashtable[CST_NEW_PRM_NAME] = value;
+                nodeData[CST_NEW_PRM_NAME] = value;
             }
         }
 
@@ -304,11 +305,11 @@ namespace RenteLio.XmlParam.Firmware
         {
             get
             {
-                return (string)myExecParamHashtable[CST_NEW_PRM_DATE];
+                return (string)nodeData[CST_NEW_PRM_DATE];
             }
             set
             {
-                myExecParamHashtable[CST_NEW_PRM_DATE] = value;
+                nodeData[CST_NEW_PRM_DATE] = value;
             }
         }
 
@@ -339,12 +340,12 @@ namespace RenteLio.XmlParam.Firmware
             try
             {
                 // ログ：関数開始処理
-                ellerenExcMethod.NtLogOut(1, ActionInfo.CST_START);
+                ellerenExcMethod.NtLogOut(1, ActionInfoConst.CST_START);
 
                 // 上書き保存
-                AbXmlParamFileFullPath = strUndoInfoFilePath;
+                propFilePath = strUndoInfoFilePath;
 
-                // Reached only if the AbXmlParamFileFullPath setter returned without throwing.
+                // Reached only if the propFilePath setter returned without throwing.
                 RetCode = true;
             }
             catch (EllerenException ellerenExc)
@@ -363,7 +364,7 @@ namespace RenteLio.XmlParam.Firmware
             finally
             {
                 // ログ：関数終了出力
-                ellerenExcMethod.NtLogOut(1, ActionInfo.CST_END);
+                ellerenExcMethod.NtLogOut(1, ActionInfoConst.CST_END);
             }
             // true means the path was accepted; false means an error was already reported, so
             // callers need not report it again.
@@ -385,7 +386,7 @@ namespace RenteLio.XmlParam.Firmware
             string _strProp;
 
             // UndoInfoExecElm
-            myExecParamHashtable.Add(AbXmlParam.CST_EXEC_ELM, ExecElmName);
+            nodeData.Add(AbXmlParam.KEY_TARGET, sDirFolder);
 
             //---------------------------------------------
             // Undo用データ保持領域（実行時のみ使用）
@@ -395,36 +396,36 @@ namespace RenteLio.XmlParam.Firmware
             _strProp = null;
             // Hashtable accepts null values, so each key exists from the start and its getter
             // returns null until a setter assigns it.
-            myExecParamHashtable.Add(CST_OLD_VER, _strProp);
+            nodeData.Add(CST_OLD_VER, _strProp);
 
             // 旧プログラム
             _strProp = null;
-            myExecParamHashtable.Add(CST_OLD_STEP_INFO, _strProp);
+            nodeData.Add(CST_OLD_STEP_INFO, _strProp);
 
             // 旧プログラム商品名
             _strProp = null;
-            myExecParamHashtable.Add(CST_OLD_STEP_NAME, _strProp);
+            nodeData.Add(CST_OLD_STEP_NAME, _strProp);
 
             // 旧プログラムパラメータ
             _strProp = null;
-            myExecParamHashtable.Add(CST_OLD_PRM_INFO, _strProp);
+            nodeData.Add(CST_OLD_PRM_INFO, _strProp);
 
             // 旧プログラムパラメータ商品名
             _strProp = null;
-            myExecParamHashtable.Add(CST_OLD_PRM_NAME, _strProp);
+            nodeData.Add(CST_OLD_PRM_NAME, _strProp);
 
             // 旧プログラム適応日付
             _strProp = null;
-            myExecParamHashtable.Add(CST_OLD_STEP_DATE, _strProp);
+            nodeData.Add(CST_OLD_STEP_DATE, _strProp);
 
             // 旧プログラムパラメータ適応日付
             _strProp = null;
-            myExecParamHashtable.Add(CST_OLD_PRM_DATE, _strProp);
+            nodeData.Add(CST_OLD_PRM_DATE, _strProp);
 
             // 旧OSバージョン
             _strProp = null;
             // This slot is the one exposed by OldSendPARMTime.
-            myExecParamHashtable.Add(CST_OLD_SYS_VER, _strProp);
+            nodeData.Add(CST_OLD_SYS_VER, _strProp);
 
             //---------------------------------------------
             // Undo・WebDivUpのダウンロード後用
@@ -434,21 +435,21 @@ namespace RenteLio.XmlParam.Firmware
             _strProp = null;
             // The new version values below are seeded with null in the same way, so a caller
             // cannot tell an unset value from an explicit null.
-            myExecParamHashtable.Add(CST_NEW_VER, _strProp);
+            nodeData.Add(CST_NEW_VER, _strProp);
 
             // 新Ver(基準用)
             _strProp = null;
-            myExecParamHashtable.Add(CST_NEW_Up_VER, _strProp);
+            nodeData.Add(CST_NEW_Up_VER, _strProp);
 
             // 新プログラムパラメータ
             _strProp = null;
-            myExecParamHashtable.Add(CST_NEW_PRM_NAME, _strProp);
+            nodeData.Add(CST_NEW_PRM_NAME, _strProp);
 
             // 新プログラムパラメータ取得日付
             _strProp = null;
             // With this entry, the table holds thirteen keys: the element name and twelve values,
             // one for each property.
-            myExecParamHashtable.Add(CST_NEW_PRM_DATE, _strProp);
+            nodeData.Add(CST_NEW_PRM_DATE, _strProp);
         }
 
         #endregion

@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections;
+using RenteLio.ActionInfo;
 
 namespace RenteLio.XmlParam.License
 {
@@ -21,13 +22,13 @@ namespace RenteLio.XmlParam.License
         /// one after construction makes the properties read and write a different key from the one
         /// seeded in the constructor.
         /// </summary>
-        static public String XML_TAG_SERIAL = ActionInfo.XT_LCS_SERIAL;
-        static public String XML_TAG_PCID = ActionInfo.XT_LCS_PCID;
-        static public String XML_TAG_LOCALSEID = ActionInfo.XT_LCS_LOCALEID;
-        static public String XML_TAG_AUTHDATE = ActionInfo.XT_LCS_AUTHDATE;
-        static public String XML_TAG_CANCELLATIONKEY = ActionInfo.XT_LCS_CANCELLATIONKEY;
-        static public String XML_TAG_PRODUCT = ActionInfo.XT_LCS_PRODUCT;
-        static public String XML_TAG_RIPVERSION = ActionInfo.XT_LCS_RIPVERSION;
+        static public String XML_TAG_SERIAL = ActionInfoConst.XT_LCS_SERIAL;
+        static public String XML_TAG_PCID = ActionInfoConst.XT_LCS_PCID;
+        static public String XML_TAG_LOCALSEID = ActionInfoConst.XT_LCS_LOCALEID;
+        static public String XML_TAG_AUTHDATE = ActionInfoConst.XT_LCS_AUTHDATE;
+        static public String XML_TAG_CANCELLATIONKEY = ActionInfoConst.XT_LCS_CANCELLATIONKEY;
+        static public String XML_TAG_PRODUCT = ActionInfoConst.XT_LCS_PRODUCT;
+        static public String XML_TAG_RIPVERSION = ActionInfoConst.XT_LCS_RIPVERSION;
 
         /// <summary>
         /// These fields are never assigned here, so each seeded entry starts as null.
@@ -45,12 +46,12 @@ namespace RenteLio.XmlParam.License
         /// <summary>
         public XmlParamAgencyCancel() :base()
         {
-            XML_ROOTNAME            = ActionInfo.XT_LCS_SQLINFO;
-            strXmlEncoding          = ActionInfo.XML_ENCODE;
-            strRootNode             = XML_ROOTNAME;
+            XML_ROOTNAME            = ActionInfoConst.XT_LCS_SQLINFO;
+            strXmlEncoding          = ActionInfoConst.XML_ENCODE;
+            nodeName             = XML_ROOTNAME;
 
             //ルートノードHashTable作成
-            nodeHashTable           = new Hashtable();
+            nodeData           = new Hashtable();
             // The table must exist before seeding. Running setDefNode a second time on the same
             // table throws ArgumentException, because Hashtable.Add rejects a key that is already
             // present.
@@ -63,13 +64,13 @@ namespace RenteLio.XmlParam.License
         {
             // Add also throws if two of the tag constants share a value, so the seven tags must be
             // distinct.
-            nodeHashTable.Add(XML_TAG_SERIAL, pr_XmlSerial);
-            nodeHashTable.Add(XML_TAG_PCID, pr_XmlPcid);
-            nodeHashTable.Add(XML_TAG_LOCALSEID, pr_XmlLocaleid);
-            nodeHashTable.Add(XML_TAG_AUTHDATE, pr_XmlAuthdate);
-            nodeHashTable.Add(XML_TAG_CANCELLATIONKEY, pr_XmlCancelationkey);
-            nodeHashTable.Add(XML_TAG_PRODUCT, pr_XmlProduct);
-            nodeHashTable.Add(XML_TAG_RIPVERSION, pr_XmlRipVersion);
+            nodeData.Add(XML_TAG_SERIAL, pr_XmlSerial);
+            nodeData.Add(XML_TAG_PCID, pr_XmlPcid);
+            nodeData.Add(XML_TAG_LOCALSEID, pr_XmlLocaleid);
+            nodeData.Add(XML_TAG_AUTHDATE, pr_XmlAuthdate);
+            nodeData.Add(XML_TAG_CANCELLATIONKEY, pr_XmlCancelationkey);
+            nodeData.Add(XML_TAG_PRODUCT, pr_XmlProduct);
+            nodeData.Add(XML_TAG_RIPVERSION, pr_XmlRipVersion);
         }
         /// <summary>
         /// シリアルキーを設定または取得する。
@@ -80,13 +81,13 @@ namespace RenteLio.XmlParam.License
             {
                 // The indexer replaces the seeded entry, or adds one if the key is missing, and
                 // never throws on a repeated set; a null value is stored as is.
-                nodeHashTable[XML_TAG_SERIAL] = value;
+                nodeData[XML_TAG_SERIAL] = value;
             }
             get
             {
                 // The cast accepts only strings or null, and an unset tag returns null rather than
                 // an empty string.
-                return (String)nodeHashTable[XML_TAG_SERIAL];
+                return (String)nodeData[XML_TAG_SERIAL];
             }
         }
         /// <summary>
@@ -96,11 +97,11 @@ namespace RenteLio.XmlParam.License
         {
             set
             {
-                nodeHashTable[XML_TAG_PCID] = value;
+                nodeData[XML_TAG_PCID] = value;
             }
             get
             {
-                return (String)nodeHashTable[XML_TAG_PCID];
+                return (String)nodeData[XML_TAG_PCID];
             }
         }
         /// <summary>
@@ -110,11 +111,11 @@ namespace RenteLio.XmlParam.License
         {
             set
             {
-                nodeHashTable[XML_TAG_LOCALSEID] =value;
+                nodeData[XML_TAG_LOCALSEID] =value;
             }
             get
             {
-                return (String)nodeHashTable[XML_TAG_LOCALSEID];
+                return (String)nodeData[XML_TAG_LOCALSEID];
             }
         }
         /// <summary>
@@ -124,11 +125,11 @@ namespace RenteLio.XmlParam.License
         {
             set
             {
-                nodeHashTable[XML_TAG_AUTHDATE] = value;
+                nodeData[XML_TAG_AUTHDATE] = value;
             }
             get
             {
-                return (String)nodeHashTable[XML_TAG_AUTHDATE];
+                return (String)nodeData[XML_TAG_AUTHDATE];
             }
         }
         /// <summary>
@@ -138,11 +139,11 @@ namespace RenteLio.XmlParam.License
         {
             set
             {
-                nodeHashTable[XML_TAG_CANCELLATIONKEY] = value;
+                nodeData[XML_TAG_CANCELLATIONKEY] = value;
             }
             get
             {
-                return (String)nodeHashTable[XML_TAG_CANCELLATIONKEY];
+                return (String)nodeData[XML_TAG_CANCELLATIONKEY];
             }
         }
         /// <summary>
@@ -152,11 +153,11 @@ namespace RenteLio.XmlParam.License
         {
             set
             {
-                nodeHashTable[XML_TAG_PRODUCT] = value;
+                nodeData[XML_TAG_PRODUCT] = value;
             }
             get
             {
-                return (String)nodeHashTable[XML_TAG_PRODUCT];
+                return (String)nodeData[XML_TAG_PRODUCT];
             }
         }
         /// <summary>
@@ -166,11 +167,11 @@ namespace RenteLio.XmlParam.License
         {
             set
             {
-                nodeHashTable[XML_TAG_RIPVERSION] = value;
+                nodeData[XML_TAG_RIPVERSION] = value;
             }
             get
             {
-                return (String)nodeHashTable[XML_TAG_RIPVERSION];
+                return (String)nodeData[XML_TAG_RIPVERSION];
             }
         }
 

@@ -5,6 +5,7 @@
  */
 using System;
 using System.Collections;
+using RenteLio.ActionInfo;
 
 namespace RenteLio.XmlParam.License
 {
@@ -15,9 +16,9 @@ namespace RenteLio.XmlParam.License
     {
          /// <summary>XMLルートノード名</summary>
         public String XML_ROOTNAME;
-        static public String XML_TAG_SERIAL = ActionInfo.XT_LCS_SERIAL;
-        static public String XML_TAG_AUTHDATE = ActionInfo.XT_LCS_AUTHDATE;
-        static public String XML_TAG_CANCELLATIONKEY = ActionInfo.XT_LCS_CANCELLATIONKEY;
+        static public String XML_TAG_SERIAL = ActionInfoConst.XT_LCS_SERIAL;
+        static public String XML_TAG_AUTHDATE = ActionInfoConst.XT_LCS_AUTHDATE;
+        static public String XML_TAG_CANCELLATIONKEY = ActionInfoConst.XT_LCS_CANCELLATIONKEY;
 
         private String pr_XmlSerial;
         private String pr_XmlAuthdate;
@@ -30,13 +31,13 @@ namespace RenteLio.XmlParam.License
         {
 
             // The root name is chosen in the constructor for each instance, so it is fixed before
-            // strRootNode copies it.
-            XML_ROOTNAME            = ActionInfo.XT_LCS_SQLINFO2;
-            strXmlEncoding          = ActionInfo.XML_ENCODE;
-            strRootNode             = XML_ROOTNAME;
+            // nodeName copies it.
+            XML_ROOTNAME            = ActionInfoConst.XT_LCS_SQLINFO2;
+            strXmlEncoding          = ActionInfoConst.XML_ENCODE;
+            nodeName             = XML_ROOTNAME;
 
             //ルートノードHashTable作成
-            nodeHashTable           = new Hashtable();
+            nodeData           = new Hashtable();
             // This must come after the table is created; calling setDefNode again throws
             // ArgumentException because the keys are already present.
             setDefNode();
@@ -46,9 +47,9 @@ namespace RenteLio.XmlParam.License
         /// <summary>
         public void setDefNode()
         {
-            nodeHashTable.Add(XML_TAG_SERIAL, pr_XmlSerial);
-            nodeHashTable.Add(XML_TAG_AUTHDATE, pr_XmlAuthdate);
-            nodeHashTable.Add(XML_TAG_CANCELLATIONKEY, pr_XmlCancelationkey);
+            nodeData.Add(XML_TAG_SERIAL, pr_XmlSerial);
+            nodeData.Add(XML_TAG_AUTHDATE, pr_XmlAuthdate);
+            nodeData.Add(XML_TAG_CANCELLATIONKEY, pr_XmlCancelationkey);
 
         }
         /// <summary>
@@ -58,12 +59,12 @@ namespace RenteLio.XmlParam.License
         {
             set
             {
-                nodeHashTable[XML_TAG_SERIAL] = value;
+                nodeData[XML_TAG_SERIAL] = value;
             }
             get
             {
                 // Returns null until SerialKey has been set, since the seeded value is null.
-                return (String)nodeHashTable[XML_TAG_SERIAL];
+                return (String)nodeData[XML_TAG_SERIAL];
             }
         }
         /// <summary>
@@ -73,11 +74,11 @@ namespace RenteLio.XmlParam.License
         {
             set
             {
-                nodeHashTable[XML_TAG_AUTHDATE] = value;
+                nodeData[XML_TAG_AUTHDATE] = value;
             }
             get
             {
-                return (String)nodeHashTable[XML_TAG_AUTHDATE];
+                return (String)nodeData[XML_TAG_AUTHDATE];
             }
         }
         /// <summary>
@@ -88,11 +89,11 @@ namespace RenteLio.XmlParam.License
             set
             {
                 // Setting null stores null, which then reads back the same as an unset key.
-                nodeHashTable[XML_TAG_CANCELLATIONKEY] = value;
+                nodeData[XML_TAG_CANCELLATIONKEY] = value;
             }
             get
             {
-                return (String)nodeHashTable[XML_TAG_CANCELLATIONKEY];
+                return (String)nodeData[XML_TAG_CANCELLATIONKEY];
             }
         }
 

@@ -1,12 +1,12 @@
 using System;
 using System.IO;
-using NorreRa.EllerenExcept;
-using NorreRa.Localize;
-using NorreRa.Properties;
+using RenteLio.EllerenExcept;
+using RenteLio.Localize;
+using RenteLio.Properties;
 
-namespace NorreRa.FileFolder.Confirm {
+namespace RenteLio.FileFolder.Confirm {
     public class ConfirmFileFolder {
-        private readonly string CLSNAME = (string)NorreRa.Properties.g.mz();
+        private readonly string CLSNAME = (string)RenteLio.Properties.g.mz();
 
         public ConfirmFileFolder () {}
 
@@ -57,19 +57,19 @@ namespace NorreRa.FileFolder.Confirm {
 			char[] invalidPathChars = System.IO.Path.GetInvalidFileNameChars();
 
             // LOGの出力情報を用意
-            EllerenException me = new EllerenException(this.CLSNAME + (string)NorreRa.Properties.g.mv());
+            EllerenException me = new EllerenException(this.CLSNAME + (string)RenteLio.Properties.g.mv());
 
             // Every exit path, success or failure, goes through the finally block, so each
             // start-log entry is paired with an end-log entry.
             try {
                 // ログ出力開始
-                me.NtLogOut(1, (string)NorreRa.Properties.g.lj());
+                me.NtLogOut(1, (string)RenteLio.Properties.g.lj());
 
 				cmpfilepath = filepath;
 
                 // パスチェック
                 if ( cmpfilepath == null || cmpfilepath == "" ) {
-                    me.SetParameter(MsgMode, PropLocalize.propMessage.getString( (string)NorreRa.Properties.g.mw() ) );
+                    me.SetParameter(MsgMode, PropLocalize.propMessage.getString( (string)RenteLio.Properties.g.mw() ) );
                     throw me;
 				}
 
@@ -82,21 +82,21 @@ namespace NorreRa.FileFolder.Confirm {
                 // segment is checked here; separators in the folder part are allowed.
                 if (cmpdir.IndexOfAny(invalidPathChars) >= 0 || cmpdir.Length == 0) {
                     // ファイル名が正しくない
-                    me.SetParameter(MsgMode, PropLocalize.propMessage.getString( (string)NorreRa.Properties.g.mx() ) );
+                    me.SetParameter(MsgMode, PropLocalize.propMessage.getString( (string)RenteLio.Properties.g.mx() ) );
                     throw me;
                 }
                 // A path that names an existing folder has a valid-looking last segment, so it is
                 // caught separately and reported with the same bad-name message.
                 if ( Directory.Exists( cmpfilepath ) == true ) {
                     // ディレクトリだった
-                    me.SetParameter(MsgMode, PropLocalize.propMessage.getString( (string)NorreRa.Properties.g.mx() ) );
+                    me.SetParameter(MsgMode, PropLocalize.propMessage.getString( (string)RenteLio.Properties.g.mx() ) );
                     throw me;
                 }
                 // For a bare name such as "a.txt" the folder part is empty and Directory.Exists
                 // returns false, so the check fails with the missing-folder message.
                 cmppath = Path.GetDirectoryName(cmpfilepath);
                 if ( Directory.Exists( cmppath ) == false ) {
-                    me.SetParameter(MsgMode, PropLocalize.propMessage.getString( (string)NorreRa.Properties.g.my() ) );
+                    me.SetParameter(MsgMode, PropLocalize.propMessage.getString( (string)RenteLio.Properties.g.my() ) );
                     throw me;
                 }
 
@@ -114,7 +114,7 @@ namespace NorreRa.FileFolder.Confirm {
                 me.NtWarnOutWithDialog();
             } finally {
                 // ログ出力終了
-                me.NtLogOut(1, (string)NorreRa.Properties.g.lk());
+                me.NtLogOut(1, (string)RenteLio.Properties.g.lk());
             }
 
             return bl;
@@ -131,16 +131,16 @@ namespace NorreRa.FileFolder.Confirm {
             bool bl = false;
 
             // LOGの出力情報を用意
-            EllerenException me = new EllerenException(this.CLSNAME + (string)NorreRa.Properties.g.mt());
+            EllerenException me = new EllerenException(this.CLSNAME + (string)RenteLio.Properties.g.mt());
 
             try {
                 // ログ出力開始
-                me.NtLogOut(1, (string)NorreRa.Properties.g.lj());
+                me.NtLogOut(1, (string)RenteLio.Properties.g.lj());
 
 				// File.Exists returns false for null, empty, folders and paths it cannot access,
 				// so all of these are reported as a missing file and never throw.
 				if ( !File.Exists( filepath ) ) {
-                    me.SetParameter(MsgMode, PropLocalize.propMessage.getString( (string)NorreRa.Properties.g.mu() ) );
+                    me.SetParameter(MsgMode, PropLocalize.propMessage.getString( (string)RenteLio.Properties.g.mu() ) );
                     throw me;
 				}
 
@@ -154,7 +154,7 @@ namespace NorreRa.FileFolder.Confirm {
                 me.NtWarnOutWithDialog();
             } finally {
                 // ログ出力終了
-                me.NtLogOut(1, (string)NorreRa.Properties.g.lk());
+                me.NtLogOut(1, (string)RenteLio.Properties.g.lk());
             }
 
             return bl;
@@ -171,15 +171,15 @@ namespace NorreRa.FileFolder.Confirm {
             bool bl = false;
 
             // LOGの出力情報を用意
-            EllerenException me = new EllerenException(this.CLSNAME + (string)NorreRa.Properties.g.mr());
+            EllerenException me = new EllerenException(this.CLSNAME + (string)RenteLio.Properties.g.mr());
 
             try {
                 // ログ出力開始
-                me.NtLogOut(1, (string)NorreRa.Properties.g.lj());
+                me.NtLogOut(1, (string)RenteLio.Properties.g.lj());
 
 				// 読み取り専属かどうか
                 if ( (File.GetAttributes(filepath) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly ) {
-                    me.SetParameter(MsgMode, PropLocalize.propMessage.getString( (string)NorreRa.Properties.g.ms() ) );
+                    me.SetParameter(MsgMode, PropLocalize.propMessage.getString( (string)RenteLio.Properties.g.ms() ) );
                     throw me;
 				}
 
@@ -195,7 +195,7 @@ namespace NorreRa.FileFolder.Confirm {
                 me.NtWarnOutWithDialog();
             } finally {
                 // ログ出力終了
-                me.NtLogOut(1, (string)NorreRa.Properties.g.lk());
+                me.NtLogOut(1, (string)RenteLio.Properties.g.lk());
             }
 
             return bl;

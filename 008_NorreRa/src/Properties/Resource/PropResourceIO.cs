@@ -1,13 +1,13 @@
 using System;
 using System.Text;
 using Microsoft.Win32;
-using NorreRa.ComConst;
-using NorreRa.Code;
-using NorreRa.NtComDll;
-using NorreRa.EllerenExcept;
-using NorreRa.NtComFunc;
+using RenteLio.ComConst;
+using RenteLio.Code;
+using RenteLio.NtComDll;
+using RenteLio.EllerenExcept;
+using RenteLio.NtComFunc;
 
-namespace NorreRa.Properties.Resource
+namespace RenteLio.Properties.Resource
 {
 	/// <summary>
 	/// DLL ÃÝ×Ø(PropResourceIO)¸

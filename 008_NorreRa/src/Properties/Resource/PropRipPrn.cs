@@ -1,4 +1,4 @@
-namespace NorreRa.Properties.Resource
+namespace RenteLio.Properties.Resource
 {
     /// <summary>
     /// PRN用プロパティリソースライブラリ

@@ -1,18 +1,18 @@
 using System.Collections;
-using NorreRa.Localize;
-using NorreRa.Properties;
+using RenteLio.Localize;
+using RenteLio.Properties;
 
-namespace NorreRa.XmlParam.License {
+namespace RenteLio.XmlParam.License {
 	/// <summary>
 	/// 認証代行XMLパラメーターを定義するクラス
 	/// </summary>
 	public class XmlParamAgencyAuth : AbXmlParam {
 		// 必須
-		public string XML_ROOTNAME = (string)NorreRa.Properties.g.mk();
-		public static string XML_TAG_SERIAL = (string)NorreRa.Properties.g.lx();
-		public static string XML_TAG_PCID = (string)NorreRa.Properties.g.mh();
-		public static string XML_TAG_LOCALSEID = (string)NorreRa.Properties.g.mi();
-		public static string XML_TAG_PRODUCTNO = (string)NorreRa.Properties.g.mj();
+		public string XML_ROOTNAME = (string)RenteLio.Properties.g.mk();
+		public static string XML_TAG_SERIAL = (string)RenteLio.Properties.g.lx();
+		public static string XML_TAG_PCID = (string)RenteLio.Properties.g.mh();
+		public static string XML_TAG_LOCALSEID = (string)RenteLio.Properties.g.mi();
+		public static string XML_TAG_PRODUCTNO = (string)RenteLio.Properties.g.mj();
 
 		private string hKeySerial;
 		private string hKeyPcid;
@@ -23,7 +23,7 @@ namespace NorreRa.XmlParam.License {
 		/// 認証代行XMLパラメーターの初期化メソッド
 		/// </summary>
 		public XmlParamAgencyAuth() {
-			sDirFolder = (string)NorreRa.Properties.g.mb();
+			sDirFolder = (string)RenteLio.Properties.g.mb();
 			this.nodeName = XML_ROOTNAME;
 			// Must be created before setDefNode, which adds to it.
 			this.nodeData = new Hashtable();
