@@ -273,7 +273,9 @@ namespace RenteLio.ComConst
         public static string PARAM_FE_NOTIFY_FILE = "fwNotify.xml";
 
         /// <summary>XMLパラメータ：コード変換する値のキー（識別対象キー）</summary>
-        public static string[] PARAM_KEY_NODEVAL = { "TARGET" };
+        public static string[] PARAM_KEY_NODEVAL = { "TARGET", "USE", "ADDRESS", "PORTNO", "ACCOUNT", "USER", "PASSWORD",
+            "OldVer", "OldStepInfo", "OldStepName", "OldPrmInfo", "OldPrmName", "OldStepDate", "OldPrmDate", "OldSysVer",
+            "NewVer", "NewUpVer", "NewPrmName", "NewPrmDate" };
 
         //
         // ライセンス認証ステータス
