@@ -336,11 +336,12 @@ namespace RenteLio.XmlParam
 
                         for (int i = 0; i < ComConst.AbComConst.PARAM_KEY_NODEVAL.Length; i++)
                         {
-                            if (key.Equals(ComConst.AbComConst.PARAM_KEY_NODEVAL[i]))
+                            // An empty value is written as it is, as LoadXml reads it back
+                            // without decoding.
+                            if (key.Equals(ComConst.AbComConst.PARAM_KEY_NODEVAL[i]) && value.Length > 0)
                             {
                                 // value is both the input and the out argument, so the encoded
-                                // form replaces the plain one for the write below. An empty value
-                                // is still passed through here.
+                                // form replaces the plain one for the write below.
                                 if (!(CodeCtrl.CodeString(true,
                                                         ComConst.AbComConst.CODE_FLG3_PARAM,
                                                         value,
