@@ -8,8 +8,7 @@
  * Command line:  mono EllerenServer.exe <port> <catalogue folder> [user [password]]
  *   Listens on http://127.0.0.1:<port>/, prints "listening on http://127.0.0.1:<port>/" once it
  *   is ready and runs until it is stopped by a signal (Ctrl+C, kill). user/password are what
- *   the file downloads must send; left out, they are the pair the suite's library decodes from
- *   AbComConst.BASE_AUTH_* as every client does.
+ *   the file downloads must send (basic auth); left out, they are "user" and "password".
  *
  * SOAP (any POST): SOAP 1.1 document/literal as SoapHttpClientProtocol sends it; the operation is
  *   the SOAPAction header (<namespace><operation>, which must name the Body's element), and the
@@ -95,8 +94,8 @@ namespace EllerenServer
             }
             baseUrl = "http://127.0.0.1:" + int.Parse(args[0]) + "/";
             folder = Path.GetFullPath(args[1]);
-            user = args.Length > 2 ? args[2] : Decode(AbComConst.BASE_AUTH_USER1 + AbComConst.BASE_AUTH_USER2, AbComConst.CODE_FLG3_PARAM);
-            password = args.Length > 3 ? args[3] : Decode(AbComConst.BASE_AUTH_PASSWD1 + AbComConst.BASE_AUTH_PASSWD2, AbComConst.CODE_FLG3_PARAM);
+            user = args.Length > 2 ? args[2] : "user";
+            password = args.Length > 3 ? args[3] : "password";
 
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(baseUrl);
@@ -179,7 +178,7 @@ namespace EllerenServer
             {
                 if (node is XmlElement && node.InnerText != "")
                 {
-                    input[node.LocalName] = Decode(node.InnerText, AbComConst.CODE_FLG1_NW);
+                    input[node.LocalName] = Decode(node.InnerText);
                 }
             }
 
@@ -371,10 +370,10 @@ namespace EllerenServer
             return coded;
         }
 
-        static string Decode(string coded, int flag)
+        static string Decode(string coded)
         {
             string plain = null;
-            CodeCtrl.CodeString(false, flag, coded, ref plain);
+            CodeCtrl.CodeString(false, AbComConst.CODE_FLG1_NW, coded, ref plain);
             return plain;
         }
     }
