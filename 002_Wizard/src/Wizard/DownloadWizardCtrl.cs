@@ -5,15 +5,15 @@ using System.Net;
 using System.Text;
 using System.Windows.Forms;
 
-using NorreRa.Localize;
-using NorreRa.EllerenExcept;
-using NorreRa.ComConst;
-using NorreRa.Initialize;
-using NorreRa.NtComDll;
-using NorreRa.Network.WinNetworkCtrl;
-using NorreRa.XmlParam.EllerenProxy;
-using NorreRa.Code;
-using BelroRa;
+using RenteLio.Localize;
+using RenteLio.EllerenExcept;
+using RenteLio.ComConst;
+using RenteLio.Initialize;
+using RenteLio.NtComDll;
+using RenteLio.Network.WinNetworkCtrl;
+using RenteLio.XmlParam.EllerenProxy;
+using RenteLio.Code;
+using SolmeBex;
 
 using TelriVik.Program;
 
@@ -54,34 +54,34 @@ namespace Wizard
 
             waitFlg = true;
 
-            nextPanelPageNo = 7;
-            backPanelPageNo = 6;
-            autoNext = true;
-            nextButtonVisible = false;
-            backButtonVisible = false;
-            finishButtonVisible = false;
-            cancelButtonVisible = true;
-            nextButtonEnabled = false;
-            backButtonEnabled = false;
-            finishButtonEnabled = false;
-            cancelConfirmMessage = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt410());
-            cancelMessage = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt482());
-            cancelButtonText = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt624());
-            cancelRequested = false;
+            wzdPnlPangeNextNo = 7;
+            wzdPnlPageNo = 6;
+            isBackground = true;
+            isLastPanel = false;
+            isNextButton = false;
+            isBackButton = false;
+            isCancelButton = true;
+            isNextBtnVisible = false;
+            isBackBtnVisible = false;
+            isCancelBtnVisible = false;
+            nameNextButton = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt410());
+            nameBackButton = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt482());
+            nameCancelButton = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt624());
+            isDisplayBackCtrl = false;
         }
 
 
         /**
          * プログラム更新をチェックプロセス：ウィザードエンジンからのアプリケーションデータ初期化要求
          */
-        protected override bool CreateProgressPage()
+        protected override bool createPanelPage()
         {
             bool result = false;
             EllerenException me = new EllerenException(className + (string)StringDecoder.DecodeStringAt2774());
             try
             {
                 me.NtLogOut(1, (string)StringDecoder.DecodeStringAt2106());
-                wzdPanelPage =
+                objUserControl =
                     new WzdPanelPageProgress();
                 processingCompleted = false;
                 result = true;
@@ -105,7 +105,7 @@ namespace Wizard
         /**
          * プログラム更新をチェックプロセス：ウィザードエンジンからのプロセス初期化要求
          */
-        protected override bool ConfigureProgressPage()
+        protected override bool initPanelPage()
         {
             bool result = false;
             WzdPanelPageProgress wzdPanelPageProgress = null;
@@ -147,7 +147,7 @@ namespace Wizard
 
                 // ウィザードパネル更新
                 wzdPanelPageProgress =
-                    (WzdPanelPageProgress)wzdPanelPage;
+                    (WzdPanelPageProgress)objUserControl;
                 wzdPanelPageProgress.localizeLbAction(
                     PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt3438()));
                 wzdPanelPageProgress.localizebtnCancel(
@@ -218,7 +218,7 @@ namespace Wizard
         public override bool postProcessing()
         {
             bool result = false;
-            EllerenException me = new EllerenException(className + (string)StringDecoder.ή());
+            EllerenException me = new EllerenException(className + (string)StringDecoder.DecodePostProcessSuffix());
             try
             {
                 me.NtLogOut(1, (string)StringDecoder.DecodeStringAt2106());
@@ -788,7 +788,7 @@ namespace Wizard
         {
             WzdPanelPageProgress wzdPanelPageProgress = null;
             wzdPanelPageProgress =
-                (WzdPanelPageProgress)wzdPanelPage;
+                (WzdPanelPageProgress)objUserControl;
             wzdPanelPageProgress.cancelbtnEnabled(enabled);
             wzdPanelPageProgress.SetdefaultActive();
         }

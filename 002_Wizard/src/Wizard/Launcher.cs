@@ -10,11 +10,11 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 
-using NorreRa.Initialize;
-using NorreRa.EllerenExcept;
-using NorreRa.ComConst;
-using NorreRa.Localize;
-using NorreRa.ConsoleLog;
+using RenteLio.Initialize;
+using RenteLio.EllerenExcept;
+using RenteLio.ComConst;
+using RenteLio.Localize;
+using RenteLio.ConsoleLog;
 
 namespace Wizard
 {
@@ -39,7 +39,7 @@ namespace Wizard
 			{
 				// ミュ`テックス
 				// 重
-            	_appMutex = new System.Threading.Mutex(false,NorreRa.ComConst.AbComConst.MUTEX_NAME );
+            	_appMutex = new System.Threading.Mutex(false,RenteLio.ComConst.AbComConst.MUTEX_NAME );
 				// A zero timeout fails at once when another copy holds the mutex, so a second copy
 				// exits with a message instead of waiting.
 				if ( ! _appMutex.WaitOne(0,false ) )

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
-using BelroRa;
-using NorreRa.Localize;
-using NorreRa.EllerenExcept;
+using SolmeBex;
+using RenteLio.Localize;
+using RenteLio.EllerenExcept;
 using TelriVik.Program;
 
 namespace Wizard
@@ -21,37 +21,37 @@ namespace Wizard
 
             // Kept equal to the page number set in postProcessing, so both paths lead to the same
             // next page.
-            __n3fa3454d96333fde8d620741 = 6;                    // 次に実行するコード番号の設定
+            wzdPnlPangeNextNo = 6;                    // 次に実行するコード番号の設定
 
-            __nc5383d74e734367e19be43f8 = 5;                    // 前に実行するコード番号の設定
+            wzdPnlPageNo = 5;                    // 前に実行するコード番号の設定
 
-            __n616640bdbdbc96da3e7e3c80 = false;				//全画面タイトルボタンを表示するか
+            isBackground = false;				//全画面タイトルボタンを表示するか
 
-            __n3d3349087c730588af439d31 = false;			    //Appボタンを表示するかどうか
+            isLastPanel = false;			    //Appボタンを表示するかどうか
 
-            __n533d2978eadb09ee0026ac71 = true;			//キャンセルボタンを表示するか
+            isNextButton = true;			//キャンセルボタンを表示するか
 
-            __n401df8852b47f7aaf76f2d73 = true;			//次へボタンを表示するか
+            isBackButton = true;			//次へボタンを表示するか
 
-            __ndbc95e79fb9bd86347b16794 = true;			//戻るボタンを表示するか
+            isCancelButton = true;			//戻るボタンを表示するか
 
-            __nb5da8e88f67daa8c2746bbdd = true;			//ヘルプボタンを表示するか
+            isNextBtnVisible = true;			//ヘルプボタンを表示するか
 
-            __ndfd7d29c05086126e73ea61d = true;			//次へボタンを表示するか
+            isBackBtnVisible = true;			//次へボタンを表示するか
 
-            __n9649ab416e87a58af2d1df7b = true;			//完了ボタンを表示するか
+            isCancelBtnVisible = true;			//完了ボタンを表示するか
 
-            __n3804750dd9dabb8f909b2f7a = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt410());	// 画面名
-            __nbb0cd9a692cca395308cff9a = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt482());	// 画面番号
+            nameNextButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt410());	// 画面名
+            nameBackButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt482());	// 画面番号
 
-            __nbd8140fadb68551617b361fe = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt624());	// ダイアログタイトル
-            __nbfe45deaec55893893ba27fa = true;         // ダイアログ表示非表示
+            nameCancelButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt624());	// ダイアログタイトル
+            isDisplayBackCtrl = true;         // ダイアログ表示非表示
         }
 
         /// <summary>
         /// 画面パネル生成
         /// </summary>
-        protected override bool TryOpenPageSelect()
+        protected override bool createPanelPage()
         {
             bool retBool = false;        // 処理結果
 
@@ -64,7 +64,7 @@ namespace Wizard
 
                 // Later steps cast this field to WzdPanelPageSelect, so this page type must be
                 // created here.
-                this.__n63c094373a4b57e1d7c51a7a = new WzdPanelPageSelect();
+                this.objUserControl = new WzdPanelPageSelect();
 
                 // Set only after creation succeeds; any exception leaves the result false.
                 retBool = true;	// 呼出元に返す処理結果
@@ -90,7 +90,7 @@ namespace Wizard
         /// <summary>
         /// 画面メッセージのローカライズ
         /// </summary>
-        protected override bool TryLocalizePageSelect()
+        protected override bool initPanelPage()
         {
             bool retBool = false;        // 処理結果
 
@@ -99,9 +99,9 @@ namespace Wizard
             EllerenException BizExcept = new EllerenException((msgPrefix + (string)StringDecoder.DecodeStringAt1854())); // 固有情報設定
             try
             {
-                // If TryOpenPageSelect failed, the field holds no WzdPanelPageSelect; the cast or
+                // If createPanelPage failed, the field holds no WzdPanelPageSelect; the cast or
                 // the call then fails and lands in the general catch.
-                wPage = (WzdPanelPageSelect)this.__n63c094373a4b57e1d7c51a7a;
+                wPage = (WzdPanelPageSelect)this.objUserControl;
 
                 // ページ01メッセージラベル
                 wPage.localizeLbPageMsg1(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt4522()));
@@ -138,12 +138,12 @@ namespace Wizard
 
             WzdPanelPageSelect wPage = null;
 
-            EllerenException BizExcept = new EllerenException((msgPrefix + (string)StringDecoder.DecodeStringPostProcessing()));
+            EllerenException BizExcept = new EllerenException((msgPrefix + (string)StringDecoder.DecodePostProcessSuffix()));
             try
             {
                 BizExcept.NtLogOut(1, (string)StringDecoder.DecodeStringAt2106());	// 制御開始ログ出力
 
-                wPage = (WzdPanelPageSelect)this.__n63c094373a4b57e1d7c51a7a;
+                wPage = (WzdPanelPageSelect)this.objUserControl;
 
                 // 選択部に画面任意設定
                 retBln = wPage.SetSelectData();
@@ -203,7 +203,7 @@ namespace Wizard
             {
                 BizExcept.NtLogOut(1, (string)StringDecoder.DecodeStringAt2106());	// 制御開始ログ出力
 
-                wPage = (WzdPanelPageSelect)this.__n63c094373a4b57e1d7c51a7a;
+                wPage = (WzdPanelPageSelect)this.objUserControl;
 
                 // Clears the grid first, so running this again when the page is shown again does
                 // not stack duplicate rows or columns.

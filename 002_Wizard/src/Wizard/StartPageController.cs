@@ -2,11 +2,11 @@ using System;
 
 using TelriVik.Program;
 
-using BelroRa;
-using NorreRa.License.Confirm;
-using NorreRa.Localize;
-using NorreRa.EllerenExcept;
-using NorreRa.Network.WinNetworkCtrl;
+using SolmeBex;
+using RenteLio.License.Confirm;
+using RenteLio.Localize;
+using RenteLio.EllerenExcept;
+using RenteLio.Network.WinNetworkCtrl;
 using System.Windows.Forms;
 
 namespace Wizard {
@@ -28,27 +28,27 @@ namespace Wizard {
 
             // Both the constructor and preProcessing set this field to 3, so every press of Next
             // starts again from the constructor's value.
-            this.__n3fa3454d96333fde8d620741 = 3;
-            this.__nc5383d74e734367e19be43f8 = 0;
-            this.__n616640bdbdbc96da3e7e3c80 = false;
-            this.__n3d3349087c730588af439d31 = false;
-            this.__n533d2978eadb09ee0026ac71 = true;
-            this.__n401df8852b47f7aaf76f2d73 = false;
-            this.__ndbc95e79fb9bd86347b16794 = true;
-            this.__nb5da8e88f67daa8c2746bbdd = true;
-            this.__ndfd7d29c05086126e73ea61d = false;
-            this.__n9649ab416e87a58af2d1df7b = true;
+            this.wzdPnlPangeNextNo = 3;
+            this.wzdPnlPageNo = 0;
+            this.isBackground = false;
+            this.isLastPanel = false;
+            this.isNextButton = true;
+            this.isBackButton = false;
+            this.isCancelButton = true;
+            this.isNextBtnVisible = true;
+            this.isBackBtnVisible = false;
+            this.isCancelBtnVisible = true;
 
-            this.__n3804750dd9dabb8f909b2f7a = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt410());
-            this.__nbb0cd9a692cca395308cff9a = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt482());
-            this.__nbd8140fadb68551617b361fe = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt624());
-            this.__nbfe45deaec55893893ba27fa = true;
+            this.nameNextButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt410());
+            this.nameBackButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt482());
+            this.nameCancelButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt624());
+            this.isDisplayBackCtrl = true;
         }
 
         /// <summary>
         /// 表示パネルページオブジェクトを取得します。
         /// </summary>
-        protected override bool CreateStartPage() {
+        protected override bool createPanelPage() {
             bool res = false;
             //------------------------------------------------------------------
             // 変数定義
@@ -62,10 +62,10 @@ namespace Wizard {
                 //--------------------------------------------------------------
                 //パネルオブジェクトの取得
                 //--------------------------------------------------------------
-                this.__n63c094373a4b57e1d7c51a7a = new WzdPanelPageStart();
-                // The page is kept in the base class field. LocalizeLabels reads that field back
+                this.objUserControl = new WzdPanelPageStart();
+                // The page is kept in the base class field. initPanelPage reads that field back
                 // and casts it, so it must run after this method succeeds.
-                WzdPanelPage = (WzdPanelPageStart)this.__n63c094373a4b57e1d7c51a7a;
+                WzdPanelPage = (WzdPanelPageStart)this.objUserControl;
                 // This gives the page a reference back to this controller, which its radio button
                 // events use to reach GenerateEvent.
                 WzdPanelPage.setWzdCtrlInstance(this);
@@ -89,7 +89,7 @@ namespace Wizard {
         /// <summary>
         /// パネルページのラベルの多言語化
         /// </summary>
-        protected override bool LocalizeLabels() {
+        protected override bool initPanelPage() {
             bool res = false;
 
             //------------------------------------------------------------------
@@ -104,7 +104,7 @@ namespace Wizard {
                 //----------------------------------------------------------------------
                 // パネルページのコントロールオブジェクトの取得
                 //----------------------------------------------------------------------
-                WzdPanelPage = (WzdPanelPageStart)this.__n63c094373a4b57e1d7c51a7a;
+                WzdPanelPage = (WzdPanelPageStart)this.objUserControl;
 
                 WzdPanelPage.localizeLbPageMsg1(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt3352()));
                 WzdPanelPage.localizeLbOptProxy(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt740()));
@@ -138,7 +138,7 @@ namespace Wizard {
                 // this page always takes the network get branch unless something in between
                 // changes ActionMode.
                 ActionInfoProgram.Instance.ActionMode = ActionInfoProgram.ACTION_MODE_NW_GET;
-                this.__n3fa3454d96333fde8d620741 = 3;
+                this.wzdPnlPangeNextNo = 3;
 
                 //正常終了
                 res = true;
@@ -160,7 +160,7 @@ namespace Wizard {
         public override bool postProcessing() {
             bool res = false;
 
-            EllerenException EllerenExceptionObj = new EllerenException(this.className + (string)StringDecoder.ή());
+            EllerenException EllerenExceptionObj = new EllerenException(this.className + (string)StringDecoder.DecodePostProcessSuffix());
             try {
                 EllerenExceptionObj.NtLogOut(1, (string)StringDecoder.DecodeStringAt2106());
 

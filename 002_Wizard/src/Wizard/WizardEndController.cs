@@ -1,14 +1,14 @@
 using System;
 
-using BelroRa;
-using NorreRa.Localize;
-using NorreRa.EllerenExcept;
+using SolmeBex;
+using RenteLio.Localize;
+using RenteLio.EllerenExcept;
 
 namespace Wizard
 {
     /// <summary>
     /// Controller for the final wizard step, which shows the result message for the last
-    /// download-information fetch. It is the last page, so Next and Reset both point at page 7, and
+    /// download-information fetch. It is the last page (page 7, whose next page is itself), and
     /// the panel is built here instead of being chosen automatically.
     /// </summary>
     internal class WizardEndController : AbWzdCtrl
@@ -17,49 +17,49 @@ namespace Wizard
         private String mWzdName;
 
         /// <summary>
-        /// Only the Next button is shown and only next-page logic runs. The Back transition is
-        /// flagged as present, but its button is hidden.
+        /// Only the Next (finish) button is shown and enabled; Back and Cancel are disabled and
+        /// hidden.
         /// </summary>
         public WizardEndController() : base()
         {
             // The wizard name is prefixed to every EllerenException context string so that log lines
             // can be traced back to this controller.
             mWzdName = (string)StringDecoder.DecodeStringAt4012();
-            // 最大ページ番号
-            base.PropMaxPageNo = 7;
-            // リセットページ番号
-            base.PropResetPageNo = 7;
-            // 前ページロジック有無
-            base.PropPreLogicExist = false;
-            // 次ページロジック有無
-            base.PropNextLogicExist = true;
-            // 前ページ遷移
-            base.PropPrePanelExist = true;
-            // 次ページ遷移
-            base.PropNextPanelExist = false;
-            // 次パネルページ番号自動設定を行わない
-            base.PropNextPanelPageNoAutoSet = false;
-            // ウィザード名称ラベル使用有無
-            base.PropWzdNameLabelVisible = true;
-            // 前へボタン使用有無
-            base.PropPrevBtnVisible = false;
-            // 完了ボタン使用有無
-            base.PropCompBtnVisible = false;
-            // ウィザード名称ラベル
-            base.propLbWzdName = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt3420());
-            // ボタンラベル：前へ
-            base.propBtnPrevCaption = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt482());
-            // ボタンラベル：次へ
-            base.propBtnNextCaption = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt624());
-            // 次へボタン使用有無
-            base.PropNextBtnVisible = true;
+            // 次パネルページ番号
+            base.wzdPnlPangeNextNo = 7;
+            // 自パネルページ番号
+            base.wzdPnlPageNo = 7;
+            // 背景処理ページ
+            base.isBackground = false;
+            // 最後のパネルページ
+            base.isLastPanel = true;
+            // 次へボタン有効
+            base.isNextButton = true;
+            // 戻るボタン有効
+            base.isBackButton = false;
+            // キャンセルボタン有効
+            base.isCancelButton = false;
+            // 次へボタン表示
+            base.isNextBtnVisible = true;
+            // 戻るボタン表示
+            base.isBackBtnVisible = false;
+            // キャンセルボタン表示
+            base.isCancelBtnVisible = false;
+            // ボタンラベル：次へ(完了)
+            base.nameNextButton = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt3420());
+            // ボタンラベル：戻る
+            base.nameBackButton = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt482());
+            // ボタンラベル：キャンセル
+            base.nameCancelButton = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt624());
+            // 戻るで再表示する
+            base.isDisplayBackCtrl = true;
         }
 
         /// <summary>
         /// 次パネルページ生成
         /// </summary>
         /// <returns></returns>
-        protected override bool TryMoveNext()
+        protected override bool createPanelPage()
         {
             // False is returned whenever creating the panel throws, and the wizard should treat
             // that as a failed move. The finally block still writes the end log line.
@@ -73,10 +73,10 @@ namespace Wizard
                 ellerenExcpt.NtLogOut(1, (string)StringDecoder.DecodeStringAt2106());
 
                 // パネルページインスタンス生成
-                base.propNextWzdPanel = new TelriVik.Program.WzdPanelPageEnd();
+                base.objUserControl = new TelriVik.Program.WzdPanelPageEnd();
 
-                // Reached only when the end panel has been assigned to propNextWzdPanel.
-                // TryLocalizeEndPage and preProcessing depend on that assignment.
+                // Reached only when the end panel has been assigned to objUserControl.
+                // initPanelPage and preProcessing depend on that assignment.
                 bReturn = true;
             }
             catch (EllerenException exException)
@@ -105,7 +105,7 @@ namespace Wizard
         /// 終了パネルページのメッセージ設定
         /// </summary>
         /// <returns></returns>
-        protected override bool TryLocalizeEndPage()
+        protected override bool initPanelPage()
         {
             // Sets the generic "information could not be obtained" text on the end panel. It uses
             // the same keys as the else branch of preProcessing.
@@ -113,7 +113,7 @@ namespace Wizard
             TelriVik.Program.WzdPanelPageEnd nextPanelPageEnd = null;
             String wzdPageMsg1 = null;
             String wzdPageMsg2 = null;
-            // The context suffix is different from TryMoveNext's, so log entries show which method
+            // The context suffix is different from createPanelPage's, so log entries show which method
             // failed.
             EllerenException ellerenExcpt = new EllerenException(mWzdName + (string)StringDecoder.DecodeStringAt1854());
             try
@@ -127,11 +127,11 @@ namespace Wizard
                 // here also changes what unknown statuses display.
                 wzdPageMsg2 = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt32());
 
-                // The cast requires TryMoveNext to have run first. If propNextWzdPanel is null, a
+                // The cast requires createPanelPage to have run first. If objUserControl is null, a
                 // NullReferenceException occurs. If it is another panel type, an
                 // InvalidCastException occurs. Both are caught by the generic catch and shown as
                 // an error dialog.
-                nextPanelPageEnd = (TelriVik.Program.WzdPanelPageEnd)base.propNextWzdPanel;
+                nextPanelPageEnd = (TelriVik.Program.WzdPanelPageEnd)base.objUserControl;
                 nextPanelPageEnd.localizeLbPageMsg1(wzdPageMsg1);
                 nextPanelPageEnd.localizeLbPageMsg2(wzdPageMsg2);
                 // Set only after both labels are updated. A failure part way through can leave
@@ -244,13 +244,13 @@ namespace Wizard
                 }
 
                 // パネルページインスタンス取得
-                nextPanelPageEnd = (TelriVik.Program.WzdPanelPageEnd)base.propNextWzdPanel;
+                nextPanelPageEnd = (TelriVik.Program.WzdPanelPageEnd)base.objUserControl;
                 // The labels are set only after a message pair has been chosen, so both come from
                 // the same branch.
                 nextPanelPageEnd.localizeLbPageMsg1(wzdPageMsg1);
                 nextPanelPageEnd.localizeLbPageMsg2(wzdPageMsg2);
                 // False is returned only when something throws. The cast below fails if
-                // TryMoveNext has not set the end panel.
+                // createPanelPage has not set the end panel.
                 bReturn = true;
 
             }
@@ -283,11 +283,9 @@ namespace Wizard
         /// <returns></returns>
         public override bool postProcessing()
         {
-            // Fixes the next page number at 7, the same value as the maximum and reset page
-            // numbers, so moving past the end stays on the end page.
+            // Fixes the next page number at 7, this page's own number, so moving past the end
+            // stays on the end page.
             bool bReturn = false;      // 戻り値
-            // This suffix comes from its own decoder method, unlike the indexed decoder calls used
-            // by the other methods.
             EllerenException ellerenExcpt = new EllerenException(mWzdName + (string)StringDecoder.DecodePostProcessSuffix());
             try
             {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Wizard
 {
-	internal class WizardManagerPage : BelroRa.AbWzdCtrlManager
+	internal class WizardManagerPage : SolmeBex.AbWzdCtrlManager
 	{
 		public enum	PanelPage
 		{
@@ -24,29 +24,29 @@ namespace Wizard
 			className = (string)StringDecoder.DecodeStringAt4282();
 		}
 
-		protected override bool TryBuildPages()
+		protected override bool createWzdCtrl()
 		{
 			bool	ret	= true;
-			NorreRa.EllerenExcept.EllerenException  ellerenEx	= 
-				new NorreRa.EllerenExcept.EllerenException( className + (string)StringDecoder.DecodeStringAt3540());
+			RenteLio.EllerenExcept.EllerenException  ellerenEx	= 
+				new RenteLio.EllerenExcept.EllerenException( className + (string)StringDecoder.DecodeStringAt3540());
 
 			try
 			{
 				ellerenEx.NtLogOut( 1, (string)StringDecoder.DecodeStringAt2106());
 				//	ウィザード起動画面作成
-				this.C( new StartPageController() ) ;
-				BelroRa.WzdCtrlOptionProxy  wzdCtrlOption	= 
-					new BelroRa.WzdCtrlOptionProxy( ( int)PanelPage.pnSearch);
+				this.registerWzdCtrls( new StartPageController() ) ;
+				SolmeBex.WzdCtrlOptionProxy  wzdCtrlOption	= 
+					new SolmeBex.WzdCtrlOptionProxy( ( int)PanelPage.pnSearch);
 				wzdCtrlOption.setPageNo( ( int)PanelPage.pnOptionProxy, ( int)PanelPage.pnStart);
-				this.C( wzdCtrlOption       ) ;
-				this.C( new ProxyOptionPage()             ) ;
-				this.C( new WizardPanelController()             ) ;
-				this.C( new d()             ) ;
-				this.C( new PageSelectWizardCtrl()             ) ;
-				this.C( new DownloadWizardCtrl()             ) ;
-				this.C( new WizardEndController()               ) ;
+				this.registerWzdCtrls( wzdCtrlOption       ) ;
+				this.registerWzdCtrls( new ProxyOptionPage()             ) ;
+				this.registerWzdCtrls( new WizardPanelController()             ) ;
+				this.registerWzdCtrls( new d()             ) ;
+				this.registerWzdCtrls( new PageSelectWizardCtrl()             ) ;
+				this.registerWzdCtrls( new DownloadWizardCtrl()             ) ;
+				this.registerWzdCtrls( new WizardEndController()               ) ;
 			}
-			catch (NorreRa.EllerenExcept.EllerenException e1)
+			catch (RenteLio.EllerenExcept.EllerenException e1)
 			{
 				e1.NtOutwithMode();
 				ret	= false;

@@ -8,18 +8,18 @@ using System.Threading;
 
 
 
-using BelroRa;
+using SolmeBex;
 
-using NorreRa;
-using NorreRa.EllerenExcept;
+using RenteLio;
+using RenteLio.EllerenExcept;
 
-using NorreRa.Code;
+using RenteLio.Code;
 
-using NorreRa.Localize;
-using NorreRa.ComConst;
+using RenteLio.Localize;
+using RenteLio.ComConst;
 
-using NorreRa.Network.WinNetworkCtrl;
-using NorreRa.Properties.Resource;
+using RenteLio.Network.WinNetworkCtrl;
+using RenteLio.Properties.Resource;
 
 using System.Web.Services;
 
@@ -67,27 +67,25 @@ namespace Wizard
             this.propNextPanelPageNo = 5;
             this.propPrevPanelPageNo = 3;
 
-            propEnableBackward = true;
+            isBackground = true;
 
-            //戻るボタンの有効無効を制御
-            propEnableForward = false;			//進むボタン有効
+            isLastPanel = false;
 
-            propEnableCancel = false;			//キャンセルボタン有効
+            isNextButton = false;
 
-            propEnableUserAction = false;       //ユーザ操作不能制御 
+            isBackButton = false;
 
-            propVisibleBackward = true;
-            propVisibleForward = false;
-            propVisibleCancel = false;
-            propVisibleUserAction = false;
+            isCancelButton = true;
+            isNextBtnVisible = false;
+            isBackBtnVisible = false;
+            isCancelBtnVisible = false;
 
-            //経過表示文字列
-            propWzdOverlapZenravikTaskPanelPageTitleStr = NorreRa.Localize.PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt410());
+            nameNextButton = RenteLio.Localize.PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt410());
 
-            propWzdOverlapZenravikTaskPanelPageActionLabeStr = NorreRa.Localize.PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt482());
-            propWzdOverlapZenravikTaskPanelPageDetailLabeStr = NorreRa.Localize.PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt624());
+            nameBackButton = RenteLio.Localize.PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt482());
+            nameCancelButton = RenteLio.Localize.PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt624());
 
-            propShowActionDetail = false;
+            isDisplayBackCtrl = false;
             #endregion
         }
 
@@ -97,7 +95,7 @@ namespace Wizard
         /// 当該画面固有パネル初期化
         /// </summary>
         /// <returns></returns>
-        protected override bool CreateProgressPage()
+        protected override bool createPanelPage()
         {
             bool success = false;
             EllerenException oce = new EllerenException((classNameString + (string)StringDecoder.DecodeStringAt2774()));
@@ -106,7 +104,7 @@ namespace Wizard
                 oce.NtLogOut(1, (string)StringDecoder.DecodeStringAt2106());
 
                 //新画面作成
-                propPanelPage = new WzdPanelPageProgress();
+                objUserControl = new WzdPanelPageProgress();
 
                 success = true;
             }
@@ -137,7 +135,7 @@ namespace Wizard
         /// 当該画面固有パネル初期化　前処理
         /// </summary>
         /// <returns></returns>
-        protected override bool InitializeProgressPage()
+        protected override bool initPanelPage()
         {
             bool success = false;
             WzdPanelPageProgress panelPage = null;
@@ -164,17 +162,17 @@ namespace Wizard
                 backgroundWorker_1.ProgressChanged += new ProgressChangedEventHandler(this.WorkerKeiyakuCheckProgressChanged);
 
                 ////パネルページの取得
-                panelPage = ((WzdPanelPageProgress)this.propPanelPage);
+                panelPage = ((WzdPanelPageProgress)this.objUserControl);
 
                 ////経過情報
-                panelPage.localizeLbAction((NorreRa.Localize.PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt2260()));
+                panelPage.localizeLbAction((RenteLio.Localize.PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt2260()));
 
                 ////詳細情報はクリアの状態
                 panelPage.localizeLbDetail("");
 
                 success = true;
             }
-            catch (NorreRa.EllerenExcept.EllerenException e)
+            catch (RenteLio.EllerenExcept.EllerenException e)
             {
                 e.NtOutwithMode();
             }
@@ -221,14 +219,14 @@ namespace Wizard
 
                 this.web_method_instance = new TelriVik.Program.WebMethodInstance();
 
-                NorreRa.Code.CodeCtrl.EncryParam2NW(NorreRa.Properties.Resource.PropResource.propCopyCat.propSerialKey, NorreRa.ComConst.AbComConst.INI_SERIALKEY, ref serial_key);    //コピーキー
-                NorreRa.Code.CodeCtrl.EncryParam2NW(NorreRa.Properties.Resource.PropResource.propCopyCat.propPcID, NorreRa.ComConst.AbComConst.INI_PCID, ref pc_id);						//パソコンID
-                oce.NtLogOut(1, NorreRa.Properties.Resource.PropResource.propCopyCat.propLocaleID);
-                NorreRa.Code.CodeCtrl.EncryParam2NW(NorreRa.Properties.Resource.PropResource.propCopyCat.propLocaleID, NorreRa.ComConst.AbComConst.INI_LOCALID, ref locale_id);			//ロケールID
-                NorreRa.Code.CodeCtrl.EncryParam2NW(NorreRa.Properties.Resource.PropResource.propCopyCat.propProductNo, NorreRa.ComConst.AbComConst.INI_PRODUCTNO, ref product_no);		//製品番号
+                RenteLio.Code.CodeCtrl.EncryParam2NW(RenteLio.Properties.Resource.PropResource.propCopyCat.propSerialKey, RenteLio.ComConst.AbComConst.INI_SERIALKEY, ref serial_key);    //コピーキー
+                RenteLio.Code.CodeCtrl.EncryParam2NW(RenteLio.Properties.Resource.PropResource.propCopyCat.propPcID, RenteLio.ComConst.AbComConst.INI_PCID, ref pc_id);						//パソコンID
+                oce.NtLogOut(1, RenteLio.Properties.Resource.PropResource.propCopyCat.propLocaleID);
+                RenteLio.Code.CodeCtrl.EncryParam2NW(RenteLio.Properties.Resource.PropResource.propCopyCat.propLocaleID, RenteLio.ComConst.AbComConst.INI_LOCALID, ref locale_id);			//ロケールID
+                RenteLio.Code.CodeCtrl.EncryParam2NW(RenteLio.Properties.Resource.PropResource.propCopyCat.propProductNo, RenteLio.ComConst.AbComConst.INI_PRODUCTNO, ref product_no);		//製品番号
                 // getRegistCheck returns null when the version string cannot be decoded or is not
                 // six characters. That null passes through here and triggers the check below.
-                NorreRa.Code.CodeCtrl.EncryParam2NW(this.getRegistCheck(), NorreRa.ComConst.AbComConst.INI_RIPVERSION, ref rip_version);											//リップバージョン
+                RenteLio.Code.CodeCtrl.EncryParam2NW(this.getRegistCheck(), RenteLio.ComConst.AbComConst.INI_RIPVERSION, ref rip_version);											//リップバージョン
 
                 // All five values are required for the request. If any encryption leaves its
                 // output null, the server is not called, the progress task is not started and this
@@ -262,7 +260,7 @@ namespace Wizard
 
                 success = true;
             }
-            catch (NorreRa.EllerenExcept.EllerenException e)
+            catch (RenteLio.EllerenExcept.EllerenException e)
             {
                 e.NtOutwithMode();
             }
@@ -289,7 +287,7 @@ namespace Wizard
         public override bool postProcessing()
         {
             bool success = false;
-            EllerenException oce = new EllerenException((classNameString + (string)StringDecoder.DecodeStringForPostProcessing()));
+            EllerenException oce = new EllerenException((classNameString + (string)StringDecoder.DecodePostProcessSuffix()));
 
             try
             {
@@ -307,7 +305,7 @@ namespace Wizard
 
                 success = true;
             }
-            catch (NorreRa.EllerenExcept.EllerenException e)
+            catch (RenteLio.EllerenExcept.EllerenException e)
             {
                 e.NtOutwithMode();
             }
@@ -343,10 +341,10 @@ namespace Wizard
                 // The network check runs before backgroundWorker_1 is started. If it fails, the
                 // exception leaves the loop unrun, this worker completes straight away, and
                 // doNextEvent is still called.
-                if (NorreRa.Network.WinNetworkCtrl.WinNetworkCtrl.IsNetworkAvailable() == false)
+                if (RenteLio.Network.WinNetworkCtrl.WinNetworkCtrl.IsNetworkAvailable() == false)
                 {
                     //ネットワークが利用不可能では、警告ダイアログで応答する。
-                    oce.SetParameter((int)EllerenException.OUT_MODE_WARNDIALG, (NorreRa.Localize.PropLocalize.propMessage).getString((string)StringDecoder.DecodeStringAt724()));
+                    oce.SetParameter((int)EllerenException.OUT_MODE_WARNDIALG, (RenteLio.Localize.PropLocalize.propMessage).getString((string)StringDecoder.DecodeStringAt724()));
                     throw oce;
                 }
 
@@ -379,7 +377,7 @@ namespace Wizard
                     System.Threading.Thread.Sleep(100);
                 }
             }
-            catch (NorreRa.EllerenExcept.EllerenException ex)
+            catch (RenteLio.EllerenExcept.EllerenException ex)
             {
                 ex.NtOutwithMode();
             }
@@ -409,7 +407,7 @@ namespace Wizard
                 // panel can be updated directly here.
                 this.ShowProgress(e.ProgressPercentage);
             }
-            catch (NorreRa.EllerenExcept.EllerenException ex)
+            catch (RenteLio.EllerenExcept.EllerenException ex)
             {
                 ex.NtOutwithMode();
             }
@@ -434,9 +432,9 @@ namespace Wizard
                 oce.NtLogOut(1, (string)StringDecoder.DecodeStringAt2106());
 
                 //■ メインに処理の完了を通知する「通常なら、進むボタンの呼び出しを行う」
-                BelroRa.InstanceMainForm.WzdMainFormInterrupt.doNextEvent();
+                SolmeBex.InstanceMainForm.WzdMainFormInterrupt.doNextEvent();
             }
-            catch (NorreRa.EllerenExcept.EllerenException ex)
+            catch (RenteLio.EllerenExcept.EllerenException ex)
             {
                 ex.NtOutwithMode();
             }
@@ -482,7 +480,7 @@ namespace Wizard
                     throw oce;
                 }
             }
-            catch (NorreRa.EllerenExcept.EllerenException ex)
+            catch (RenteLio.EllerenExcept.EllerenException ex)
             {
                 ex.NtOutwithMode();
             }
@@ -524,7 +522,7 @@ namespace Wizard
                 //1000ms経過でプログレスバー値を用心して設定する
                 System.Threading.Thread.Sleep(1000);
             }
-            catch (NorreRa.EllerenExcept.EllerenException ex)
+            catch (RenteLio.EllerenExcept.EllerenException ex)
             {
                 ex.NtOutwithMode();
             }
@@ -552,7 +550,7 @@ namespace Wizard
         {
             WzdPanelPageProgress panelPage = null;
 
-            panelPage = (WzdPanelPageProgress)this.propPanelPage;
+            panelPage = (WzdPanelPageProgress)this.objUserControl;
 
             // Values above 100 are clamped to 100 before they reach the page. Lower values are
             // passed through as given.
@@ -591,9 +589,9 @@ namespace Wizard
                 // The decoded version must be exactly six characters. For example, "123456" splits
                 // into product "1", rep "2", rip "34" and nmk "56". Any other length leaves
                 // cn_server_info null, and the method returns null.
-                if ((NorreRa.Code.CodeCtrl.CodeString(false,
-                            NorreRa.ComConst.AbComConst.CODE_FLG3_PARAM,
-                            NorreRa.Properties.Resource.PropResource.propCopyCat.propRipVersion,
+                if ((RenteLio.Code.CodeCtrl.CodeString(false,
+                            RenteLio.ComConst.AbComConst.CODE_FLG3_PARAM,
+                            RenteLio.Properties.Resource.PropResource.propCopyCat.propRipVersion,
                             ref env_rtn) == true)
                     && (env_rtn.Length == 6))
                 {
@@ -614,14 +612,14 @@ namespace Wizard
                 // case there is nothing to encode and encoded_info stays null.
                 if (cn_server_info != null)
                 {
-                    NorreRa.Code.CodeCtrl.CodeString(true,
-                           NorreRa.ComConst.AbComConst.CODE_FLG3_PARAM,
+                    RenteLio.Code.CodeCtrl.CodeString(true,
+                           RenteLio.ComConst.AbComConst.CODE_FLG3_PARAM,
                            cn_server_info,
                            ref encoded_info);
                 }
 
             }
-            catch (NorreRa.EllerenExcept.EllerenException e)
+            catch (RenteLio.EllerenExcept.EllerenException e)
             {
                 e.NtOutwithMode();
             }

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using NorreRa.MiCommon;
-using NorreRa.ActionInfo;
-using NorreRa.EllerenExcept;
-using NorreRa.HttpCom;
-using NorreRa.DBAccess;
+using RenteLio.ActionInfo;
+using RenteLio.EllerenExcept;
 using TelriVik.Program.Properties;
 
 using System.Windows.Forms;
@@ -242,6 +239,12 @@ namespace TelriVik.Program
             }
 			// This is null if an exception was caught before the array was assigned.
 			return returnData;
+		}
+
+		// データサイズ(バイト数の文字列)を表示用の KB 表記にする
+		private String GetDataSizeString(String dataSize)
+		{
+			return String.Format("{0:#,0} KB", (Convert.ToInt64(dataSize) + 1023) / 1024);
 		}
 
 		// 取得している 行場所を返却する

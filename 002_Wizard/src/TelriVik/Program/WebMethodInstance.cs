@@ -2,9 +2,9 @@ using System;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
-using NorreRa;
-using NorreRa.Initialize;
-using NorreRa.XmlParam.EllerenProxy;
+using RenteLio;
+using RenteLio.Initialize;
+using RenteLio.XmlParam.EllerenProxy;
 using Wizard;
 
 
@@ -161,8 +161,8 @@ namespace TelriVik.Program
 			bool							ret				 = false;
 			string							errorIDDecrypt	 = null;
 			string							wk				 = null;
-			NorreRa.EllerenExcept.EllerenException
-					ellerenEx		= new NorreRa.EllerenExcept.EllerenException(
+			RenteLio.EllerenExcept.EllerenException
+					ellerenEx		= new RenteLio.EllerenExcept.EllerenException(
 					className + (string)StringDecoder.DecodeStringAt774());
 
 			try
@@ -182,15 +182,15 @@ namespace TelriVik.Program
 				{
                     //'プロキシ情報取得に失敗しました（内容不正、または取得エラー）
 					wk = string.Format((string)StringDecoder.DecodeStringAt3030(), new object[] { });
-					ellerenEx.SetParameter( NorreRa.EllerenExcept.EllerenException.OUT_MODE_ERROUT, wk); 
+					ellerenEx.SetParameter( RenteLio.EllerenExcept.EllerenException.OUT_MODE_ERROUT, wk); 
 
 					throw  ellerenEx;
 				}
 
-                if (!NorreRa.Network.WinNetworkCtrl.WinNetworkCtrl.IsNetworkAvailable())
+                if (!RenteLio.Network.WinNetworkCtrl.WinNetworkCtrl.IsNetworkAvailable())
 				{
-					ellerenEx.SetParameter( NorreRa.EllerenExcept.EllerenException.OUT_MODE_WARNDIALG, 
-                        NorreRa.Localize.PropLocalize.propMessage.getString( (string)StringDecoder.DecodeStringAt724() ) );
+					ellerenEx.SetParameter( RenteLio.EllerenExcept.EllerenException.OUT_MODE_WARNDIALG, 
+                        RenteLio.Localize.PropLocalize.propMessage.getString( (string)StringDecoder.DecodeStringAt724() ) );
 
 					throw  ellerenEx;
 				}
@@ -202,9 +202,9 @@ namespace TelriVik.Program
 
 				if (errorId == null)
 				{
-					if (!NorreRa.Code.CodeCtrl.DecryNW2Param(authFlg, ref errorIDDecrypt))
+					if (!RenteLio.Code.CodeCtrl.DecryNW2Param(authFlg, ref errorIDDecrypt))
 					{
-						ellerenEx.SetParameter( NorreRa.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
+						ellerenEx.SetParameter( RenteLio.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
 							(string)StringDecoder.DecodeStringAt4800());
 
 						throw  ellerenEx;
@@ -215,16 +215,16 @@ namespace TelriVik.Program
 						ActionInfoProgram.Instance.DownloadInforStatus	= ActionInfoProgram.DW_DATA_STATUS_NOAUTH;
 
 						wk = string.Format((string)StringDecoder.DecodeStringAt234Len76(),errorIDDecrypt);
-						ellerenEx.SetParameter( NorreRa.EllerenExcept.EllerenException.OUT_MODE_ERROUT, wk);
+						ellerenEx.SetParameter( RenteLio.EllerenExcept.EllerenException.OUT_MODE_ERROUT, wk);
 
 						throw  ellerenEx;
 					}
 				}
 				else
 				{
-					if (!NorreRa.Code.CodeCtrl.DecryNW2Param(errorId, ref  wk))
+					if (!RenteLio.Code.CodeCtrl.DecryNW2Param(errorId, ref  wk))
 					{
-						ellerenEx.SetParameter( NorreRa.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
+						ellerenEx.SetParameter( RenteLio.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
 							(string)StringDecoder.DecodeStringAt1300());
 
 						throw  ellerenEx;
@@ -234,20 +234,20 @@ namespace TelriVik.Program
 					{
 						ActionInfoProgram.Instance.DownloadInforStatus	= ActionInfoProgram.DW_DATA_STATUS_MAINTENANCE;
 
-						ellerenEx.SetParameter( NorreRa.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
+						ellerenEx.SetParameter( RenteLio.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
 							(string)StringDecoder.DecodeStringAt5752());
 					}
                     else
                     {
                         wk = string.Format((string)StringDecoder.DecodeStringAt4474(), wk);
-                        ellerenEx.SetParameter(NorreRa.EllerenExcept.EllerenException.OUT_MODE_ERROUT, wk);
+                        ellerenEx.SetParameter(RenteLio.EllerenExcept.EllerenException.OUT_MODE_ERROUT, wk);
                     }
 					throw  ellerenEx;
 				}
 
 				ret	= true;
 			}
-			catch (NorreRa.EllerenExcept.EllerenException e1)
+			catch (RenteLio.EllerenExcept.EllerenException e1)
 			{
 				e1.NtOutwithMode();
 			}
@@ -287,8 +287,8 @@ namespace TelriVik.Program
 			string							typeItr			 = null;		//	ソフトウェア識別種類
 
 			string							wk				 = null;
-			NorreRa.EllerenExcept.EllerenException
-					ellerenEx		= new NorreRa.EllerenExcept.EllerenException(
+			RenteLio.EllerenExcept.EllerenException
+					ellerenEx		= new RenteLio.EllerenExcept.EllerenException(
 					className + (string)StringDecoder.DecodeStringAt2944());
 
 			try
@@ -306,16 +306,16 @@ namespace TelriVik.Program
 				if (ellerenMethod == null)
 				{
 					wk = string.Format((string)StringDecoder.DecodeStringAt3030(), new object[] { });
-					ellerenEx.SetParameter( NorreRa.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
+					ellerenEx.SetParameter( RenteLio.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
 							wk);
 
 					throw  ellerenEx;
 				}
 
-                if (!NorreRa.Network.WinNetworkCtrl.WinNetworkCtrl.IsNetworkAvailable())
+                if (!RenteLio.Network.WinNetworkCtrl.WinNetworkCtrl.IsNetworkAvailable())
 				{
-					ellerenEx.SetParameter( NorreRa.EllerenExcept.EllerenException.OUT_MODE_WARNDIALG, 
-                        NorreRa.Localize.PropLocalize.propMessage.getString( (string)StringDecoder.DecodeStringAt724() ) );
+					ellerenEx.SetParameter( RenteLio.EllerenExcept.EllerenException.OUT_MODE_WARNDIALG, 
+                        RenteLio.Localize.PropLocalize.propMessage.getString( (string)StringDecoder.DecodeStringAt724() ) );
 
 					throw  ellerenEx;
 				}
@@ -329,9 +329,9 @@ namespace TelriVik.Program
 
 				if (errorId != null)
 				{
-					if (!NorreRa.Code.CodeCtrl.DecryNW2Param(errorId, ref  wkErrCode))
+					if (!RenteLio.Code.CodeCtrl.DecryNW2Param(errorId, ref  wkErrCode))
 					{
-						ellerenEx.SetParameter( NorreRa.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
+						ellerenEx.SetParameter( RenteLio.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
 							(string)StringDecoder.DecodeStringAt1300());
 
 						throw  ellerenEx;
@@ -341,13 +341,13 @@ namespace TelriVik.Program
 					{
 						ActionInfoProgram.Instance.DownloadInforStatus	= ActionInfoProgram.DW_DATA_STATUS_MAINTENANCE;
 
-						ellerenEx.SetParameter( NorreRa.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
+						ellerenEx.SetParameter( RenteLio.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
 							(string)StringDecoder.DecodeStringAt5752());
 					}
                     else
                     {
                         wk = string.Format((string)StringDecoder.DecodeStringAt2324(), wkErrCode);
-                        ellerenEx.SetParameter(NorreRa.EllerenExcept.EllerenException.OUT_MODE_ERROUT, wk);
+                        ellerenEx.SetParameter(RenteLio.EllerenExcept.EllerenException.OUT_MODE_ERROUT, wk);
                     }
 
 					throw  ellerenEx;
@@ -359,32 +359,32 @@ namespace TelriVik.Program
 
 					for (int inx = 0; inx < result.Length; inx++)
 					{
-						if (!NorreRa.Code.CodeCtrl.DecryNW2Param(result   [inx], ref  fileNameItr))
+						if (!RenteLio.Code.CodeCtrl.DecryNW2Param(result   [inx], ref  fileNameItr))
 						{
 							error	= true;
 							break;
 						}
-						if (!NorreRa.Code.CodeCtrl.DecryNW2Param(upDate   [inx], ref  updateDateItr))
+						if (!RenteLio.Code.CodeCtrl.DecryNW2Param(upDate   [inx], ref  updateDateItr))
 						{
 							error	= true;
 							break;
 						}
-						if (!NorreRa.Code.CodeCtrl.DecryNW2Param(size     [inx], ref  sizeItr))
+						if (!RenteLio.Code.CodeCtrl.DecryNW2Param(size     [inx], ref  sizeItr))
 						{
 							error	= true;
 							break;
 						}
-						if (!NorreRa.Code.CodeCtrl.DecryNW2Param(messageA [inx], ref  messageAItr))
+						if (!RenteLio.Code.CodeCtrl.DecryNW2Param(messageA [inx], ref  messageAItr))
 						{
 							error	= true;
 							break;
 						}
-						if (!NorreRa.Code.CodeCtrl.DecryNW2Param(message  [inx], ref  messageItr))
+						if (!RenteLio.Code.CodeCtrl.DecryNW2Param(message  [inx], ref  messageItr))
 						{
 							error	= true;
 							break;
 						}
-						if (!NorreRa.Code.CodeCtrl.DecryNW2Param(type     [inx], ref  typeItr))
+						if (!RenteLio.Code.CodeCtrl.DecryNW2Param(type     [inx], ref  typeItr))
 						{
 							error	= true;
 							break;
@@ -400,7 +400,7 @@ namespace TelriVik.Program
 						//	ＤＬ情報取得に失敗しました（内容不正）
 						ActionInfoProgram.Instance.InitDownloadInfo(ActionInfoProgram.DW_DATA_STATUS_ERROR);
 
-						ellerenEx.SetParameter( NorreRa.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
+						ellerenEx.SetParameter( RenteLio.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
 							(string)StringDecoder.DecodeStringAt528());
 
 						throw  ellerenEx;
@@ -415,7 +415,7 @@ namespace TelriVik.Program
 
 				ret	= true;
 			}
-			catch (NorreRa.EllerenExcept.EllerenException e1)
+			catch (RenteLio.EllerenExcept.EllerenException e1)
 			{
 				e1.NtOutwithMode();
 			}
@@ -446,8 +446,8 @@ namespace TelriVik.Program
 			TelriVik.Program.elleren.elleren			retInstance = null;				//	戻り値用
 
 			TelriVik.Program.elleren.elleren			converInstance;		//	ＷＥＢメソッド参照インスタンス
-			NorreRa.EllerenExcept.EllerenException
-					ellerenEx		= new NorreRa.EllerenExcept.EllerenException(
+			RenteLio.EllerenExcept.EllerenException
+					ellerenEx		= new RenteLio.EllerenExcept.EllerenException(
 					className + (string)StringDecoder.DecodeStringAt1652());
 
 			try
@@ -458,7 +458,7 @@ namespace TelriVik.Program
 				//	プロキシ設定コードここから
 				//	Parm　ファイル参照
 				//----------------------------------------------
-				xmlParamProxy		= (XmlParamProxy)NorreRa.Initialize.InitData.Instance.ParamProxyInstance;
+				xmlParamProxy		= (XmlParamProxy)RenteLio.Initialize.InitData.Instance.ParamProxyInstance;
 
 				//	使用する場合のみ設定
 				if (xmlParamProxy.propUse)
@@ -466,7 +466,7 @@ namespace TelriVik.Program
 					proxy				= (System.Net.WebProxy)xmlParamProxy.GetProxyInfo();
 					if (proxy == null)
 					{
-						ellerenEx.SetParameter( NorreRa.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
+						ellerenEx.SetParameter( RenteLio.EllerenExcept.EllerenException.OUT_MODE_ERROUT, 
 							(string)StringDecoder.DecodeStringAt3848());
 
 						throw  ellerenEx;
@@ -476,7 +476,7 @@ namespace TelriVik.Program
 
 				retInstance	= converInstance;
 			}
-			catch (NorreRa.EllerenExcept.EllerenException e1)
+			catch (RenteLio.EllerenExcept.EllerenException e1)
 			{
 				e1.NtOutwithMode();
 			}

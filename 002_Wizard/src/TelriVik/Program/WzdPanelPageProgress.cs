@@ -3,9 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using NorreRa.ActionInfo;
-using NorreRa.EllerenExcept;
-using BelroRa;
+using RenteLio.ActionInfo;
+using RenteLio.EllerenExcept;
+using SolmeBex;
 
 namespace TelriVik.Program
 {

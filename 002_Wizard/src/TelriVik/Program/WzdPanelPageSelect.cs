@@ -11,10 +11,10 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Drawing;
 
-using BelroRa;
-using BelroRa.DataGridView;
-using NorreRa.EllerenExcept;
-using NorreRa.Localize;
+using SolmeBex;
+using SolmeBex.DataGridView;
+using RenteLio.EllerenExcept;
+using RenteLio.Localize;
 
 namespace TelriVik.Program
 {
@@ -25,7 +25,7 @@ namespace TelriVik.Program
   public class WzdPanelPageSelect : UserControl, IfEllerenDataGridViewEvents
   {
 	private System.Windows.Forms.Label labelPageMsg1;
-	private BelroRa.DataGridView.EllerenDataGridView gridViewSelectPage;
+	private SolmeBex.DataGridView.EllerenDataGridView gridViewSelectPage;
 
     private System.ComponentModel.IContainer components = null;
 
@@ -75,7 +75,7 @@ namespace TelriVik.Program
       initColName[0] = PropLocalize.propLiteral.getString(AbStrProgram.strColName_No);
       initColName[1] = PropLocalize.propLiteral.getString(AbStrProgram.strColName_LinkName);
       initColName[2] = PropLocalize.propLiteral.getString(AbStrProgram.strColName_IconFilePath);
-      this.gridViewSelectPage = new BelroRa.DataGridView.EllerenDataGridView( 900, 350);
+      this.gridViewSelectPage = new SolmeBex.DataGridView.EllerenDataGridView( 900, 350);
       ((System.ComponentModel.ISupportInitialize)(this.gridViewSelectPage)).BeginInit();
       this.SuspendLayout();
       // Passing this page as the event interface routes link clicks to doLinkClickEvent below.

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using BelroRa;
+using SolmeBex;
 using Wizard;
 
 namespace TelriVik.Program
