@@ -328,9 +328,9 @@ namespace RenteLio.XmlParam
                         value = elementTable[key].ToString();
                     }
 
-                    // Only keys listed in PARAM_KEY_NODEVAL are encoded. All other keys are
-                    // written as plain text.
-                    if (isCode)
+                    // Only keys listed in PARAM_KEY_NODEVAL are encoded. All other keys, and empty
+                    // values (LoadXml keeps those as they are), are written as plain text.
+                    if (isCode && value.Length > 0)
                     {
                         //暗号化する値であれば暗号化
 
@@ -339,8 +339,7 @@ namespace RenteLio.XmlParam
                             if (key.Equals(ComConst.AbComConst.PARAM_KEY_NODEVAL[i]))
                             {
                                 // value is both the input and the out argument, so the encoded
-                                // form replaces the plain one for the write below. An empty value
-                                // is still passed through here.
+                                // form replaces the plain one for the write below.
                                 if (!(CodeCtrl.CodeString(true,
                                                         ComConst.AbComConst.CODE_FLG3_PARAM,
                                                         value,
