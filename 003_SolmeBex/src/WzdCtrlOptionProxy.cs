@@ -128,15 +128,16 @@ namespace SolmeBex
             {
                 loge.NtLogOut(1, "Start--->");
 
-                proxy.propUse = page.chkUse.Checked;
-                if (proxy.propUse)
+                // ポート番号が数値でなければ、設定を変えずに留まる
+                if (page.chkUse.Checked)
                 {
-                    proxy.propAddress = page.txtAddress.Text;
                     proxy.propPortNumber = Convert.ToInt32(page.txtPort.Text);
+                    proxy.propAddress = page.txtAddress.Text;
                     proxy.propAccount = page.chkAccount.Checked;
                     proxy.propUser = page.txtUser.Text;
                     proxy.propPassword = page.txtPassword.Text;
                 }
+                proxy.propUse = page.chkUse.Checked;
 
                 if (InitData.Instance.XmlParmIOInstance.SaveXmlParam(proxy, true) == AbComConst.RET_XMLPM_ERROR)
                 {
