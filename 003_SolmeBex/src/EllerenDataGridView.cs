@@ -70,10 +70,11 @@ namespace SolmeBex.DataGridView
         {
             DataGridViewLinkColumn column = new DataGridViewLinkColumn();
             column.HeaderText = header;
+            // Mono sets a link column's text through its grid, so the column is added first
+            this.Columns.Add(column);
             column.Text = text;
             column.UseColumnTextForLinkValue = true;
             column.LinkColor = linkColor;
-            this.Columns.Add(column);
         }
 
         private void cellContentClick(object sender, DataGridViewCellEventArgs e)
