@@ -328,9 +328,9 @@ namespace RenteLio.XmlParam
                         value = elementTable[key].ToString();
                     }
 
-                    // Only keys listed in PARAM_KEY_NODEVAL are encoded. All other keys are
-                    // written as plain text.
-                    if (isCode)
+                    // Only keys listed in PARAM_KEY_NODEVAL are encoded. All other keys, and empty
+                    // values (LoadXml keeps those as they are), are written as plain text.
+                    if (isCode && value.Length > 0)
                     {
                         //暗号化する値であれば暗号化
 
