@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Windows.Forms;
 using RenteLio.ComConst;
 using RenteLio.Initialize;
 using RenteLio.NtComDll;
@@ -55,30 +54,14 @@ namespace Tests.Library
         }
 
         /// <summary>
-        /// Runs the action while a timer closes the message boxes it shows, as a user pressing OK
-        /// would; returns how many were closed.
+        /// Runs the action while the tests' dialog watcher closes the message boxes it shows, as a user
+        /// pressing OK would; returns how many were closed.
         /// </summary>
         public static int ClosingDialogs(Action action)
         {
-            int closed = 0;
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 50;
-                timer.Tick += delegate
-                {
-                    for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
-                    {
-                        if (Application.OpenForms[i].Modal)
-                        {
-                            Application.OpenForms[i].Close();
-                            closed++;
-                        }
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return closed;
+            Tests.Framework.Dialogs.Watch();
+            action();
+            return Tests.Framework.Dialogs.Closed;
         }
     }
 }
