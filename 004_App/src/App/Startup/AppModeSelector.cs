@@ -1,9 +1,8 @@
 using System;
 
-using NorreRa.ComData;
-using NorreRa.ComConst;
-using NorreRa.Initialize;
-using NorreRa.EllerenExcept;
+using RenteLio.ComConst;
+using RenteLio.Initialize;
+using RenteLio.EllerenExcept;
 using TelriVik.Launcher;
 namespace App.Startup
 {

@@ -3,12 +3,12 @@ using System.Windows.Forms;
 using System.IO;
 using System.Text;
 
-using NorreRa.Code;
-using NorreRa.NtComDll;
-using NorreRa.Initialize;
-using NorreRa.ComConst;
-using NorreRa.EllerenExcept;
-using NorreRa.Properties.Resource;
+using RenteLio.Code;
+using RenteLio.NtComDll;
+using RenteLio.Initialize;
+using RenteLio.ComConst;
+using RenteLio.EllerenExcept;
+using RenteLio.Properties.Resource;
 
 namespace App.Startup
 {
@@ -17,12 +17,12 @@ namespace App.Startup
     using System.Reflection;
     using System.Text;
     using System.Windows.Forms;
-    using NorreRa.Code;
-    using NorreRa.ComConst;
-    using NorreRa.Initialize;
-    using NorreRa.EllerenExcept;
-    using NorreRa.NtComDll;
-    using NorreRa.Properties.Resource;
+    using RenteLio.Code;
+    using RenteLio.ComConst;
+    using RenteLio.Initialize;
+    using RenteLio.EllerenExcept;
+    using RenteLio.NtComDll;
+    using RenteLio.Properties.Resource;
     
     internal partial class InstallationChecker : AbAppInitialize
     {
@@ -77,7 +77,7 @@ namespace App.Startup
                     exc.SetParameter(EllerenException.OUT_MODE_ERROUT, ((string) StringDecoder.DecodeText694Len72()) + str + ((string) StringDecoder.DecodeText418Len2()));
                     throw exc;
                 }
-                AppConfig.ba().bq(key.ToString());
+                AppConfig.GetInstance().bq(key.ToString());
                 str = InitData.Instance.RegRLP;
                 if (str == null)
                 {
@@ -90,11 +90,11 @@ namespace App.Startup
                 // instead of raising an error, and the method still returns true.
                 if (NtComDllCtrl.GetSzEntry(AbComConst.REG_LOCAL_MACHINE, str, AbComConst.REG_KEY_INSTALLDIR, key) != AbComConst.NT_SUCCESS)
                 {
-                    AppConfig.ba().bs(null);
+                    AppConfig.GetInstance().SetWorkFolder(null);
                 }
                 else
                 {
-                    AppConfig.ba().bs(key.ToString());
+                    AppConfig.GetInstance().SetWorkFolder(key.ToString());
                 }
                 flag = true;
             }

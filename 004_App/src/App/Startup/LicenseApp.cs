@@ -1,14 +1,8 @@
 using System;
 
-using NorreRa.ComConst;
-using NorreRa.AbEnums;
-using NorreRa.ComFunc;
-using NorreRa.ComData;
-using NorreRa.Initialize;
-using NorreRa.EllerenInit;
-using NorreRa.EllerenMessage;
-using NorreRa.EllerenWebSrv;
-using NorreRa.EllerenExcept;
+using RenteLio.ComConst;
+using RenteLio.Initialize;
+using RenteLio.EllerenExcept;
 using TelriVik.Launcher;
 namespace App.Startup
 {
@@ -49,14 +43,14 @@ namespace App.Startup
                 // The executable path is built from a configured folder, a decoded separator
                 // segment and the decoded file name; nothing here checks that the file exists
                 // before launching.
-                exeFileName = AppConfig.ba().br() + (string)StringDecoder.DecodeText3154Len10() + exeName;
+                exeFileName = AppConfig.GetInstance().br() + (string)StringDecoder.DecodeText3154Len10() + exeName;
                 // The format strings come from AppConfig, and the Web argument is appended after
                 // the RLP argument, so their order in the command line is fixed.
-                argStr  = String.Format(AppConfig.af, InitData.Instance.ArgRegRLP);
+                argStr  = String.Format(AppConfig.RlpArgFormat, InitData.Instance.ArgRegRLP);
 
                 argStr += String.Format(AppConfig.ag, InitData.Instance.ArgRegWeb);
                 // The fourth argument is true here, unlike the RIP launch.
-                ret = base.__n88eeef7ae3d0ef309739ffd7(exeFileName, argStr,null,true,false);
+                ret = base.execute(exeFileName, argStr,null,true,false);
 
             }
             catch (EllerenException exp)

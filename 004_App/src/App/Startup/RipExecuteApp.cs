@@ -1,14 +1,8 @@
 using System;
 
-using NorreRa.ComConst;
-using NorreRa.AbEnums;
-using NorreRa.ComFunc;
-using NorreRa.ComData;
-using NorreRa.Initialize;
-using NorreRa.EllerenInit;
-using NorreRa.EllerenMessage;
-using NorreRa.EllerenWebSrv;
-using NorreRa.EllerenExcept;
+using RenteLio.ComConst;
+using RenteLio.Initialize;
+using RenteLio.EllerenExcept;
 using TelriVik.Launcher;
 
 namespace App.Startup
@@ -80,11 +74,11 @@ namespace App.Startup
                 // the file system's enumeration order.
                 exeFileName = lists[0];
 
-                string modeArg      = AppConfig.ba().bb(AbComConst.MODE_RIPEXE);
-                string folderArg    = AppConfig.ba().bc() + AppConfig.ba().bd();
-                string optionArg    = AppConfig.ba().be();
-                string settingArg   = AppConfig.ba().bf(AppConfig.ba().bp());
-                string extraArg     = AppConfig.ba().bg((string)StringDecoder.DecodeText2030Len20());
+                string modeArg      = AppConfig.GetInstance().bb(AbComConst.MODE_RIPEXE);
+                string folderArg    = AppConfig.GetInstance().bc() + AppConfig.GetInstance().bd();
+                string optionArg    = AppConfig.GetInstance().be();
+                string settingArg   = AppConfig.GetInstance().bf(AppConfig.GetInstance().bp());
+                string extraArg     = AppConfig.GetInstance().bg((string)StringDecoder.DecodeText2030Len20());
                 string launcherArg  = String.Format(AppConfig.ak, srcFileName);
 
                 // Argument order is fixed here; the updater parses this single string, so
@@ -100,7 +94,7 @@ namespace App.Startup
 
                 // ret stays 0 when anything above throws, so every failure path ends with
                 // processStart returning false.
-                ret = base.__n88eeef7ae3d0ef309739ffd7(exeFileName, argStr,null,false,false);
+                ret = base.execute(exeFileName, argStr,null,false,false);
 
             }
             catch (EllerenException exp)
@@ -134,9 +128,9 @@ namespace App.Startup
         {
             // Cleanup after the updater run; the existence check avoids deleting a path that is
             // not there.
-            if (System.IO.File.Exists(AppConfig.ba().bn()))
+            if (System.IO.File.Exists(AppConfig.GetInstance().GetTestPackage()))
             {
-                System.IO.File.Delete(AppConfig.ba().bn());
+                System.IO.File.Delete(AppConfig.GetInstance().GetTestPackage());
             }
         }
 
