@@ -45,7 +45,7 @@ namespace App.Startup
         {
             Module[] modules = Assembly.GetExecutingAssembly().GetModules();
             string name = modules[0].Name;
-            this.__nc5383d74e734367e19be43f8 = name.Split(new char[] { '.' })[0];
+            this.m_NtLogModName = name.Split(new char[] { '.' })[0];
         }
         
         /// <summary>
