@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Text;
 
 using RenteLio.ComConst;
@@ -60,7 +61,7 @@ namespace TelriVik.Launcher
         /// </summary>
         /// <param name="exePath">実行ファイル</param>
         /// <param name="args">引数文字列</param>
-        /// <param name="workDir">作業フォルダ(null:指定なし)</param>
+        /// <param name="workDir">作業フォルダ(null または無いフォルダ:指定なし)</param>
         /// <param name="isWait">true:終了を待つ</param>
         /// <param name="isShell">true:シェルから起動する</param>
         /// <returns>1:成功 0:失敗</returns>
@@ -75,7 +76,8 @@ namespace TelriVik.Launcher
                 excep.NtLogOut(1, exePath + " " + args);
                 ProcessStartInfo info = new ProcessStartInfo(exePath, args);
                 info.UseShellExecute = isShell;
-                if (workDir != null)
+                // 作業フォルダは、フォルダがあるときだけ指定する
+                if (Directory.Exists(workDir) == true)
                 {
                     info.WorkingDirectory = workDir;
                 }
