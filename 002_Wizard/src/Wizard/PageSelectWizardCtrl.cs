@@ -23,29 +23,29 @@ namespace Wizard
             // next page.
             wzdPnlPangeNextNo = 6;                    // 次に実行するコード番号の設定
 
-            wzdPnlPageNo = 5;                    // 前に実行するコード番号の設定
+            wzdPnlPageNo = 5;                    // 自パネルページ番号の設定
 
-            isBackground = false;				//全画面タイトルボタンを表示するか
+            isBackground = false;				//背景処理ページか
 
-            isLastPanel = false;			    //Appボタンを表示するかどうか
+            isLastPanel = false;			    //最後のページか
 
-            isNextButton = true;			//キャンセルボタンを表示するか
+            isNextButton = true;			//次へボタンを有効にするか
 
-            isBackButton = true;			//次へボタンを表示するか
+            isBackButton = true;			//戻るボタンを有効にするか
 
-            isCancelButton = true;			//戻るボタンを表示するか
+            isCancelButton = true;			//キャンセルボタンを有効にするか
 
-            isNextBtnVisible = true;			//ヘルプボタンを表示するか
+            isNextBtnVisible = true;			//次へボタンを表示するか
 
-            isBackBtnVisible = true;			//次へボタンを表示するか
+            isBackBtnVisible = true;			//戻るボタンを表示するか
 
-            isCancelBtnVisible = true;			//完了ボタンを表示するか
+            isCancelBtnVisible = true;			//キャンセルボタンを表示するか
 
-            nameNextButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt410());	// 画面名
-            nameBackButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt482());	// 画面番号
+            nameNextButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt410());	// 次へボタン名
+            nameBackButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt482());	// 戻るボタン名
 
-            nameCancelButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt624());	// ダイアログタイトル
-            isDisplayBackCtrl = true;         // ダイアログ表示非表示
+            nameCancelButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt624());	// キャンセルボタン名
+            isDisplayBackCtrl = true;         // 戻るで再表示する
         }
 
         /// <summary>
