@@ -13,12 +13,9 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.IO;
 using System.Text;
-using Ionic.Zip;
 
 
 using RenteLio;
-using RenteLio.WinFormsCtrl;
-using RenteLio.ErrorInfo;
 using RenteLio.Code;
 using RenteLio.EllerenExcept;
 using RenteLio.ComConst;
@@ -210,7 +207,7 @@ namespace RenteLio.XmlParam
                                             if (CodeCtrl.CodeString(false,
                                                                     ComConst.AbComConst.CODE_FLG3_PARAM,
                                                                     readValue,
-                                                                    out decodedValue) == false)
+                                                                    ref decodedValue) == false)
                                             {
                                                 //ERROR
                                                 ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, "コードの解読に失敗しました。[Parameter]");
@@ -331,23 +328,24 @@ namespace RenteLio.XmlParam
                         value = elementTable[key].ToString();
                     }
 
-                    // Only keys listed in PARAM_KEY_NODEVAL are encoded. All other keys are
-                    // written as plain text.
-                    if (isCode)
+                    // Only keys listed in PARAM_KEY_NODEVAL are encoded. All other keys, and empty
+                    // values (LoadXml keeps those as they are), are written as plain text.
+                    if (isCode && value.Length > 0)
                     {
                         //暗号化する値であれば暗号化
 
                         for (int i = 0; i < ComConst.AbComConst.PARAM_KEY_NODEVAL.Length; i++)
                         {
-                            if (key.Equals(ComConst.AbComConst.PARAM_KEY_NODEVAL[i]))
+                            // An empty value is written as it is, as LoadXml reads it back
+                            // without decoding.
+                            if (key.Equals(ComConst.AbComConst.PARAM_KEY_NODEVAL[i]) && value.Length > 0)
                             {
                                 // value is both the input and the out argument, so the encoded
-                                // form replaces the plain one for the write below. An empty value
-                                // is still passed through here.
+                                // form replaces the plain one for the write below.
                                 if (!(CodeCtrl.CodeString(true,
                                                         ComConst.AbComConst.CODE_FLG3_PARAM,
                                                         value,
-                                                        out value)))
+                                                        ref value)))
                                 {
                                     //ERROR
                                     ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, "コードのエンコードに失敗しました。[Parameter]");
