@@ -1,0 +1,168 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RenteLio.ComConst;
+using TelriVik.Profile;
+using TelriVik.Program;
+using Tests.Framework;
+using Tests.ProgramDownload;
+using Xunit;
+
+namespace Tests.Profile
+{
+    public class ProfileDownloadTests
+    {
+        private const string TwoProfiles =
+            "<catalogue>" +
+            "<profile machineCD='M1' mediaName='Gloss' mediaMakerName='MakerA' profileVersion='1.0' file='gloss.rlarp' />" +
+            "<profile machineCD='M1' mediaName='Matte' mediaMakerName='MakerB' profileVersion='2.0' file='matte.rlarp' />" +
+            "</catalogue>";
+
+        /// <summary>The stand-in web service offering the catalogue's profiles (it reads the catalogue on each call).</summary>
+        private static StandInServer Serve(string catalogue)
+        {
+            StandInServer server = new StandInServer();
+            File.WriteAllText(Path.Combine(server.Folder, "catalogue.xml"), catalogue);
+            return server;
+        }
+
+        /// <summary>Opens the search page behind the licence gate and waits for the list it leads to.</summary>
+        private static DataGridView SearchProfiles(TestProfileWizard wizard)
+        {
+            wizard.Open(3);
+            return wizard.WaitFor<WzdPanelPageSelectProfile>().Controls.OfType<DataGridView>().Single();
+        }
+
+        private static string[] Found(string name)
+        {
+            return Directory.GetFiles(ProfileWizard.InstallDir, name, SearchOption.AllDirectories);
+        }
+
+        [Fact]
+        public void TheStartPageShowsAndItsLicenceCheckLeadsToTheEndPage()
+        {
+            ProfileWizard.Start();
+            using (TestProfileWizard wizard = ProfileWizard.Show())
+            {
+                Assert.IsType<WzdPanelPageStart>(wizard.ShownPage);
+
+                wizard.doNextEvent();
+
+                Assert.IsType<WzdPanelPageEnd>(wizard.ShownPage);
+                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_NOAUTH, ActionInfoProfile.Instance.DownloadInforStatus);
+            }
+        }
+
+        [Fact]
+        public void TheSearchListsBothProfilesAndTheTickedOneIsDownloadedUnpackedAndListed()
+        {
+            using (StandInServer server = Serve(TwoProfiles))
+            {
+                ProfileWizard.AddArchive(server.Folder, "gloss.rlarp", "gloss.icc");
+                ProfileWizard.AddArchive(server.Folder, "matte.rlarp", "icc/matte.icc");
+                ProfileWizard.Start();
+                using (TestProfileWizard wizard = ProfileWizard.Show())
+                {
+                    DataGridView grid = SearchProfiles(wizard);
+                    Assert.Equal(new[] { "Gloss", "Matte" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+
+                    grid.Rows[1].Cells[0].Value = true;
+                    wizard.doNextEvent();
+                    wizard.WaitFor<WzdPanelPageEnd>();
+
+                    Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_GETOK, ActionInfoProfile.Instance.DownloadInforStatus);
+                    string unpacked = Found("matte.icc").Single();
+                    Assert.Equal("icc", Path.GetFileName(Path.GetDirectoryName(unpacked)));
+                    Assert.StartsWith(ProfileWizard.ProfileDir, unpacked);
+                    Assert.Empty(Found("gloss.icc"));
+                    Assert.Empty(Found("*.rlarp"));
+                    Assert.Single(File.ReadAllLines(Found("*" + AbComConst.PROFILE_INSTALL_LIST).Single()));
+                }
+            }
+        }
+
+        [Fact]
+        public void TickingNoProfileIsRefusedAndTheListStays()
+        {
+            using (StandInServer server = Serve(TwoProfiles))
+            {
+                ProfileWizard.AddArchive(server.Folder, "gloss.rlarp", "gloss.icc");
+                ProfileWizard.AddArchive(server.Folder, "matte.rlarp", "matte.icc");
+                ProfileWizard.Start();
+                using (TestProfileWizard wizard = ProfileWizard.Show())
+                {
+                    SearchProfiles(wizard);
+
+                    wizard.doNextEvent();
+
+                    Assert.Equal(1, Dialogs.Closed);
+                    Assert.IsType<WzdPanelPageSelectProfile>(wizard.ShownPage);
+                }
+            }
+        }
+
+        [Fact]
+        public void ADownloadOfTheWrongSizeEndsOnTheEndPageWithNothingInstalled()
+        {
+            using (StandInServer server = Serve(TwoProfiles.Replace("file='matte.rlarp'", "file='matte.rlarp' fileSize='1'")))
+            {
+                ProfileWizard.AddArchive(server.Folder, "gloss.rlarp", "gloss.icc");
+                ProfileWizard.AddArchive(server.Folder, "matte.rlarp", "matte.icc");
+                ProfileWizard.Start();
+                using (TestProfileWizard wizard = ProfileWizard.Show())
+                {
+                    SearchProfiles(wizard).Rows[1].Cells[0].Value = true;
+                    wizard.doNextEvent();
+                    wizard.WaitFor<WzdPanelPageEnd>();
+
+                    Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_NOGET, ActionInfoProfile.Instance.DownloadInforStatus);
+                    Assert.Empty(Found("*.rlarp"));
+                    Assert.Empty(Found("matte.icc"));
+                    Assert.Empty(Found("*" + AbComConst.PROFILE_INSTALL_LIST));
+                }
+            }
+        }
+
+        [Fact]
+        public void EachInstalledProfileAddsALineToTheInstallList()
+        {
+            using (StandInServer server = Serve(TwoProfiles))
+            {
+                ProfileWizard.AddArchive(server.Folder, "gloss.rlarp", "gloss.icc");
+                ProfileWizard.AddArchive(server.Folder, "matte.rlarp", "matte.icc");
+                ProfileWizard.Start();
+                using (TestProfileWizard wizard = ProfileWizard.Show())
+                {
+                    DataGridView grid = SearchProfiles(wizard);
+                    grid.Rows[0].Cells[0].Value = true;
+                    grid.Rows[1].Cells[0].Value = true;
+                    wizard.doNextEvent();
+                    wizard.WaitFor<WzdPanelPageEnd>();
+
+                    Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_GETOK, ActionInfoProfile.Instance.DownloadInforStatus);
+                    Assert.Equal(2, File.ReadAllLines(Found("*" + AbComConst.PROFILE_INSTALL_LIST).Single()).Length);
+                }
+            }
+        }
+
+        [Fact]
+        public void AProfileWhoseArchiveCannotBeUnpackedIsNotListed()
+        {
+            using (StandInServer server = Serve(TwoProfiles))
+            {
+                File.WriteAllText(Path.Combine(server.Folder, "gloss.rlarp"), "not an archive");
+                ProfileWizard.AddArchive(server.Folder, "matte.rlarp", "matte.icc");
+                ProfileWizard.Start();
+                using (TestProfileWizard wizard = ProfileWizard.Show())
+                {
+                    SearchProfiles(wizard).Rows[0].Cells[0].Value = true;
+                    wizard.doNextEvent();
+                    wizard.WaitFor<WzdPanelPageEnd>();
+
+                    Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_NOGET, ActionInfoProfile.Instance.DownloadInforStatus);
+                    Assert.Empty(Found("*" + AbComConst.PROFILE_INSTALL_LIST));
+                }
+            }
+        }
+    }
+}
