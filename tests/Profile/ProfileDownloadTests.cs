@@ -54,6 +54,21 @@ namespace Tests.Profile
         }
 
         [Fact]
+        public void TheProxyOptionPageLeadsBackToTheStartPageNotPastItsLicenceCheck()
+        {
+            ProfileWizard.Start();
+            using (TestProfileWizard wizard = ProfileWizard.Show())
+            {
+                wizard.ShownCtrl.GenerateEvent(WzdPanelPageStart.EVENTID_CLICK_OPT_PROXY, null, System.EventArgs.Empty);
+                Assert.IsType<SolmeBex.WzdPanelPageOptProxy>(wizard.ShownPage);
+
+                wizard.doNextEvent();
+
+                Assert.IsType<WzdPanelPageStart>(wizard.ShownPage);
+            }
+        }
+
+        [Fact]
         public void TheSearchListsBothProfilesAndTheTickedOneIsDownloadedUnpackedAndListed()
         {
             using (StandInServer server = Serve(TwoProfiles))

@@ -4,6 +4,7 @@ using System.IO.Compression;
 using System.Windows.Forms;
 using RenteLio.ComConst;
 using RenteLio.Initialize;
+using SolmeBex;
 using Tests.Framework;
 using Xunit;
 
@@ -70,6 +71,8 @@ namespace Tests.Profile
     /// </summary>
     internal class TestProfileWizard : TelriVik.Profile.WzdMainForm
     {
+        public AbWzdCtrl ShownCtrl { get { return this.wzdMainFormCtrl.propNowWzdCtrl; } }
+
         public Control ShownPage { get { return this.Controls[0].Controls.Count == 0 ? null : this.Controls[0].Controls[0]; } }
 
         /// <summary>Moves to a page as Next would, for tries that begin behind the licence gate.</summary>

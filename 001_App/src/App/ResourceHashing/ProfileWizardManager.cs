@@ -23,7 +23,9 @@ namespace App.ResourceHashing
                 ellerenEx.NtLogOut(1, (string)StringTable.DecodeString002());
                 //	ウィザード起動画面作成
                 this.registerWzdCtrls(new ProfileStartPage());
-                WzdCtrlOptionProxy wzdCtrlOption = new WzdCtrlOptionProxy(3);      // 次へ: プロファイル検索
+                // Next on the proxy option page returns to the start page, so the search is reached
+                // only through the start page's licence check.
+                WzdCtrlOptionProxy wzdCtrlOption = new WzdCtrlOptionProxy(0);      // 次へ: 開始
                 wzdCtrlOption.setPageNo(1, 0);                                      // 自ページ 1、戻る: 開始
                 this.registerWzdCtrls(wzdCtrlOption);
                 this.registerWzdCtrls(new MethodOptionsWizardPanel());
