@@ -18,11 +18,17 @@ namespace Tests.Profile
             "<profile machineCD='M1' mediaName='Matte' mediaMakerName='MakerB' profileVersion='2.0' file='matte.rlarp' />" +
             "</catalogue>";
 
-        /// <summary>The stand-in web service offering the catalogue's profiles (it reads the catalogue on each call).</summary>
+        /// <summary>
+        /// The stand-in web service offering the catalogue's two profiles (it reads the catalogue on each
+        /// call), their archives holding gloss.icc and icc/matte.icc; the wizard started on a new store.
+        /// </summary>
         private static StandInServer Serve(string catalogue)
         {
             StandInServer server = new StandInServer();
             File.WriteAllText(Path.Combine(server.Folder, "catalogue.xml"), catalogue);
+            ProfileWizard.AddArchive(server.Folder, "gloss.rlarp", "gloss.icc");
+            ProfileWizard.AddArchive(server.Folder, "matte.rlarp", "icc/matte.icc");
+            ProfileWizard.Start();
             return server;
         }
 
@@ -31,6 +37,17 @@ namespace Tests.Profile
         {
             wizard.Open(3);
             return wizard.WaitFor<WzdPanelPageSelectProfile>().Controls.OfType<DataGridView>().Single();
+        }
+
+        /// <summary>Ticks the list's rows, presses Next and waits for the end page.</summary>
+        private static void Download(TestProfileWizard wizard, DataGridView grid, params int[] rows)
+        {
+            foreach (int row in rows)
+            {
+                grid.Rows[row].Cells[0].Value = true;
+            }
+            wizard.doNextEvent();
+            wizard.WaitFor<WzdPanelPageEnd>();
         }
 
         private static string[] Found(string name)
@@ -72,27 +89,20 @@ namespace Tests.Profile
         public void TheSearchListsBothProfilesAndTheTickedOneIsDownloadedUnpackedAndListed()
         {
             using (StandInServer server = Serve(TwoProfiles))
+            using (TestProfileWizard wizard = ProfileWizard.Show())
             {
-                ProfileWizard.AddArchive(server.Folder, "gloss.rlarp", "gloss.icc");
-                ProfileWizard.AddArchive(server.Folder, "matte.rlarp", "icc/matte.icc");
-                ProfileWizard.Start();
-                using (TestProfileWizard wizard = ProfileWizard.Show())
-                {
-                    DataGridView grid = SearchProfiles(wizard);
-                    Assert.Equal(new[] { "Gloss", "Matte" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+                DataGridView grid = SearchProfiles(wizard);
+                Assert.Equal(new[] { "Gloss", "Matte" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
 
-                    grid.Rows[1].Cells[0].Value = true;
-                    wizard.doNextEvent();
-                    wizard.WaitFor<WzdPanelPageEnd>();
+                Download(wizard, grid, 1);
 
-                    Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_GETOK, ActionInfoProfile.Instance.DownloadInforStatus);
-                    string unpacked = Found("matte.icc").Single();
-                    Assert.Equal("icc", Path.GetFileName(Path.GetDirectoryName(unpacked)));
-                    Assert.StartsWith(ProfileWizard.ProfileDir, unpacked);
-                    Assert.Empty(Found("gloss.icc"));
-                    Assert.Empty(Found("*.rlarp"));
-                    Assert.Single(File.ReadAllLines(Found("*" + AbComConst.PROFILE_INSTALL_LIST).Single()));
-                }
+                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_GETOK, ActionInfoProfile.Instance.DownloadInforStatus);
+                string unpacked = Found("matte.icc").Single();
+                Assert.Equal("icc", Path.GetFileName(Path.GetDirectoryName(unpacked)));
+                Assert.StartsWith(ProfileWizard.ProfileDir, unpacked);
+                Assert.Empty(Found("gloss.icc"));
+                Assert.Empty(Found("*.rlarp"));
+                Assert.Single(File.ReadAllLines(Found("*" + AbComConst.PROFILE_INSTALL_LIST).Single()));
             }
         }
 
@@ -100,19 +110,14 @@ namespace Tests.Profile
         public void TickingNoProfileIsRefusedAndTheListStays()
         {
             using (StandInServer server = Serve(TwoProfiles))
+            using (TestProfileWizard wizard = ProfileWizard.Show())
             {
-                ProfileWizard.AddArchive(server.Folder, "gloss.rlarp", "gloss.icc");
-                ProfileWizard.AddArchive(server.Folder, "matte.rlarp", "matte.icc");
-                ProfileWizard.Start();
-                using (TestProfileWizard wizard = ProfileWizard.Show())
-                {
-                    SearchProfiles(wizard);
+                SearchProfiles(wizard);
 
-                    wizard.doNextEvent();
+                wizard.doNextEvent();
 
-                    Assert.Equal(1, Dialogs.Closed);
-                    Assert.IsType<WzdPanelPageSelectProfile>(wizard.ShownPage);
-                }
+                Assert.Equal(1, Dialogs.Closed);
+                Assert.IsType<WzdPanelPageSelectProfile>(wizard.ShownPage);
             }
         }
 
@@ -120,21 +125,14 @@ namespace Tests.Profile
         public void ADownloadOfTheWrongSizeEndsOnTheEndPageWithNothingInstalled()
         {
             using (StandInServer server = Serve(TwoProfiles.Replace("file='matte.rlarp'", "file='matte.rlarp' fileSize='1'")))
+            using (TestProfileWizard wizard = ProfileWizard.Show())
             {
-                ProfileWizard.AddArchive(server.Folder, "gloss.rlarp", "gloss.icc");
-                ProfileWizard.AddArchive(server.Folder, "matte.rlarp", "matte.icc");
-                ProfileWizard.Start();
-                using (TestProfileWizard wizard = ProfileWizard.Show())
-                {
-                    SearchProfiles(wizard).Rows[1].Cells[0].Value = true;
-                    wizard.doNextEvent();
-                    wizard.WaitFor<WzdPanelPageEnd>();
+                Download(wizard, SearchProfiles(wizard), 1);
 
-                    Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_NOGET, ActionInfoProfile.Instance.DownloadInforStatus);
-                    Assert.Empty(Found("*.rlarp"));
-                    Assert.Empty(Found("matte.icc"));
-                    Assert.Empty(Found("*" + AbComConst.PROFILE_INSTALL_LIST));
-                }
+                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_NOGET, ActionInfoProfile.Instance.DownloadInforStatus);
+                Assert.Empty(Found("*.rlarp"));
+                Assert.Empty(Found("matte.icc"));
+                Assert.Empty(Found("*" + AbComConst.PROFILE_INSTALL_LIST));
             }
         }
 
@@ -142,21 +140,12 @@ namespace Tests.Profile
         public void EachInstalledProfileAddsALineToTheInstallList()
         {
             using (StandInServer server = Serve(TwoProfiles))
+            using (TestProfileWizard wizard = ProfileWizard.Show())
             {
-                ProfileWizard.AddArchive(server.Folder, "gloss.rlarp", "gloss.icc");
-                ProfileWizard.AddArchive(server.Folder, "matte.rlarp", "matte.icc");
-                ProfileWizard.Start();
-                using (TestProfileWizard wizard = ProfileWizard.Show())
-                {
-                    DataGridView grid = SearchProfiles(wizard);
-                    grid.Rows[0].Cells[0].Value = true;
-                    grid.Rows[1].Cells[0].Value = true;
-                    wizard.doNextEvent();
-                    wizard.WaitFor<WzdPanelPageEnd>();
+                Download(wizard, SearchProfiles(wizard), 0, 1);
 
-                    Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_GETOK, ActionInfoProfile.Instance.DownloadInforStatus);
-                    Assert.Equal(2, File.ReadAllLines(Found("*" + AbComConst.PROFILE_INSTALL_LIST).Single()).Length);
-                }
+                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_GETOK, ActionInfoProfile.Instance.DownloadInforStatus);
+                Assert.Equal(2, File.ReadAllLines(Found("*" + AbComConst.PROFILE_INSTALL_LIST).Single()).Length);
             }
         }
 
@@ -164,19 +153,14 @@ namespace Tests.Profile
         public void AProfileWhoseArchiveCannotBeUnpackedIsNotListed()
         {
             using (StandInServer server = Serve(TwoProfiles))
+            using (TestProfileWizard wizard = ProfileWizard.Show())
             {
                 File.WriteAllText(Path.Combine(server.Folder, "gloss.rlarp"), "not an archive");
-                ProfileWizard.AddArchive(server.Folder, "matte.rlarp", "matte.icc");
-                ProfileWizard.Start();
-                using (TestProfileWizard wizard = ProfileWizard.Show())
-                {
-                    SearchProfiles(wizard).Rows[0].Cells[0].Value = true;
-                    wizard.doNextEvent();
-                    wizard.WaitFor<WzdPanelPageEnd>();
 
-                    Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_NOGET, ActionInfoProfile.Instance.DownloadInforStatus);
-                    Assert.Empty(Found("*" + AbComConst.PROFILE_INSTALL_LIST));
-                }
+                Download(wizard, SearchProfiles(wizard), 0);
+
+                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_NOGET, ActionInfoProfile.Instance.DownloadInforStatus);
+                Assert.Empty(Found("*" + AbComConst.PROFILE_INSTALL_LIST));
             }
         }
     }
