@@ -107,6 +107,21 @@ namespace Tests.Profile
         }
 
         [Fact]
+        public void ASearchThatCannotReachTheServiceEndsOnTheEndPage()
+        {
+            ProfileWizard.Start();
+            StandInServer.SetServiceUrl("http://127.0.0.1:1/elleren.asmx");
+            using (TestProfileWizard wizard = ProfileWizard.Show())
+            {
+                wizard.Open(3);
+                wizard.WaitFor<WzdPanelPageEnd>();
+
+                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_ERROR, ActionInfoProfile.Instance.DownloadInforStatus);
+                Assert.Equal(1, Dialogs.Closed);
+            }
+        }
+
+        [Fact]
         public void TickingNoProfileIsRefusedAndTheListStays()
         {
             using (StandInServer server = Serve(TwoProfiles))
