@@ -1,3 +1,6 @@
+using System.IO;
+using System.Linq;
+using System.Threading;
 using RenteLio.ComConst;
 using Xunit;
 
@@ -23,6 +26,24 @@ namespace Tests.Launcher
             {
                 home.Launch("MODE=" + AbComConst.MODE_AGLICENSEPAGE, "WEB=Elleren", "RLP=Rip");
                 Assert.Equal("MODE=" + AbComConst.MODE_AGLICENSEPAGE + " RLP=Rip WEB=Elleren\n", home.Read("LicenseTool.args"));
+            }
+        }
+
+        public static TheoryData<string, string> Downloads => new TheoryData<string, string> {
+            { AbComConst.MODE_PROGRAMDL, "ProgramDownload.exe" } };
+
+        [Theory, MemberData(nameof(Downloads))]
+        public void DownloadModesStartTheSuitesProgramBesideTheLauncher(string mode, string exe)
+        {
+            Assert.True(File.Exists(Path.Combine(LauncherHome.Bin, exe)), exe + " is not built");
+            using (LauncherHome home = new LauncherHome())
+            {
+                home.Launch("MODE=" + mode, "WEB=Elleren", "RLP=Rip");
+                string started = null;
+                for (int i = 0; i < 100 && started == null; i++, Thread.Sleep(100))
+                    started = home.Running().FirstOrDefault(p => p.Contains(exe));
+                Assert.NotNull(started);
+                Assert.EndsWith(Path.Combine(LauncherHome.Bin, exe) + " RLP=Rip WEB=Elleren", started);
             }
         }
 
