@@ -30,7 +30,7 @@ namespace Tests.Launcher
         }
 
         public static TheoryData<string, string> Downloads => new TheoryData<string, string> {
-            { AbComConst.MODE_PROGRAMDL, "ProgramDownload.exe" } };
+            { AbComConst.MODE_PROGRAMDL, "ProgramDownload.exe" }, { AbComConst.MODE_PROFILEDL, "ProfileDownload.exe" } };
 
         [Theory, MemberData(nameof(Downloads))]
         public void DownloadModesStartTheSuitesProgramBesideTheLauncher(string mode, string exe)
