@@ -27,6 +27,8 @@ namespace App.ResourceHashing
             this.wzdPnlPangeNextNo = 9;
             this.wzdPnlPageNo = 9;
 
+            // As the last wizard page only Next (finish) is shown and enabled; Back and Cancel are
+            // disabled and hidden.
             this.isBackground = false;
             this.isLastPanel = true;
             this.isNextButton = true;
@@ -40,8 +42,6 @@ namespace App.ResourceHashing
             this.nameBackButton = PropLocalize.propLiteral.getString((string)StringTable.DecodeString041());
             this.nameCancelButton = PropLocalize.propLiteral.getString((string)StringTable.DecodeString037());
 
-            // As the last wizard page only Next (finish) is shown and enabled; Back and Cancel are
-            // disabled and hidden.
             this.isDisplayBackCtrl = true;
         }
 
