@@ -9,7 +9,7 @@ using RenteLio.EllerenExcept;
 namespace App.ResourceHashing {
   /// <summary>
   /// Wizard page for choosing the setup method. It fixes its page numbers and button states in the
-  /// constructor and builds its panel lazily in TryInitialize.
+  /// constructor and builds its panel lazily in createPanelPage.
   /// </summary>
   class MethodOptionsWizardPanel : AbWzdCtrl {
     string __nClass;
