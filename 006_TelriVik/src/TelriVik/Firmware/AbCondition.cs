@@ -55,6 +55,10 @@ namespace TelriVik.Firmware
 		/// </summary>
 		protected string propPowerSwitch;
 		/// <summary>
+		/// 初期化操作画像 リソースファイルキー
+		/// </summary>
+		protected string initializeOperation;
+		/// <summary>
 		/// 印刷パス名
 		/// </summary>
 		protected static string statPathName;
@@ -215,6 +219,15 @@ namespace TelriVik.Firmware
 		{
 			get { return propPowerSwitch; }
 			set { propPowerSwitch = value; }
+		}
+
+		/// <summary>
+		/// 初期化操作画像 リソースファイルキー
+		/// </summary>
+		public string InitializeOperation
+		{
+			get { return initializeOperation; }
+			set { initializeOperation = value; }
 		}
 
 		/// <summary>

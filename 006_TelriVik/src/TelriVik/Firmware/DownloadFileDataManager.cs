@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using SolmeBex.Log;
 using RenteLio.Localize;
 using RenteLio.EllerenExcept;
 using FirmwareUpdate;
@@ -44,10 +43,10 @@ namespace TelriVik.Firmware
 
                 // Hashtable.Add throws on a duplicate key. Calling create a second time would
                 // therefore go to the general catch, show the error dialog, and return false.
-                DownloadFiles.Add(downloadFile.ddfOldRom, new FirmwareDownloadFileData());
-                DownloadFiles.Add(downloadFile.ddfNewRom, new RomDownloadData());
+                DownloadFiles.Add(downloadFile.ddfOldRom, new FileDataOldROM());
+                DownloadFiles.Add(downloadFile.ddfNewRom, new FileDataNewROM());
                 DownloadFiles.Add(downloadFile.ddfOlfPrm, new FileDataOldPRM());
-                DownloadFiles.Add(downloadFile.ddfNewPrm, new PrmDownloadData());
+                DownloadFiles.Add(downloadFile.ddfNewPrm, new FileDataNewPRM());
                 #endregion
 
                 // Set only after all four entries have been added. An exception part way through

@@ -4,7 +4,7 @@ namespace TelriVik.Firmware
     {
         public Model000000(string modelName)
         {
-            w(modelName, cb);
+            InitializeCondition(modelName, resourceKeySuffix);
         }
 
         public override void SetCondition()

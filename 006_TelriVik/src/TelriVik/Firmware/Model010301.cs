@@ -4,7 +4,7 @@ namespace TelriVik.Firmware
     {
         public Model010301(string modelName)
         {
-            w(modelName, (string)FirmwareUpdate.StringTable.GetText160());
+            InitializeCondition(modelName, (string)FirmwareUpdate.StringTable.GetText160());
         }
 
         public override void SetCondition()

@@ -1,6 +1,6 @@
 /*
  * Holds one model's page settings for the restart and update-confirmation steps. The constructor
- * passes the model name and StringTable.GetText159 to setCommonParam, and SetCondition then fills
+ * passes the model name and StringTable.GetText159 to InitializeCondition, and SetCondition then fills
  * the three inherited error-information page names.
  */
 using FirmwareUpdate;
@@ -15,7 +15,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model010501(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText159());
+            InitializeCondition(modelName, (string)StringTable.GetText159());
         }
 
         /// <summary>

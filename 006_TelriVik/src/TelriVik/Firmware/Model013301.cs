@@ -1,6 +1,6 @@
 /*
  * Configures a model that uses the two-type power-switch layout. The constructor registers the
- * model name with StringTable.GetText149 through setCommonParam. SetCondition then sets the switch
+ * model name with StringTable.GetText149 through InitializeCondition. SetCondition then sets the switch
  * flag, the switch image name, the three error-information pages and the three power-switch text
  * keys.
  */
@@ -16,7 +16,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model013301(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText149());
+            InitializeCondition(modelName, (string)StringTable.GetText149());
         }
 
         /// <summary>
@@ -40,9 +40,9 @@ namespace TelriVik.Firmware
 
             // Ⅰ－３．補足説明
             // Ⅰ－３－１．電源ボタン説明
-            localizeKeyPowerSwitchtypeON = StringTable.GetText144();
-            localizeKeyPowerSwitchtypeOFF = StringTable.GetText145();
-            localizeKeyPowerSwitch = StringTable.GetText146();
+            localizeKeyPowerSwitchtypeON = (string)StringTable.GetText144();
+            localizeKeyPowerSwitchtypeOFF = (string)StringTable.GetText145();
+            localizeKeyPowerSwitch = (string)StringTable.GetText146();
         }
     }
 }

@@ -1,6 +1,6 @@
 /*
  * Sets the same values as Model013301 for another model name. The constructor hands the name and
- * StringTable.GetText149 to setCommonParam. SetCondition then turns on IsSwichButton_2Type, builds
+ * StringTable.GetText149 to InitializeCondition. SetCondition then turns on IsSwichButton_2Type, builds
  * the switch image and error-page names from conditionCode, and assigns the three power-switch
  * text keys.
  */
@@ -16,7 +16,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model013302(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText149());
+            InitializeCondition(modelName, (string)StringTable.GetText149());
         }
 
         /// <summary>
@@ -40,9 +40,9 @@ namespace TelriVik.Firmware
 
             // Ⅰ－３．補足説明
             // Ⅰ－３－１．電源ボタン説明
-            localizeKeyPowerSwitchtypeON = StringTable.GetText144();
-            localizeKeyPowerSwitchtypeOFF = StringTable.GetText145();
-            localizeKeyPowerSwitch = StringTable.GetText146();
+            localizeKeyPowerSwitchtypeON = (string)StringTable.GetText144();
+            localizeKeyPowerSwitchtypeOFF = (string)StringTable.GetText145();
+            localizeKeyPowerSwitch = (string)StringTable.GetText146();
         }
     }
 }

@@ -1,6 +1,6 @@
 /*
  * Applies the two-type power-switch settings for one model. The constructor registers the model
- * name and StringTable.GetText149 via setCommonParam. SetCondition then fills the flag, the switch
+ * name and StringTable.GetText149 via InitializeCondition. SetCondition then fills the flag, the switch
  * image, the three error-information pages and the ON, OFF and general power-switch text keys, all
  * in inherited members.
  */
@@ -16,7 +16,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model013303(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText149());
+            InitializeCondition(modelName, (string)StringTable.GetText149());
         }
 
         /// <summary>
@@ -39,9 +39,9 @@ namespace TelriVik.Firmware
 
             // Ⅰ－３．補足説明
             // Ⅰ－３－１．電源ボタン説明
-            localizeKeyPowerSwitchtypeON = StringTable.GetText144();
-            localizeKeyPowerSwitchtypeOFF = StringTable.GetText145();
-            localizeKeyPowerSwitch = StringTable.GetText146();
+            localizeKeyPowerSwitchtypeON = (string)StringTable.GetText144();
+            localizeKeyPowerSwitchtypeOFF = (string)StringTable.GetText145();
+            localizeKeyPowerSwitch = (string)StringTable.GetText146();
         }
     }
 }

@@ -1,6 +1,6 @@
 /*
  * Gives one model the same switch and page settings as Model013301 through Model013303. The
- * constructor passes the name and StringTable.GetText149 to setCommonParam. SetCondition then sets
+ * constructor passes the name and StringTable.GetText149 to InitializeCondition. SetCondition then sets
  * IsSwichButton_2Type, a switch image and three error pages keyed by conditionCode, and three text
  * keys from StringTable.
  */
@@ -16,7 +16,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model013304(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText149());
+            InitializeCondition(modelName, (string)StringTable.GetText149());
         }
 
         /// <summary>
@@ -40,9 +40,9 @@ namespace TelriVik.Firmware
 
             // Ⅰ－３．補足説明
             // Ⅰ－３－１．電源ボタン説明
-            localizeKeyPowerSwitchtypeON = StringTable.GetText144();
-            localizeKeyPowerSwitchtypeOFF = StringTable.GetText145();
-            localizeKeyPowerSwitch = StringTable.GetText146();
+            localizeKeyPowerSwitchtypeON = (string)StringTable.GetText144();
+            localizeKeyPowerSwitchtypeOFF = (string)StringTable.GetText145();
+            localizeKeyPowerSwitch = (string)StringTable.GetText146();
         }
     }
 }

@@ -5,8 +5,6 @@
  * not matter.
  */
 using System;
-using TelriVik;
-using TelriVik.ComFW.UI;
 using FirmwareUpdate;
 
 namespace TelriVik.Firmware
@@ -22,8 +20,8 @@ namespace TelriVik.Firmware
         /// コンストラクタ。
         /// </summary>
         public Model013402(String modelName)
-            : base(modelName, (string)StringTable.GetText147())
         {
+            InitializeCondition(modelName, (string)StringTable.GetText147());
         }
 
         /// <summary>

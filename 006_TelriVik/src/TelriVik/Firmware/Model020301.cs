@@ -1,6 +1,6 @@
 /*
  * Holds one model's restart and confirmation page settings. The constructor passes the model name
- * and StringTable.GetText158 to setCommonParam. SetCondition fills only the three
+ * and StringTable.GetText158 to InitializeCondition. SetCondition fills only the three
  * error-information page names and leaves every other inherited setting untouched.
  */
 using FirmwareUpdate;
@@ -15,7 +15,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model020301(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText158());
+            InitializeCondition(modelName, (string)StringTable.GetText158());
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 /*
  * Supplies one model's error-information pages. The constructor registers the model name with
- * StringTable.GetText157 through setCommonParam. SetCondition sets the three restart and
+ * StringTable.GetText157 through InitializeCondition. SetCondition sets the three restart and
  * confirmation page names and nothing else.
  */
 using FirmwareUpdate;
@@ -15,7 +15,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model020501(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText157());
+            InitializeCondition(modelName, (string)StringTable.GetText157());
         }
 
         /// <summary>

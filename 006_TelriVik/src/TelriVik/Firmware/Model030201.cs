@@ -1,6 +1,6 @@
 /*
  * Sets one model's restart and update-confirmation error pages. The constructor passes the model
- * name and StringTable.GetText156 to setCommonParam. SetCondition assigns the three page names,
+ * name and StringTable.GetText156 to InitializeCondition. SetCondition assigns the three page names,
  * which all end in conditionCode.
  */
 using FirmwareUpdate;
@@ -15,7 +15,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model030201(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText156());
+            InitializeCondition(modelName, (string)StringTable.GetText156());
         }
 
         /// <summary>

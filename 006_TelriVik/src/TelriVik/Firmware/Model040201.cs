@@ -1,6 +1,6 @@
 /*
  * Holds the error-page setup for one model. The constructor hands the model name and
- * StringTable.GetText155 to setCommonParam. SetCondition builds the three error-information page
+ * StringTable.GetText155 to InitializeCondition. SetCondition builds the three error-information page
  * names from FileResourceCtrl prefixes and conditionCode.
  */
 using FirmwareUpdate;
@@ -15,7 +15,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model040201(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText155());
+            InitializeCondition(modelName, (string)StringTable.GetText155());
         }
 
         /// <summary>

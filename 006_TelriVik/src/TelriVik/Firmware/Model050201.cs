@@ -1,6 +1,6 @@
 /*
  * Configures one model's error-information pages and also turns on IsEnterButton_AutoRestart. The
- * constructor passes the model name and StringTable.GetText154 to setCommonParam. SetCondition
+ * constructor passes the model name and StringTable.GetText154 to InitializeCondition. SetCondition
  * sets the three page names from conditionCode before setting the flag.
  */
 using FirmwareUpdate;
@@ -15,7 +15,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model050201(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText154());
+            InitializeCondition(modelName, (string)StringTable.GetText154());
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 /*
  * Sets one model's restart and confirmation page names. The constructor registers the model name
- * with StringTable.GetText153 through setCommonParam. SetCondition assigns the three
+ * with StringTable.GetText153 through InitializeCondition. SetCondition assigns the three
  * error-information pages and no other settings.
  */
 using FirmwareUpdate;
@@ -15,7 +15,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model060101(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText153());
+            InitializeCondition(modelName, (string)StringTable.GetText153());
         }
 
         /// <summary>

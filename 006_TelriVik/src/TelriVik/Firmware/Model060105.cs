@@ -1,6 +1,6 @@
 /*
  * Holds one model's error-page settings plus the automatic-restart flag. The constructor passes
- * the model name and StringTable.GetText152 to setCommonParam. SetCondition sets three page names
+ * the model name and StringTable.GetText152 to InitializeCondition. SetCondition sets three page names
  * keyed by conditionCode and sets IsEnterButton_AutoRestart to true.
  */
 using FirmwareUpdate;
@@ -15,7 +15,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model060105(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText152());
+            InitializeCondition(modelName, (string)StringTable.GetText152());
         }
 
         /// <summary>

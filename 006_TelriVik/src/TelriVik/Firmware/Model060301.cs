@@ -1,6 +1,6 @@
 /*
  * Configures one model with two flags and the usual error pages. The constructor registers the
- * model name and StringTable.GetText151 via setCommonParam. SetCondition sets IsSubPBC_Firmware,
+ * model name and StringTable.GetText151 via InitializeCondition. SetCondition sets IsSubPBC_Firmware,
  * the three conditionCode-based page names and IsEnterButton_AutoRestart.
  */
 using FirmwareUpdate;
@@ -15,7 +15,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model060301(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText151());
+            InitializeCondition(modelName, (string)StringTable.GetText151());
         }
 
         /// <summary>

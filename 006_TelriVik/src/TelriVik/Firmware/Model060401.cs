@@ -4,8 +4,6 @@
  * fixed FileResourceCtrl prefixes to conditionCode.
  */
 using System;
-using TelriVik;
-using TelriVik.ComFW.UI;
 using FirmwareUpdate;
 
 namespace TelriVik.Firmware
@@ -21,8 +19,8 @@ namespace TelriVik.Firmware
         /// コンストラクタ。
         /// </summary>
         public Model060401(String modelName)
-            : base(modelName, (string)StringTable.TextAt840Of12())
         {
+            InitializeCondition(modelName, (string)StringTable.TextAt840Of12());
         }
 
         /// <summary>

@@ -4,8 +4,6 @@
  * error page names from conditionCode.
  */
 using System;
-using TelriVik;
-using TelriVik.ComFW.UI;
 using FirmwareUpdate;
 
 namespace TelriVik.Firmware
@@ -21,8 +19,8 @@ namespace TelriVik.Firmware
         /// コンストラクタ。
         /// </summary>
         public Model060501(String modelName)
-            : base(modelName, (string)StringTable.TextAt22006Of12())
         {
+            InitializeCondition(modelName, (string)StringTable.TextAt22006Of12());
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 /*
  * Configures a two-type power-switch model. The constructor passes the model name and
- * StringTable.GetText149 to setCommonParam. SetCondition sets the switch flag, a fixed switch
+ * StringTable.GetText149 to InitializeCondition. SetCondition sets the switch flag, a fixed switch
  * image name, the three power-switch text keys and the three error-information pages.
  */
 using FirmwareUpdate;
@@ -15,7 +15,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model103001(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText149());
+            InitializeCondition(modelName, (string)StringTable.GetText149());
         }
 
         /// <summary>
@@ -33,9 +33,9 @@ namespace TelriVik.Firmware
             // plus a fixed StringTable text. So every condition code of this model shows the same
             // image, while the page names below still vary by code.
             PropPowerSwitch = FileResourceCtrl.FILE_NAME_IMG_SWITCH + StringTable.GetText150();
-            localizeKeyPowerSwitchtypeON = StringTable.GetText144();
-            localizeKeyPowerSwitchtypeOFF = StringTable.GetText145();
-            localizeKeyPowerSwitch = StringTable.GetText146();
+            localizeKeyPowerSwitchtypeON = (string)StringTable.GetText144();
+            localizeKeyPowerSwitchtypeOFF = (string)StringTable.GetText145();
+            localizeKeyPowerSwitch = (string)StringTable.GetText146();
 
             ReStart1_ErrInfopage = FileResourceCtrl.FILE_NAME_ERRORINFO_RESTART1 + this.conditionCode;
             ConfirmUpdate_ErrInfopage = FileResourceCtrl.FILE_NAME_ERRORINFO_CONFIRMUPDATE + this.conditionCode;

@@ -1,6 +1,6 @@
 /*
  * Gives one model a two-type power switch with a fixed image. The constructor registers the name
- * with StringTable.GetText149 through setCommonParam. SetCondition sets IsSwichButton_2Type, the
+ * with StringTable.GetText149 through InitializeCondition. SetCondition sets IsSwichButton_2Type, the
  * image name, three error pages from conditionCode and three power-switch text keys.
  */
 using FirmwareUpdate;
@@ -15,7 +15,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model103002(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText149());
+            InitializeCondition(modelName, (string)StringTable.GetText149());
         }
 
         /// <summary>
@@ -39,9 +39,9 @@ namespace TelriVik.Firmware
             ReStart2_ErrInfopage = FileResourceCtrl.FILE_NAME_ERRORINFO_RESTART2 + this.conditionCode;
             // Ⅰ－３．補足説明
             // Ⅰ－３－１．電源ボタン説明
-            localizeKeyPowerSwitchtypeON = StringTable.GetText144();
-            localizeKeyPowerSwitchtypeOFF = StringTable.GetText145();
-            localizeKeyPowerSwitch = StringTable.GetText146();
+            localizeKeyPowerSwitchtypeON = (string)StringTable.GetText144();
+            localizeKeyPowerSwitchtypeOFF = (string)StringTable.GetText145();
+            localizeKeyPowerSwitch = (string)StringTable.GetText146();
         }
     }
 }

@@ -1,6 +1,6 @@
 /*
  * Configures a two-type power-switch model. The constructor passes the model name and
- * StringTable.GetText149 to setCommonParam. SetCondition sets IsSwichButton_2Type, a switch image
+ * StringTable.GetText149 to InitializeCondition. SetCondition sets IsSwichButton_2Type, a switch image
  * and three error-information pages that all depend on conditionCode, and then the ON, OFF and
  * general power-switch text keys.
  */
@@ -16,7 +16,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model120301(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText149());
+            InitializeCondition(modelName, (string)StringTable.GetText149());
         }
 
         /// <summary>
@@ -41,9 +41,9 @@ namespace TelriVik.Firmware
 
             // Ⅰ－３．補足説明
             // Ⅰ－３－１．電源ボタン説明
-            localizeKeyPowerSwitchtypeON = StringTable.GetText144();
-            localizeKeyPowerSwitchtypeOFF = StringTable.GetText145();
-            localizeKeyPowerSwitch = StringTable.GetText146();
+            localizeKeyPowerSwitchtypeON = (string)StringTable.GetText144();
+            localizeKeyPowerSwitchtypeOFF = (string)StringTable.GetText145();
+            localizeKeyPowerSwitch = (string)StringTable.GetText146();
         }
     }
 }

@@ -1,6 +1,6 @@
 /*
  * Sets one model's error-information pages. The constructor passes the model name and
- * StringTable.GetText148 to setCommonParam. SetCondition assigns the three restart and
+ * StringTable.GetText148 to InitializeCondition. SetCondition assigns the three restart and
  * confirmation page names, each a FileResourceCtrl prefix followed by conditionCode.
  */
 using FirmwareUpdate;
@@ -15,7 +15,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model120501(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText148());
+            InitializeCondition(modelName, (string)StringTable.GetText148());
         }
 
         /// <summary>

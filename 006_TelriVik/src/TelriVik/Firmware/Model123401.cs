@@ -1,6 +1,6 @@
 /*
  * Configures one model with the two-type power switch. The constructor registers the model name
- * with StringTable.GetText147 through setCommonParam. SetCondition then sets the flag, a
+ * with StringTable.GetText147 through InitializeCondition. SetCondition then sets the flag, a
  * conditionCode-based switch image, the three error-information pages and the three power-switch
  * text keys.
  */
@@ -16,7 +16,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model123401(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText147());
+            InitializeCondition(modelName, (string)StringTable.GetText147());
         }
 
         /// <summary>
@@ -39,9 +39,9 @@ namespace TelriVik.Firmware
             ReStart2_ErrInfopage = FileResourceCtrl.FILE_NAME_ERRORINFO_RESTART2 + this.conditionCode;
             // Ⅰ－３．補足説明
             // Ⅰ－３－１．電源ボタン説明
-            localizeKeyPowerSwitchtypeON = StringTable.GetText144();
-            localizeKeyPowerSwitchtypeOFF = StringTable.GetText145();
-            localizeKeyPowerSwitch = StringTable.GetText146();
+            localizeKeyPowerSwitchtypeON = (string)StringTable.GetText144();
+            localizeKeyPowerSwitchtypeOFF = (string)StringTable.GetText145();
+            localizeKeyPowerSwitch = (string)StringTable.GetText146();
         }
     }
 }

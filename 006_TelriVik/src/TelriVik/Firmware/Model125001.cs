@@ -1,6 +1,6 @@
 /*
  * Sets one model's two-type switch flag and error pages. The constructor passes the model name and
- * StringTable.GetText143 to setCommonParam. SetCondition turns on IsSwichButton_2Type and assigns
+ * StringTable.GetText143 to InitializeCondition. SetCondition turns on IsSwichButton_2Type and assigns
  * the three conditionCode-suffixed page names.
  */
 using FirmwareUpdate;
@@ -15,7 +15,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model125001(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText143());
+            InitializeCondition(modelName, (string)StringTable.GetText143());
         }
 
         /// <summary>
