@@ -46,23 +46,23 @@ namespace FirmwareUpdate
             this.isDownloading = true;
             base.i_className = StringTable.TextAt17504Of30();
             base.syncObject = new object();
-            base.__n3fa3454d96333fde8d620741 = 10;
-            base.__nc5383d74e734367e19be43f8 = 0x15;
-            base.__n616640bdbdbc96da3e7e3c80 = true;
-            base.__n3d3349087c730588af439d31 = false;
-            base.__n533d2978eadb09ee0026ac71 = false;
-            base.__n401df8852b47f7aaf76f2d73 = false;
-            base.__ndbc95e79fb9bd86347b16794 = false;
-            base.__nb5da8e88f67daa8c2746bbdd = false;
-            base.__ndfd7d29c05086126e73ea61d = false;
-            base.__n9649ab416e87a58af2d1df7b = false;
-            base.__n3804750dd9dabb8f909b2f7a = PropLocalize.propLiteral.getString(StringTable.DecodeSegment002());
-            base.__nbb0cd9a692cca395308cff9a = PropLocalize.propLiteral.getString(StringTable.DecodeSegment003());
-            base.__nbd8140fadb68551617b361fe = PropLocalize.propLiteral.getString(StringTable.DecodeSegment004());
-            base.__nbfe45deaec55893893ba27fa = false;
+            base.wzdPnlPangeNextNo = 10;
+            base.wzdPnlPageNo = 0x15;
+            base.isBackground = true;
+            base.isLastPanel = false;
+            base.isNextButton = false;
+            base.isBackButton = false;
+            base.isCancelButton = false;
+            base.isNextBtnVisible = false;
+            base.isBackBtnVisible = false;
+            base.isCancelBtnVisible = false;
+            base.nameNextButton = PropLocalize.propLiteral.getString(StringTable.DecodeSegment002());
+            base.nameBackButton = PropLocalize.propLiteral.getString(StringTable.DecodeSegment003());
+            base.nameCancelButton = PropLocalize.propLiteral.getString(StringTable.DecodeSegment004());
+            base.isDisplayBackCtrl = false;
         }
 
-        protected override bool ShowProgressPage()
+        protected override bool initPanelPage()
         {
             bool result;
             WzdPanelPageProgress page = null;
@@ -427,7 +427,7 @@ namespace FirmwareUpdate
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_ERROR_ROM:
-                        base.__n3fa3454d96333fde8d620741 = 22;
+                        base.wzdPnlPangeNextNo = 22;
                         Helper.DoNextEvent2(Helper.GetMainFormInterrupt4());
                         break;
 
@@ -639,7 +639,7 @@ namespace FirmwareUpdate
 
             internal static object GetWzdControlContent1(object t)
             {
-                return ((AbWzdCtrl) t).__n63c094373a4b57e1d7c51a7a;
+                return ((AbWzdCtrl) t).objUserControl;
             }
 
             internal static object GetLiteralProvider1()
@@ -1239,7 +1239,7 @@ namespace FirmwareUpdate
 
             internal static object GetWzdControlContent2(object t)
             {
-                return ((AbWzdCtrl) t).__n63c094373a4b57e1d7c51a7a;
+                return ((AbWzdCtrl) t).objUserControl;
             }
 
             internal static int GetProgressPercent1(object t)

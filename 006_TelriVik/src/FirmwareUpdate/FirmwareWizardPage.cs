@@ -1,11 +1,11 @@
 /*
  * Drives one page of the firmware update wizard. The constructor sets the step numbers, button
- * states and localized texts. CreatePageInfo builds the WzdPanelPageFirmwareInfo panel and hands
- * it this controller, and LocalizePage fills the panel's labels and agree buttons. preProcessing
+ * states and localized texts. createPanelPage builds the WzdPanelPageFirmwareInfo panel and hands
+ * it this controller, and initPanelPage fills the panel's labels and agree buttons. preProcessing
  * reloads the info browser and grid, then picks status messages from ActionInfoFirmware's version
  * and printer condition. Clicks come back through GenerateEvent, which enables Next only for the
  * agree event; postProcessing queries the device's refresh status, shows an instruction picture
- * and sets Step to 21 for a device IsStep3Device accepts, or shows an error box otherwise.
+ * and sets wzdPnlPangeNextNo to 21 for a device IsStep3Device accepts, or shows an error box otherwise.
  */
 using System;
 using System.Windows.Forms;
@@ -42,26 +42,26 @@ namespace FirmwareUpdate
         /// </summary>
         public FirmwareWizardPage()
         {
-            // Initial Step and SubStep values; RunPostProcessing later replaces Step with 21 for a
+            // Initial next and own page numbers; RunPostProcessing later sets the next page to 21 for a
             // device that may proceed.
-            Step  = 9 ;
-            SubStep  = 8 ;
-            BtnBackEnable  = false;
-            BtnSkipEnable  = false;
+            wzdPnlPangeNextNo  = 9 ;
+            wzdPnlPageNo  = 8 ;
+            isBackground  = false;
+            isLastPanel  = false;
             // Next starts disabled, and within this class only ProcessEvent enables it, when the
             // agree event arrives, so the page cannot be left forward without agreeing.
-            BtnNextEnable  = false;
-            BtnCancelEnable  = true;
-            BtnHelpEnable  = true;
-            BtnBackVisible  = true;
-            BtnNextVisible  = true;
-            BtnCancelVisible  = true;
-            // Title, header and operation text all come from the literal localizer, cast to
+            isNextButton  = false;
+            isBackButton  = true;
+            isCancelButton  = true;
+            isNextBtnVisible  = true;
+            isBackBtnVisible  = true;
+            isCancelBtnVisible  = true;
+            // The three button names all come from the literal localizer, cast to
             // AbStrLocalizer; these casts run in the constructor, outside any try block.
-            Title  = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment002());
-            StrHeader  = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment003());
-            TxtOpeInfo  = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment004());
-            IsPageReady  = true;
+            nameNextButton  = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment002());
+            nameBackButton  = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment003());
+            nameCancelButton  = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment004());
+            isDisplayBackCtrl  = true;
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace FirmwareUpdate
         ///      ソフトウェア更新情報を自動取得して、取得した情報を元に、ユーザーに
         ///      FW更新を促すメッセージ表示とFW更新イベントへの制御ブリッジの役割担当
         /// </history>
-        protected override bool CreatePageInfo()
+        protected override bool createPanelPage()
         {
             //WinInitの処理結果
             bool bInit = false;
@@ -87,11 +87,11 @@ namespace FirmwareUpdate
                 //関数がスタートしました
                 ellerenException.NtLogOut(1, StringTable.DecodeSegment006());
 
-                // The panel is created here and stored in the inherited wzdPanelPage; LocalizePage
+                // The panel is created here and stored in the inherited objUserControl; initPanelPage
                 // and RunPreProcessing cast that field back to WzdPanelPageFirmwareInfo, so they
                 // rely on this method having run first.
-                wzdPanelPage = new WzdPanelPageFirmwareInfo();
-                WzdPanelPageFirmwareInfo wizard = (WzdPanelPageFirmwareInfo)wzdPanelPage;
+                objUserControl = new WzdPanelPageFirmwareInfo();
+                WzdPanelPageFirmwareInfo wizard = (WzdPanelPageFirmwareInfo)objUserControl;
                 // Passes this controller to the panel; the panel's event IDs, such as
                 // EVENTID_CLICK_RBTB_AGREE, are what ProcessEvent compares against.
                 wizard.setWzdCtrlInstance( this );
@@ -125,7 +125,7 @@ namespace FirmwareUpdate
         /// 文字列のローカライズ
         /// </summary>
         /// <returns>処理結果(成功／失敗)</returns>
-        protected override bool LocalizePage()
+        protected override bool initPanelPage()
         {
             //文字列のローカライズの処理結果
             bool bInit = false;
@@ -138,7 +138,7 @@ namespace FirmwareUpdate
                 ellerenException.NtLogOut( 1 , StringTable.DecodeSegment006() );
 
                 //画面のコントロールを更新.
-                WzdPanelPageFirmwareInfo wizard = (WzdPanelPageFirmwareInfo)wzdPanelPage;
+                WzdPanelPageFirmwareInfo wizard = (WzdPanelPageFirmwareInfo)objUserControl;
                 // Sets the fixed texts: message labels 1, 6 and 5 plus the agree and disagree
                 // buttons. RunPreProcessing sets label 6 again and is the only place label 7 is
                 // set.
@@ -218,14 +218,14 @@ namespace FirmwareUpdate
                 if( eventID == WzdPanelPageFirmwareInfo.EVENTID_CLICK_RBTB_AGREE )
                 {
                     // Only the agree event enables Next.
-                    BtnNextEnable = true;
+                    isNextButton = true;
                 } 
                 else
                 {
                     // Any other eventID, including the disagree button, disables Next, so
                     // switching back to disagree withdraws consent; afterwards the main window is
                     // refreshed so the button state appears.
-                    BtnNextEnable = false;
+                    isNextButton = false;
                 }
 
                 ((InstanceMainForm.WzdMainFormInterrupt)).UpdateMainWindow();
@@ -267,7 +267,7 @@ namespace FirmwareUpdate
                 // New_infoUrl, the grid is cleared before it is filled again, and its cells are
                 // then auto-sized.
                 WzdPanelPageFirmwareInfo wizard =
-                    (WzdPanelPageFirmwareInfo)wzdPanelPage;
+                    (WzdPanelPageFirmwareInfo)objUserControl;
 
                 //ブラウザ制御の初期化
                 wizard.Browserinit( ActionInfoFirmware.Instance.New_infoUrl );
@@ -407,7 +407,7 @@ namespace FirmwareUpdate
                     else
                     {
                         // A missing image file builds a message naming InitializeOperation and
-                        // throws with the error-dialog output mode, which skips the Step change
+                        // throws with the error-dialog output mode, which skips the wzdPnlPangeNextNo change
                         // below.
                         message = String.Format(StringTable.DecodeSegment049(), ActionInfoFirmware.Instance.PrinterCondition.InitializeOperation) ;
 
@@ -417,12 +417,12 @@ namespace FirmwareUpdate
                         throw ellerenException;
                     }
 
-                    // Step becomes 21 only after the picture dialog has closed.
-                    Step = 21 ;
+                    // wzdPnlPangeNextNo becomes 21 only after the picture dialog has closed.
+                    wzdPnlPangeNextNo = 21 ;
                 }
                 else
                 {
-                    // A device that fails the Step3 check only gets an error box, and Step keeps
+                    // A device that fails the Step3 check only gets an error box, and wzdPnlPangeNextNo keeps
                     // its value.
                     message = String.Format(((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment050()));
                     MessageBox.Show(message,

@@ -7,9 +7,7 @@
  * initialization flag and, if it is set, clicks the initialization button in code. Backup file
  * names are split into grid rows through GetUndoFileInfo.
  */
-using SolmeBex.DataGridView;
-using TelriVik.Firmware.InnerFile;
-using RenteLio.EllerenCom;
+using SolmeBex;
 using RenteLio.EllerenExcept;
 using TelriVik.Firmware.Manager;
 using System;

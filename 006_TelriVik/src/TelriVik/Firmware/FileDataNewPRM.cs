@@ -3,7 +3,6 @@ using System.IO;
 
 using RenteLio.EllerenExcept;
 using RenteLio.ComConst;
-using RenteLio.Websocket;
 
 namespace TelriVik.Firmware
 {

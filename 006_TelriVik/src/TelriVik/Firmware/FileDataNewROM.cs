@@ -3,15 +3,7 @@ using System;
 
 using SolmeBex;
 using RenteLio.ComConst;
-using RenteLio.Dbg;
-using RenteLio.Mcp.Common;
-using RenteLio.Mcp.Sip;
 using RenteLio.EllerenExcept;
-using RenteLio.NetConfigAdapter;
-using RenteLio.RegProdinf;
-using RenteLio.RegWSInf;
-using RenteLio.Snmp;
-using RenteLio.WebServices;
 
 namespace TelriVik.Firmware
 {

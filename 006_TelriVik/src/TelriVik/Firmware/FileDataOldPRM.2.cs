@@ -1,5 +1,4 @@
 using System;
-using SolmeBex.Log;
 using RenteLio.Localize;
 using System.IO;
 using RenteLio.EllerenExcept;

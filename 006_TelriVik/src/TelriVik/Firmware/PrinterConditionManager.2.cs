@@ -1,6 +1,5 @@
 using System;
 using SolmeBex;
-using TelriVik;
 using TelriVik.Firmware;
 using RenteLio.EllerenExcept;
 using FirmwareUpdate;

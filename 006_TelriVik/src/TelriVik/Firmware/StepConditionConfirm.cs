@@ -9,7 +9,6 @@
 using System;
 using System.Windows.Forms;
 using RenteLio.Localize;
-using RenteLio.LogUtil;
 using FirmwareUpdate;
 
 

@@ -1,6 +1,6 @@
 /*
  * Prepares the firmware web client at startup and answers questions about how it is installed.
- * InitilizeClientApp runs two base-class checks and then InitializeFirmwareModule. That method
+ * InitilizeClientApp runs two base-class checks and then utInitializeLast. That method
  * sets the locale, loads file resources from the RegWeb registry path and asks a new
  * FirmwareUpdater whether a downloaded program is present, caching the answer for
  * IsExecuteUpdateProgram. IsStandAlone and IsExistFWUPwithRLP read install-mode DWORDs from the
@@ -22,10 +22,7 @@ using System.Windows.Forms;
 using RenteLio.EllerenExcept;
 using RenteLio.NtComDll;
 using RenteLio.ComConst;
-using RenteLio.Env;
 using RenteLio.Env.Locale;
-using RenteLio.Env.Info;
-using RenteLio.Env.Utility;
 using RenteLio.Initialize;
 
 #endregion
@@ -38,7 +35,7 @@ namespace TelriVik.Firmware {
         /// </summary>
         string _LocalLog;
         /// <summary>
-        /// Created only in InitializeFirmwareModule and null until then.
+        /// Created only in utInitializeLast and null until then.
         /// </summary>
         FirmwareUpdate.FirmwareUpdater _obFWManager;
         /// <summary>
@@ -77,7 +74,7 @@ namespace TelriVik.Firmware {
             return bRet;
         }
         //--------------------------------------------------------------------------------------
-        protected override bool InitializeFirmwareModule() {
+        protected override bool utInitializeLast() {
             // Stores the converted locale ID for the firmware web client on the ActionInfoFirmware
             // singleton, which the rest of the program shares.
             ActionInfoFirmware.Instance.LocaleID = LocaleID.getInstance.ConvertRocaleID(LocaleID.programList.FIRMWAREWEBCLIENT);
@@ -111,7 +108,7 @@ namespace TelriVik.Firmware {
             
             // Keeps the text before the first dot, for example "AppWebc.exe" gives "AppWebc"; a
             // name without a dot is kept whole.
-            this.__nc5383d74e734367e19be43f8 = sModuleName.Split('.')[0];
+            this.m_ModuleName = sModuleName.Split('.')[0];
         }
         //--------------------------------------------------------------------------------------
         /// <summary>
@@ -135,7 +132,7 @@ namespace TelriVik.Firmware {
                 // ------------------------------
                 // 1.
                 // ------------------------------
-                if (this.__nd4735e3a265e16eee03f5971() == false) {
+                if (this.InitXmlParam() == false) {
                     EllerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, (string)FirmwareUpdate.StringTable.GetText216());
 
                     throw EllerenEx;
@@ -144,7 +141,7 @@ namespace TelriVik.Firmware {
                 // ------------------------------
                 // 2.
                 // ------------------------------
-                if (this.__n4e07408562bedb8b60ce05c1() == false) {
+                if (this.utWinInitialize() == false) {
                     EllerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, (string)FirmwareUpdate.StringTable.GetText217());
 
                     throw EllerenEx;
@@ -153,7 +150,7 @@ namespace TelriVik.Firmware {
                 // ------------------------------
                 // 3.
                 // ------------------------------
-                if (this.InitializeFirmwareModule() == false) {
+                if (this.utInitializeLast() == false) {
                     EllerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, (string)FirmwareUpdate.StringTable.GetText218());
 
                     throw EllerenEx;

@@ -2,14 +2,10 @@ using System;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using RenteLio.EllerenLogger;
 using RenteLio.EllerenExcept;
 using SolmeBex;
-using SolmeBex.DataGridView;
-using SolmeBex.Browser;
 using RenteLio.Localize;
 using System.Diagnostics;
-using SolmeBex.Log;
 using System.IO;
 using RenteLio.ComConst;
 using FirmwareUpdate;
@@ -30,7 +26,7 @@ namespace TelriVik.Firmware
 		/// Created in the constructor rather than in InitializeComponent, because its size and
 		/// position are set through the grid's own constructor and PointLocation.
 		/// </summary>
-		private SolmeBex.DataGridView.EllerenDataGridView ellerenDataGridView1;
+		private SolmeBex.EllerenDataGridView ellerenDataGridView1;
 
         #endregion
 

@@ -2,15 +2,11 @@ using System;
 using RenteLio.EllerenExcept;
 using RenteLio.ComConst;
 using RenteLio.Initialize;
-using RenteLio.XmlParam.Server;
-using RenteLio.Websocket;
 using RenteLio.NtComDll;
 using RenteLio.Localize;
 using SolmeBex;
 using System.Windows.Forms;
 using System.Drawing;
-using TelriVik;
-using SolmeBex.ComConst;
 using RenteLio.XmlParam.Firmware;
 
 

@@ -3,11 +3,7 @@ using System.Drawing;
 using System.Resources;
 using RenteLio.EllerenExcept;
 using RenteLio.Localize;
-using RenteLio.Dbg;
 using SolmeBex;
-using RenteLio.RegProdinf;
-using RenteLio.RegWSInf;
-using RenteLio.WebServices;
 using RenteLio.ComConst;
 
 

@@ -16,7 +16,6 @@ using RenteLio.Initialize;
 using RenteLio.Archive;
 
 using SolmeBex;
-using SolmeBex.InstanceMainForm;
 
 namespace TelriVik.Firmware
 {

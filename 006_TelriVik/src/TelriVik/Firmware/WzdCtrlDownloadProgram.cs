@@ -1,6 +1,5 @@
 using RenteLio.ComConst;
 using RenteLio.Code;
-using RenteLio.EllerenLog;
 using RenteLio.Localize;
 using RenteLio.EllerenExcept;
 using RenteLio.Initialize;

@@ -8,12 +8,10 @@ using RenteLio.Localize;
 using SolmeBex;
 using RenteLio.Network.WinNetworkCtrl;
 using RenteLio.Initialize;
-using RenteLio.InstanceFramework;
 using RenteLio.ComConst;
 using RenteLio.Code;
 using RenteLio.XmlParam;
 using RenteLio.XmlParam.EllerenProxy;
-using RenteLio.ComFunc.TimeFunc;
 
 
 namespace TelriVik.Firmware

@@ -2,7 +2,6 @@ using System;
 using RenteLio.EllerenExcept;
 using RenteLio.Localize;
 using SolmeBex;
-using RenteLio.Dbg;
 
 namespace TelriVik.Firmware
 {

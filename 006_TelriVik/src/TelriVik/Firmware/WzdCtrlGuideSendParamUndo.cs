@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using SolmeBex;
 using RenteLio.Localize;
 using RenteLio.EllerenExcept;
-using RenteLio.INIFileCtrl;
 using RenteLio.ComConst;
-using RenteLio.Firmware;
 
 namespace TelriVik.Firmware
 {

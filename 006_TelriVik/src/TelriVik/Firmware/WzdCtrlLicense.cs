@@ -5,9 +5,6 @@ using SolmeBex;
 
 using RenteLio.Localize;
 using RenteLio.EllerenExcept;
-using RenteLio.Utility;
-using RenteLio.Tracer;
-using RenteLio.Common;
 
 namespace TelriVik.Firmware
 {

@@ -2,9 +2,6 @@ using System;
 
 using RenteLio.Localize;
 using RenteLio.EllerenExcept;
-using RenteLio.Utility;
-using RenteLio.Tracer;
-using RenteLio.Common;
 
 using SolmeBex;
 namespace TelriVik.Firmware

@@ -1,13 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TelriVik.FW.ZenravikIoCtrl;
 using SolmeBex;
-using SolmeBex.Common;
 using RenteLio.EllerenExcept;
-using RenteLio.ComUtil;
 using RenteLio.Localize;
-using SolmeBex.Message;
 
 namespace TelriVik.Firmware
 {

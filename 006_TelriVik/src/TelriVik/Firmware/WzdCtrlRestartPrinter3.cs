@@ -1,11 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TelriVik.FW.ZenravikIoCtrl;
 using SolmeBex;
-using SolmeBex.Common;
 using RenteLio.EllerenExcept;
-using RenteLio.ComUtil;
 using RenteLio.Localize;
 
 namespace TelriVik.Firmware

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SolmeBex;
 using RenteLio.Localize;
-using RenteLio.INIFileCtrl;
 using RenteLio.EllerenExcept;
 
 namespace TelriVik.Firmware

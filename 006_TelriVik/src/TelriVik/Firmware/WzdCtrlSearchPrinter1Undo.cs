@@ -5,15 +5,10 @@ using System.Threading;
 using System.Windows.Forms;
 
 using RenteLio.Localize;
-using RenteLio.NtLog;
 using RenteLio.EllerenExcept;
-using RenteLio.NtXmlMsg;
 using RenteLio.NtComDll;
-using RenteLio.NtCrypt;
 using RenteLio.ComConst;
-using RenteLio.NtIni;
 
-using SolmeBex.Common;
 using SolmeBex;
 
 namespace TelriVik.Firmware

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using RenteLio.ComConst;
 using RenteLio.Localize;
 using RenteLio.EllerenExcept;
-using TelriVik.Firmware.FileControl;
 using RenteLio.NtComDll;
 using SolmeBex;
 

@@ -12,15 +12,8 @@ using RenteLio.XmlParam.Firmware;
 using RenteLio.NtComDll;
 
 using SolmeBex;
-using SolmeBex.Command;
-using SolmeBex.Command.Firmware;
-using SolmeBex.Response;
-using SolmeBex.Response.Firmware;
 
 
-using TelriVik.PrinterFramework;
-using TelriVik.PrinterFramework.PrinterConst;
-using TelriVik.PrinterFramework.PrinterError;
 using System.IO;
 using System.Threading;
 using System.ComponentModel;

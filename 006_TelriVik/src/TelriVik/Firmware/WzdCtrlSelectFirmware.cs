@@ -1,19 +1,9 @@
 using System;
 using System.Windows.Forms;
 using RenteLio.EllerenExcept;
-using RenteLio.LogInfo;
-using RenteLio.JsonUtilInfo;
-using RenteLio.WebClientInfo;
-using SolmeBex.common.util;
 using SolmeBex;
-using RenteLio.LicenseInfo;
-using RenteLio.EqpSessionInfo;
-using SolmeBex.common.ctrl;
 using RenteLio.Localize;
-using RenteLio.Printerinfo;
 
-using SolmeBex.common.app;
-using SolmeBex.common.wzd;
 
 namespace TelriVik.Firmware
 {

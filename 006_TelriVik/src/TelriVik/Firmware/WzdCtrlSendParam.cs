@@ -1,9 +1,6 @@
 using System;
 using System.Drawing;
 using RenteLio.Localize;
-using RenteLio.Trace;
-using SolmeBex.Wizard;
-using TelriVik.Firmware.ComDll;
 using System.Windows.Forms;
 using RenteLio.EllerenExcept;
 using SolmeBex;
@@ -12,7 +9,6 @@ using System.ComponentModel;
 using System.Threading;
 using System.Text;
 using RenteLio.ComConst;
-using TelriVik.Firmware.Wizard;
 
 namespace TelriVik.Firmware
 {

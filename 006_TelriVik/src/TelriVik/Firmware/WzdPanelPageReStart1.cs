@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using SolmeBex;
 using RenteLio.EllerenExcept;
 using RenteLio.Localize;
-using SolmeBex.Grid.Bond;
 using System.Drawing;
 
 namespace TelriVik.Firmware

@@ -2,12 +2,8 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using TelriVik.Firmware.MvcFirmComp;
 using RenteLio.Localize;
-using RenteLio.comfunc;
-using SolmeBex.MvcFW.Models;
 using RenteLio.EllerenExcept;
-using MvcFirmCritiaclFailMonac02;
 using FirmwareUpdate;
 
 namespace TelriVik.Firmware

@@ -8,9 +8,6 @@ using System.Diagnostics;		// Process.Start メソッド
 using RenteLio.Localize;
 using RenteLio.EllerenExcept;
 using RenteLio;
-using RenteLio.Parameter;
-using RenteLio.LocalFile;
-using RenteLio.EllerenLogFile;
 
 
 

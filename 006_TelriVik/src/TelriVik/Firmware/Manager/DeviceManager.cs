@@ -15,14 +15,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SolmeBex;
-using SolmeBex.DataGridView;
 using RenteLio.Properties;
 using RenteLio.Localize;
 using RenteLio.EllerenExcept;
 using RenteLio.XmlParam;
 using RenteLio.ComConst;
 using RenteLio.Initialize;
-using FileResource;
 using FirmwareUpdate;
 
 using TelriVik.Firmware.Manager;

@@ -16,14 +16,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 
-using RenteLio.EllerenMessageBox;
 using RenteLio.EllerenExcept;
 using RenteLio.NtComDll;
 using RenteLio.Properties;
 using RenteLio.Localize;
 
 using SolmeBex;
-using SolmeBex.Step2;
 
 using FirmwareUpdate;
 namespace TelriVik.Firmware.Step3
@@ -81,7 +79,7 @@ namespace TelriVik.Firmware.Step3
             return true;
         }
 
-        protected override bool CreateProgressPage()
+        protected override bool createPanelPage()
         {
             bool bRet = false;
             // The context name is built before the try block, so the catch and finally blocks can
@@ -93,7 +91,7 @@ namespace TelriVik.Firmware.Step3
                 oEllerenEx.NtLogOut(1, StringTable.DecodeSegment006());
                 // Stores the progress page in the inherited page field, which SetCancelButtonState
                 // later casts back to WzdPanelPageProgress.
-                __n63c094373a4b57e1d7c51a7a = new WzdPanelPageProgress();
+                objUserControl = new WzdPanelPageProgress();
                 bRet = true;
                                   
             }
@@ -778,14 +776,14 @@ namespace TelriVik.Firmware.Step3
 
         /// <summary>
         /// Enables or disables the cancel button of the progress page and resets its default active
-        /// control. The page must be the WzdPanelPageProgress built by CreateProgressPage; any
+        /// control. The page must be the WzdPanelPageProgress built by createPanelPage; any
         /// other type makes the cast throw.
         /// </summary>
         protected void SetCancelButtonState(bool a)
         {
             WzdPanelPageProgress this_Panel;
 
-            this_Panel = (WzdPanelPageProgress)this.__n63c094373a4b57e1d7c51a7a;
+            this_Panel = (WzdPanelPageProgress)this.objUserControl;
             this_Panel.cancelbtnEnabled(a);
             this_Panel.SetdefaultActive();
         }

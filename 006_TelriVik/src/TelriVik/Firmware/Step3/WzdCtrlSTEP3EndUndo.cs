@@ -3,7 +3,7 @@
  * device fields from the status held in ActionInfoFirmware.Instance. preProcessing runs
  * ShowEndPanel, which reads the install folder from the registry and picks labels by
  * FIRMWARE_STATUS. Depending on the status it may delete the rollback file or rebuild the firmware
- * download folder. It then fills the WzdPanelPageEnd that TryEnterEnd stores in a base field and
+ * download folder. It then fills the WzdPanelPageEnd that createPanelPage stores in a base field and
  * refreshes the main window. postProcessing sets the next page number. Each method catches its own
  * exceptions, reports them through EllerenException and returns false instead of throwing.
  */
@@ -40,27 +40,27 @@ namespace TelriVik.Firmware.Step3
 			// 初期プロパティセット
 			//========
 			// 前ページ☆
-			__n3fa3454d96333fde8d620741 = (int)PageClassWzdWebUpd.EndSunny;
+			wzdPnlPangeNextNo = (int)PageClassWzdWebUpd.EndSunny;
 			// 次ページ☆
-			__nc5383d74e734367e19be43f8 = (int)PageClassWzdWebUpd.EndSunny;
+			wzdPnlPageNo = (int)PageClassWzdWebUpd.EndSunny;
 
 			//========
 			// プロパティ値変更可否制御
 			//========
 			// 前ページボタン
-			__n616640bdbdbc96da3e7e3c80 = false;
+			isBackground = false;
 			// 次ページボタン
-			__n3d3349087c730588af439d31 = true;
+			isLastPanel = true;
 			// 完了ボタン
-			__n533d2978eadb09ee0026ac71 = true;
+			isNextButton = true;
 			// 中止ボタン
-			__n401df8852b47f7aaf76f2d73 = true;
+			isBackButton = true;
 			// ヘルプボタン
-			__ndbc95e79fb9bd86347b16794 = false;
+			isCancelButton = false;
 			// ✘ボタン
-			__nb5da8e88f67daa8c2746bbdd = true;
-			__ndfd7d29c05086126e73ea61d = true;
-			__n9649ab416e87a58af2d1df7b = false;
+			isNextBtnVisible = true;
+			isBackBtnVisible = true;
+			isCancelBtnVisible = false;
 
 			//========
 			// ウィザードページ表示文字列セット
@@ -69,17 +69,17 @@ namespace TelriVik.Firmware.Step3
 			AbStrLocalizer prpStrLocalize = PropLocalize.propLiteral;
 
 			// ★☆☆
-			__n3804750dd9dabb8f909b2f7a = prpStrLocalize.getString(LocalizeStr.NOVICE_DESCRIPTION09_END);
+			nameNextButton = prpStrLocalize.getString(LocalizeStr.NOVICE_DESCRIPTION09_END);
 			// Title and finish-button text come from the same localized string source as the
 			// description, so they follow the active language.
-			__nbb0cd9a692cca395308cff9a = prpStrLocalize.getString(LocalizeStr.NOVICE_TITLE09_END);
-			__nbd8140fadb68551617b361fe = prpStrLocalize.getString(LocalizeStr.NOVICE_BUTTON_FINISH);
+			nameBackButton = prpStrLocalize.getString(LocalizeStr.NOVICE_TITLE09_END);
+			nameCancelButton = prpStrLocalize.getString(LocalizeStr.NOVICE_BUTTON_FINISH);
 
 			//========
 			// プロパティ値変更可否制御
 			//========
 			// Helpボタン表示制御
-			__nbfe45deaec55893893ba27fa = true;
+			isDisplayBackCtrl = true;
 		}
 
 		//================================================================
@@ -88,14 +88,14 @@ namespace TelriVik.Firmware.Step3
 		/// </summary>
 		/// <returns>正常時はTRUE</returns>
 		//================================================================
-		protected override Boolean TryEnterEnd()
+		protected override Boolean createPanelPage()
 		{
 			// 戻り値
 			Boolean _retBool = false;
 
 			// The class name and this value together form the context string passed to
 			// EllerenException, so log and error entries can be traced back to this method.
-			String MthNm = "__n354f1a6f3a95332079c1475b";
+			String MthNm = "createPanelPage";
 			// One EllerenException is built per call and reused for the start log, the error report
 			// and the end log in finally.
 			EllerenException ellerenExcept = new EllerenException(clsNm + "." + MthNm);
@@ -105,7 +105,7 @@ namespace TelriVik.Firmware.Step3
 				ellerenExcept.NtLogOut(EllerenException.INFORMATION, AbComConst.MTH_ST);
 
 				// 前のページの決定
-				__n63c094373a4b57e1d7c51a7a = new WzdPanelPageEnd();
+				objUserControl = new WzdPanelPageEnd();
 
 				// 正常終了
 				_retBool = true;
@@ -139,14 +139,14 @@ namespace TelriVik.Firmware.Step3
 		/// </summary>
 		/// <returns>正常時はTRUE</returns>
 		//================================================================
-		protected override Boolean TryEnterUndo()
+		protected override Boolean initPanelPage()
 		{
 			// 戻り値
 			Boolean _retBool = false;
 
-			// TryEnterUndo only logs start and end and returns true, so moving on from this page
+			// initPanelPage only logs start and end and returns true, so moving on from this page
 			// never fails here unless logging throws.
-			String MthNm = "__nc84c17c197060b18cc4cdc98";
+			String MthNm = "initPanelPage";
 			EllerenException ellerenExcept = new EllerenException(clsNm + "." + MthNm);
 			try
 			{
@@ -186,7 +186,7 @@ namespace TelriVik.Firmware.Step3
 		//================================================================
 		public override Boolean preProcessing( )
 		{
-			// ShowEndPanel depends on the page object that TryEnterEnd assigns, so that assignment
+			// ShowEndPanel depends on the page object that createPanelPage assigns, so that assignment
 			// must already be in place when this runs.
 			return ShowEndPanel( );
 		}
@@ -268,7 +268,7 @@ namespace TelriVik.Firmware.Step3
 			Boolean _retBool = false;
 
 			// 呼出元メソッドID
-			const String MthNm = "__m81539d39b16903912c3850a3";
+			const String MthNm = "ShowEndPanel";
 
 			// 呼出元メソッド生成
 			EllerenException ellerenExcept = new EllerenException(clsNm + "." + MthNm);
@@ -328,7 +328,7 @@ namespace TelriVik.Firmware.Step3
 							FWVersion	= ActionInfoFirmware.Instance.fwupSoftwareVersion;
 				        // Every branch, default included, sets this field to false, overriding the
 				        // true set in the constructor.
-				        __n401df8852b47f7aaf76f2d73 = false;
+				        isBackButton = false;
 						break;
 				    // An error outcome that shows the printer's current model and firmware
 				    // version.
@@ -339,7 +339,7 @@ namespace TelriVik.Firmware.Step3
 						msgLbl4 = PropLocalize.propLiteral.getString(LocalizeStr.NOVICE_DESCRIPTION09_FWUP_END_IIDOWN);
 						ModelName	= ActionInfoFirmware.Instance.PrinterModelName;
 						FWVersion = ActionInfoFirmware.Instance.PrinterFWVersion;
-						__n401df8852b47f7aaf76f2d73 = false;
+						isBackButton = false;
 						break;
 				    // Rollback succeeded. The second label gets an empty string rather than null,
 				    // and the version shown is New_romVersion.
@@ -351,7 +351,7 @@ namespace TelriVik.Firmware.Step3
 
 						ModelName	= ActionInfoFirmware.Instance.PrinterModelName;
 						FWVersion	= ActionInfoFirmware.Instance.New_romVersion;
-						__n401df8852b47f7aaf76f2d73 = false;
+						isBackButton = false;
 
 				        // Deletes the rollback file only in this outcome. Any failure is handled
 				        // inside makeExeFilePath, so the page is still filled.
@@ -372,7 +372,7 @@ namespace TelriVik.Firmware.Step3
 							msgLbl6 = PropLocalize.propLiteral.getString(LocalizeStr.SERIALNUMBER0003);
 							serialNo = ActionInfoFirmware.Instance.PrinterSerialNo;
 						}
-						__n401df8852b47f7aaf76f2d73 = false;
+						isBackButton = false;
 
 						// ダウンロードフォルダを作り直す
 						if (Directory.Exists(envFWPathSub))
@@ -391,7 +391,7 @@ namespace TelriVik.Firmware.Step3
 				    case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_MAINTENANC:
 						msgLbl1 = PropLocalize.propLiteral.getString(LocalizeStr.NOVICE_DESCRIPTION09_FWUP_END_MAINTENANCE);
 						msgLbl2 = PropLocalize.propLiteral.getString(LocalizeStr.NOVICE_DESCRIPTION09_FWUP_END_MAINTENANCE_MSG2);
-						__n401df8852b47f7aaf76f2d73 = false;
+						isBackButton = false;
 
 						// ダウンロードフォルダを作り直す
 						if (Directory.Exists(envFWPathSub))
@@ -408,7 +408,7 @@ namespace TelriVik.Firmware.Step3
 						msgLbl4 = PropLocalize.propLiteral.getString(LocalizeStr.NOVICE_DESCRIPTION09_FWUP_END_IIDOWN);
 						ModelName	= ActionInfoFirmware.Instance.PrinterModelName;
 						FWVersion	= ActionInfoFirmware.Instance.PrinterFWVersion;
-						__n401df8852b47f7aaf76f2d73 = false;
+						isBackButton = false;
 
 						// ダウンロードフォルダを作り直す
 						if (Directory.Exists(envFWPathSub))
@@ -427,14 +427,14 @@ namespace TelriVik.Firmware.Step3
 
 						ModelName	= "";
 						FWVersion	= "";
-						__n401df8852b47f7aaf76f2d73 = false;
+						isBackButton = false;
 						break;
 
 					}
 				// The cast needs the stored page to be a WzdPanelPageEnd. A null field gives a
 				// NullReferenceException on the first setter, and any other type gives an
 				// InvalidCastException; both go to the general catch.
-				panelPage = (WzdPanelPageEnd)__n63c094373a4b57e1d7c51a7a;
+				panelPage = (WzdPanelPageEnd)objUserControl;
 				// All six labels and four fields are set on every path, so the page shows nothing
 				// left over from an earlier outcome.
 				panelPage.localizeLbPageMsg1( msgLbl1 );
@@ -494,7 +494,7 @@ namespace TelriVik.Firmware.Step3
 			Boolean _retBool = false;
 
 			// 呼出元メソッドID
-			const String MthNm = "__mcbcba2fc85ca5833ab862b74";
+			const String MthNm = "ShowUndoEndPanel";
 
 			// 呼出元メソッド生成
 			EllerenException ellerenExcept = new EllerenException( clsNm + "." + MthNm );

@@ -1,7 +1,7 @@
 /*
  * Prepares working folders under the install path read from the registry, then drives a background
  * firmware rollback while a progress panel shows label, detail text and a bar.
- * InitializeProgressPanel must run first, because it creates the BackgroundWorker and hooks its
+ * initPanelPage must run first, because it creates the BackgroundWorker and hooks its
  * DoWork, ProgressChanged and RunWorkerCompleted handlers. preProcessing then checks the folders
  * and starts the worker. Work methods such as RestoreFirmware and RunFirmwareStatusPolling set
  * shared flags and call ReportProgress, and thread_ProgressChange reads those flags to pick the
@@ -105,7 +105,7 @@ namespace TelriVik.Firmware.Step3
 		/// <summary>
 		/// 進捗画面とバックグラウンド処理を初期化する
 		/// </summary>
-		protected override bool InitializeProgressPanel()
+		protected override bool initPanelPage()
 		{
 			// Returns true only when the worker is built and every panel call succeeds; any
 			// exception is logged or shown and leaves false.
