@@ -81,7 +81,7 @@ namespace FirmwareUpdate
                 page.localizeLbAction(Helper.LocalizeText2(Helper.GetLiteralProvider2(), StringTable.DecodeSegment232()));
                 page.localizeLbDetail("");
                 page.localizeLbPageMsg1("");
-                page.localizeLbPageMsg2(Helper.FormatText1(Helper.LocalizeText3(Helper.GetLiteralProvider3(), StringTable.GetText69()), StringTable.DecodeSegment048()));
+                page.localizeLbPageMsg2(Helper.FormatText1(Helper.LocalizeText3(Helper.GetLiteralProvider3(), (string)StringTable.GetText69()), StringTable.DecodeSegment048()));
                 page.cancelbtnVisible(true);
                 page.cancelbtnEnabled(true);
                 page.setWzdCtrlInstance(this);

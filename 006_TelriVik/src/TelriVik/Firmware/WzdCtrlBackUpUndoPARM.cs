@@ -114,7 +114,7 @@ namespace TelriVik.Firmware
             EllerenException objPrmEx = new EllerenException(this.i_className + "(createPanelPage)");
             try
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "Start--->");
+                objPrmEx.NtLogOut(1, "Start--->");
 
                 // The progress panel is created here and cast back in every later handler, so it
                 // must stay a WzdPanelPageProgress.
@@ -135,7 +135,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "End <---");
+                objPrmEx.NtLogOut(1, "End <---");
             }
             return ret;
         }
@@ -153,7 +153,7 @@ namespace TelriVik.Firmware
             EllerenException objPrmEx = new EllerenException(this.i_className + "(initPanelPage)");
             try
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "Start--->");
+                objPrmEx.NtLogOut(1, "Start--->");
 
                 // The worker is created on each init. Cancellation support is required for the
                 // cancel button's CancelAsync.
@@ -188,7 +188,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "End <---");
+                objPrmEx.NtLogOut(1, "End <---");
             }
             return ret;
         }
@@ -205,7 +205,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "Start--->");
+                objPrmEx.NtLogOut(1, "Start--->");
                 // The worker starts only if the folders were created. Its paths depend on
                 // i_tmpFolder being set.
                 if (!CreateDownloadEnviroment())
@@ -230,7 +230,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "End <---");
+                objPrmEx.NtLogOut(1, "End <---");
             }
             return ret;
         }
@@ -248,7 +248,7 @@ namespace TelriVik.Firmware
             EllerenException objPrmEx = new EllerenException(this.i_className + "(postProcessing)");
             try
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "Start--->");
+                objPrmEx.NtLogOut(1, "Start--->");
                 // The backup file is copied out of the temporary folder before that folder is
                 // deleted below. The shared path is then repointed at the copy, so the update can
                 // be undone later. Reversing this order would lose the backup.
@@ -291,7 +291,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "End <---");
+                objPrmEx.NtLogOut(1, "End <---");
             }
             return ret;
         }
@@ -340,7 +340,7 @@ namespace TelriVik.Firmware
             EllerenException objPrmEx = new EllerenException(this.i_className + "(bkWkWaitter_DoWork)");
             try
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "Start--->");
+                objPrmEx.NtLogOut(1, "Start--->");
                 // The cancel button is enabled by the first progress report, not here, because
                 // this method runs off the UI thread.
                 i_CancelReady = true;
@@ -409,7 +409,7 @@ namespace TelriVik.Firmware
                                                                       , MessageBoxIcon.Error);
                             if (yon_result == DialogResult.Yes)
                             {
-                                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I , "retry upload prm file.");
+                                objPrmEx.NtLogOut(1 , "retry upload prm file.");
                             }
                             else
                             {
@@ -459,7 +459,7 @@ namespace TelriVik.Firmware
                     objPrmEx.SetParameter(EllerenException.OUT_MODE_ERROUT, strMsg);
                 }
 
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "End <---");
+                objPrmEx.NtLogOut(1, "End <---");
             }
         }
 
@@ -558,7 +558,7 @@ namespace TelriVik.Firmware
              EllerenException objPrmEx = new EllerenException(this.i_className + "(bkWkWaitter_RunWorkerCompleted)");
             try
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "Start--->");
+                objPrmEx.NtLogOut(1, "Start--->");
                 InstanceMainForm.WzdMainFormInterrupt.UpdateMainWindow();
                 // Navigation depends only on the shared status. RECEIVE_OK moves forward, and
                 // every other status, including cancel, goes back, with a message for each error.
@@ -663,7 +663,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "End <---");
+                objPrmEx.NtLogOut(1, "End <---");
             }
         }
 
@@ -766,7 +766,7 @@ namespace TelriVik.Firmware
                 // This flag is set only after both native calls return 0.
                 ActionInfoFirmware.Instance.PrinterCondition.IsParameteracquisited = true;
                 strMsg = string.Format("Backup printer paramerter sucseed {0}", ActionInfoFirmware.Instance.PrinterCondition.OldParameterFileFullPath);
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, strMsg);
+                objPrmEx.NtLogOut(1, strMsg);
 
             }
             catch (EllerenException objPrvEx)
@@ -873,7 +873,7 @@ namespace TelriVik.Firmware
             EllerenException objPrmEx = new EllerenException(this.i_className + "(downloadClient_DownloadFileCompleted)");
             try
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "Start--->");
+                objPrmEx.NtLogOut(1, "Start--->");
                 // Forces the stored progress to 100 on completion, whatever the last reported
                 // percentage was.
                 this.i_progressCount = 100;
@@ -890,7 +890,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "End <---");
+                objPrmEx.NtLogOut(1, "End <---");
                 this.i_IsbkWkExcuterRun = false;
             }
         }
@@ -906,7 +906,7 @@ namespace TelriVik.Firmware
             EllerenException objPrmEx = new EllerenException(this.i_className + "(GenerateEvent)");
             try
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "Start--->");
+                objPrmEx.NtLogOut(1, "Start--->");
                 // Cancel disables the button first, so a second click cannot queue another
                 // request. It then asks the worker to stop.
                 if (eventID == WzdPanelPageProgress.EVENTID_CANCEL_CLICK)
@@ -932,7 +932,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "End <---");
+                objPrmEx.NtLogOut(1, "End <---");
                 this.i_IsbkWkExcuterRun = false;
                 ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL;
             }
@@ -952,7 +952,7 @@ namespace TelriVik.Firmware
             EllerenException objPrmEx = new EllerenException(this.i_className + "(CreateDownloadEnviroment)");
             try
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "Start--->");
+                objPrmEx.NtLogOut(1, "Start--->");
                 // The undo folder is kept per model and serial number, so backups from different
                 // printers do not overwrite each other.
                 strRoot = "\\" + ActionInfoFirmware.Instance.PrinterModelName 
@@ -1006,7 +1006,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "End <---");
+                objPrmEx.NtLogOut(1, "End <---");
             }
             return ret;
         }
@@ -1150,7 +1150,7 @@ namespace TelriVik.Firmware
                 sbstatus_UsbPlotportx = new StringBuilder(AbComConst.REG_MAX_KEY_SIZE);
                 sbstatus_Plotport = new StringBuilder(AbComConst.REG_MAX_KEY_SIZE);
 
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, "Start--->");
+                objPrmEx.NtLogOut(1, "Start--->");
 
                 // The USB query fills the status and plot port names plus a device count. The 1394
                 // query below fills only its plot port and count.
@@ -1183,11 +1183,11 @@ namespace TelriVik.Firmware
 
                 strMsg = "Number of USB2.0 Printers = ";
                 strMsg += devicenumUsb.ToString();
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, strMsg);
+                objPrmEx.NtLogOut(1, strMsg);
 
                 strMsg = "Number of IEEE1394 Printers = ";
                 strMsg += devicenum1394.ToString();
-                objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, strMsg);
+                objPrmEx.NtLogOut(1, strMsg);
 
                 // A USB count of 1 means the single printer is on USB. Any other count reaching
                 // this point means USB is 0 and IEEE1394 is 1, so the 1394 port is used.
@@ -1201,7 +1201,7 @@ namespace TelriVik.Firmware
                     {
                         strMsg = string.Format("StatPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, sbstatus_UsbStatportx.ToString());
                         strMsg = string.Format("PlotPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, sbstatus_UsbPlotportx.ToString());
-                        objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, strMsg);
+                        objPrmEx.NtLogOut(1, strMsg);
 
                         ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name = sbstatus_UsbStatportx.ToString();
                         ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name = sbstatus_UsbPlotportx.ToString();
@@ -1222,7 +1222,7 @@ namespace TelriVik.Firmware
                     {
                         strMsg = string.Format("StatPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, strrsv1s.ToString());
                         strMsg = string.Format("PlotPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, strrsv2s.ToString());
-                        objPrmEx.NtLogOut((int)EllerenException.IndexLogoutLevel.LOG_I, strMsg);
+                        objPrmEx.NtLogOut(1, strMsg);
 
                         ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name = strrsv1s.ToString();
                         ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name = strrsv2s.ToString();

@@ -651,71 +651,71 @@ namespace TelriVik.Firmware
             {
                 excep.NtLogOut(1, "Start--->");
 
-                WzdMainFormInterrupt.UpdateMainWindow();
+                InstanceMainForm.WzdMainFormInterrupt.UpdateMainWindow();
 
                 switch (ActionInfoFirmware.Instance.FirmwareUpdateInforStatus)
                 { 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_GETOK_ROM:
 
-                        WzdMainFormInterrupt.doNextEvent();
+                        InstanceMainForm.WzdMainFormInterrupt.doNextEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL:
-                        WzdMainFormInterrupt.doBackEvent();
+                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_FIRMWARE_SEND_NG:
                         MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:003"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        WzdMainFormInterrupt.doBackEvent();
+                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PROTOPENNG:
                         MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:005"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        WzdMainFormInterrupt.doBackEvent();
+                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_NATIVE_FILEIO:
                         MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:006"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        WzdMainFormInterrupt.doBackEvent();
+                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_TRANSFER:
                         MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:007"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        WzdMainFormInterrupt.doBackEvent();
+                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_SYSTEM:
                         MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:008"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        WzdMainFormInterrupt.doBackEvent();
+                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break; 
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_CONVERT_NG:
                         MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:014"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        WzdMainFormInterrupt.doBackEvent();
+                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PRMFILE_BADDATA:
                         MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:009"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        WzdMainFormInterrupt.doBackEvent();
+                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_RECEIVE_NG:
                         MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:010"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        WzdMainFormInterrupt.doBackEvent();
+                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_HASH:
                         MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:011"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        WzdMainFormInterrupt.doBackEvent();
+                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_RECEIVEDATA_NG:
                         MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:012"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        WzdMainFormInterrupt.doBackEvent();
+                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_PLURAL:
                         MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("WFW:001"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionWarn"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        WzdMainFormInterrupt.doBackEvent();
+                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_NOPRINTER:
                         MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("WFW:002"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionWarn"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        WzdMainFormInterrupt.doBackEvent();
+                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     default:
                         MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:002"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        WzdMainFormInterrupt.doBackEvent();
+                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                 }
             }

@@ -89,7 +89,7 @@ namespace TelriVik.Firmware
             EllerenException objErr = new EllerenException(this.i_className + "(createPanelPage)");
             try
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "Start--->");
+                objErr.NtLogOut(1, "Start--->");
 
                 objUserControl = new WzdPanelPageProgress();
                 i_CancelReady = false;
@@ -106,7 +106,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "End <---");
+                objErr.NtLogOut(1, "End <---");
             }
             return rtnVal;
         }
@@ -127,7 +127,7 @@ namespace TelriVik.Firmware
             EllerenException objErr = new EllerenException(this.i_className + "(initPanelPage)");
             try
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "Start--->");
+                objErr.NtLogOut(1, "Start--->");
 
                 // ダウンロード待ち受けスレッド制御初期化(RunWorkerCompleted発生完了イベント)
                 this.i_BkWkWaitter = new BackgroundWorker();
@@ -161,7 +161,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "End <---");
+                objErr.NtLogOut(1, "End <---");
             }
             return blRtnCode;
         }
@@ -178,7 +178,7 @@ namespace TelriVik.Firmware
             EllerenException objErr = new EllerenException(this.i_className + "(preProcessing)");
             try
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "Start--->");
+                objErr.NtLogOut(1, "Start--->");
 
                 // ダウンロードワーク領域作成
                 if (CreateDownloadEnviroment() != true)
@@ -202,7 +202,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "End <---");
+                objErr.NtLogOut(1, "End <---");
             }
 
             return blRtnCode;
@@ -220,7 +220,7 @@ namespace TelriVik.Firmware
             EllerenException objErr = new EllerenException(this.i_className + "(postProcessing)");
             try
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "Start--->");
+                objErr.NtLogOut(1, "Start--->");
                 // 取得結果
                 ActionInfoFirmware.FIRMWARE_STATUS firmwareUpdinfo = ActionInfoFirmware.Instance.FirmwareUpdateInforStatus;
                 if (firmwareUpdinfo == ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_GETOK_PRG)             // ファーム取得成功
@@ -245,7 +245,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "End <---");
+                objErr.NtLogOut(1, "End <---");
             }
 
             return blRtnCode;
@@ -277,7 +277,7 @@ namespace TelriVik.Firmware
             try
             {
 
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "Start--->");
+                objErr.NtLogOut(1, "Start--->");
 
                 if (eventID == WzdPanelPageProgress.EVENTID_CANCEL_CLICK)        // ダイアログ[キャンセル]押下
                 {
@@ -306,7 +306,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "End <---");
+                objErr.NtLogOut(1, "End <---");
 
                 i_IsbkWkExcuterRun = false;
                 ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL;
@@ -334,7 +334,7 @@ namespace TelriVik.Firmware
             try
             {
 
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "Start--->");
+                objErr.NtLogOut(1, "Start--->");
 
                 // ネットワーク稼動チェック
                 if (WinNetworkCtrl.IsNetworkAvailable() == false)
@@ -439,7 +439,7 @@ namespace TelriVik.Firmware
                     strMsg = String.Format("The cancel request was received. ");
                     objErr.SetParameter(EllerenException.OUT_MODE_ERROUT, strMsg);
                 }
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "End <---");
+                objErr.NtLogOut(1, "End <---");
             }
         }
 
@@ -457,7 +457,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "Start--->");
+                objErr.NtLogOut(1, "Start--->");
 
                 // キャンセルボタン有効化
                 if (this.i_CancelReady == true)
@@ -500,7 +500,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "End <---");
+                objErr.NtLogOut(1, "End <---");
             }
         }
 
@@ -514,7 +514,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "Start--->");
+                objErr.NtLogOut(1, "Start--->");
 
                 switch (ActionInfoFirmware.Instance.FirmwareUpdateInforStatus)
                 {
@@ -544,7 +544,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "End <---");
+                objErr.NtLogOut(1, "End <---");
             }
         }
 
@@ -573,7 +573,7 @@ namespace TelriVik.Firmware
             EllerenException objErr = new EllerenException(this.i_className + "(DownloadFile)");
             try
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "Start--->");
+                objErr.NtLogOut(1, "Start--->");
 
                 // ダウンロードURL
                 uri = new Uri(downloadurl);
@@ -628,7 +628,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "End <---");
+                objErr.NtLogOut(1, "End <---");
             }
 
             return blRtnCode;
@@ -650,7 +650,7 @@ namespace TelriVik.Firmware
             EllerenException objErr = new EllerenException(this.i_className + "(DownloadFileCheck)");
             try
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "Start--->");
+                objErr.NtLogOut(1, "Start--->");
 
                 // ダウンロードファイルの存在チェック
                 if (File.Exists(saveFilename) == false)
@@ -683,7 +683,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "End <---");
+                objErr.NtLogOut(1, "End <---");
             }
 
             return blRtnCode;
@@ -725,7 +725,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "Start--->");
+                objErr.NtLogOut(1, "Start--->");
 
                 this.i_progressCount = 100;
                 Thread.Sleep(1000);
@@ -741,7 +741,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "End <---");
+                objErr.NtLogOut(1, "End <---");
                 i_IsbkWkExcuterRun = false;
             }
         }
@@ -762,7 +762,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "Start--->");
+                objErr.NtLogOut(1, "Start--->");
 
                 this.i_downloadFolder = FileResourceCtrl.Instance.GetFolderNamePath(FileResourceCtrl.FolderID.fdDownload);
                 if (Directory.Exists(this.i_downloadFolder))
@@ -783,7 +783,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                objErr.NtLogOut(EllerenLogMgr.LOGLVL_1, "End <---");
+                objErr.NtLogOut(1, "End <---");
             }
 
             return rtnVal;

@@ -77,7 +77,7 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(createPanelPage)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
                 
                 objUserControl = new WzdPanelPageProgress();
                 i_CancelReady = false;
@@ -95,7 +95,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
             return rc;
         }
@@ -114,7 +114,7 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(initPanelPage)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
                 
                 //BackgroundWorker Setting
                 this.i_BkWkWaitter = new BackgroundWorker();
@@ -150,7 +150,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
             return rc;
         }
@@ -168,7 +168,7 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(preProcessing)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
                 
                 //Create the temporary folder
                 if (!CreateDownloadEnviroment())
@@ -191,7 +191,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
             return rc;
         }
@@ -210,7 +210,7 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(postProcessing)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
 
                 //Status check
                 ActionInfoFirmware.FIRMWARE_STATUS fireStatus = ActionInfoFirmware.Instance.FirmwareUpdateInforStatus;
@@ -238,7 +238,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
             return rc;
         }
@@ -261,7 +261,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
                 //check NIC
                 if (!WinNetworkCtrl.IsNetworkAvailable())
                 {
@@ -314,7 +314,7 @@ namespace TelriVik.Firmware
                                 fe.SetParameter(EllerenException.OUT_MODE_ERROUT, "Can not download update program.(proc2)");
                                 throw fe;
                             }
-                            i_BkWkWaitter.ReportProgress(Consts.GAUGE_MAX);
+                            i_BkWkWaitter.ReportProgress(100);
                         }
                         else
                         {
@@ -357,7 +357,7 @@ namespace TelriVik.Firmware
                     string strmessageID = string.Format("The cancel request was received. ");
                     fe.SetParameter(EllerenException.OUT_MODE_ERROUT, strmessageID);
                 }
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
         }
 
@@ -372,7 +372,7 @@ namespace TelriVik.Firmware
         private void bkWkWaitter_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             EllerenException fe = new EllerenException(this.i_className + "(bkWkWaitter_ProgressChanged)");
-            const int PROGRESS_MAX = Consts.GAUGE_MAX;
+            const int PROGRESS_MAX = 100;
 
             WzdPanelPageProgress panelBase = null;
             string actionMsg = null;
@@ -380,7 +380,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
                 
                 if (i_CancelReady)
                 {
@@ -424,7 +424,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
         }
 
@@ -442,7 +442,7 @@ namespace TelriVik.Firmware
             
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
 
                switch (ActionInfoFirmware.Instance.FirmwareUpdateInforStatus)
                {
@@ -472,7 +472,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
         }
 
@@ -502,7 +502,7 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(DownloadFile)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
 
                 imgUri = new Uri(downloadurl);
 
@@ -553,7 +553,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---"); 
+                fe.NtLogOut(1, "End <---"); 
             }
             return rc;
         }
@@ -576,7 +576,7 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(DownloadFileCheck)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
 
                 //check of file exit
                 if (!System.IO.File.Exists(saveFilename))
@@ -607,7 +607,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
             return rc;
         }
@@ -640,9 +640,9 @@ namespace TelriVik.Firmware
 
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
 
-                i_progressCount = Consts.GAUGE_MAX;
+                i_progressCount = 100;
                 //It is wait for 100% display on the ProgressBar.
                 System.Threading.Thread.Sleep(1000);
             }
@@ -657,7 +657,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
                 i_IsbkWkExcuterRun = false;
             }
         }
@@ -670,7 +670,7 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(CreateDownloadEnviroment)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
                 
                 i_downloadFolder = FileResourceCtrl.Instance.GetFolderNamePath(FileResourceCtrl.FolderID.fdDownload);
                 if (System.IO.Directory.Exists(i_downloadFolder))
@@ -692,7 +692,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
             return rc;
         }
@@ -730,7 +730,7 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(GenerateEvent)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
 
                 if (eventID == WzdPanelPageProgress.EVENTID_CANCEL_CLICK)
                 {
@@ -762,7 +762,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
                 i_IsbkWkExcuterRun = false;
                 ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL;
             }

@@ -66,7 +66,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 // ユーザーコントロールの作成
                 objUserControl = new WzdPanelPageSendFW();
@@ -85,7 +85,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
             }
 
             return (result);
@@ -103,7 +103,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 WzdPanelPageSendFW innerObjUserControl = null;
 
@@ -132,7 +132,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
             }
 
             return (result);
@@ -153,7 +153,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 innerObjUserControl = (WzdPanelPageSendFW)objUserControl;
 
@@ -180,7 +180,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
             }
 
             return (result);
@@ -198,7 +198,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 // 正常終了
                 result = true;
@@ -215,7 +215,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
             }
 
             return (result);

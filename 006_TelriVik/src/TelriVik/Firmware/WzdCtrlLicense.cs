@@ -72,7 +72,7 @@ namespace TelriVik.Firmware
 			// so the panel can send its radio button events back here.
 			try
 			{
-				ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_START);
+				ex.NtLogOut(1, "Start--->");
 
 				//ページコントロールインスタンスを生成
 				this.objUserControl = new WzdPanelPageLicense();
@@ -98,7 +98,7 @@ namespace TelriVik.Firmware
 			}
 			finally
 			{
-				ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_END);
+				ex.NtLogOut(1, "End <---");
 			}
 			return ret;
 		}
@@ -118,7 +118,7 @@ namespace TelriVik.Firmware
 			try
 			{
 				//トレースアウト
-				ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_START);
+				ex.NtLogOut(1, "Start--->");
 				//WzdPanelPageLicenseクラスにアップキャスト
 				panel = (WzdPanelPageLicense)this.objUserControl;
 
@@ -148,7 +148,7 @@ namespace TelriVik.Firmware
 			finally
 			{
 				//トレースアウト
-				ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_END);
+				ex.NtLogOut(1, "End <---");
 			}
 			return ret;
 		}
@@ -167,7 +167,7 @@ namespace TelriVik.Firmware
 			try
 			{
  				//トレースアウト
-				ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_START);
+				ex.NtLogOut(1, "Start--->");
 
 				ret = true;
 			}
@@ -183,7 +183,7 @@ namespace TelriVik.Firmware
 			finally
 			{
 				//トレースアウト
-				ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_END);
+				ex.NtLogOut(1, "End <---");
 			}
 			return ret;
 		}
@@ -202,7 +202,7 @@ namespace TelriVik.Firmware
 			try
 			{
  				//トレースアウト
-				ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_START);
+				ex.NtLogOut(1, "Start--->");
 
 				ret = true;
 			}
@@ -218,7 +218,7 @@ namespace TelriVik.Firmware
 			finally
 			{
 				//トレースアウト
-				ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_END);
+				ex.NtLogOut(1, "End <---");
 			}
 			return ret;
 		}
@@ -240,7 +240,7 @@ namespace TelriVik.Firmware
             EllerenException ex = new EllerenException(i_className + "(GenerateEvent)");
 			try
 			{
-				ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_START);
+				ex.NtLogOut(1, "Start--->");
 
 				//同意するのイベント検出
 				if (eventID	==	WzdPanelPageLicense.EVENTID_CLICK_RBTB_AGREE)
@@ -270,7 +270,7 @@ namespace TelriVik.Firmware
 			}
 			finally
 			{
-				ex.NtLogOut(DebugInfo.NORMAL,EventDetail.TRACEOUT_END);
+				ex.NtLogOut(1,"End <---");
 			}
 		}
 	}

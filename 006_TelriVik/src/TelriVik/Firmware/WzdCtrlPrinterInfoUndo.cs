@@ -65,7 +65,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 // ユーザーコントロールの作成
                 objUserControl = new WzdPanelPagePrinterInfo();
@@ -84,7 +84,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
             }
 
             return (result);
@@ -102,7 +102,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 WzdPanelPagePrinterInfo innerObjUserControl = null;
 
@@ -136,7 +136,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
             }
 
             return (result);
@@ -155,7 +155,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 innerObjUserControl = (WzdPanelPagePrinterInfo)objUserControl;
 
@@ -211,7 +211,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
             }
 
             return (result);
@@ -230,7 +230,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 // シリアル番号が未取得か確認
                 if (ActionInfoFirmware.Instance.PrinterSerialNo == null)
@@ -270,7 +270,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
             }
 
             return (result);

@@ -69,7 +69,7 @@ namespace TelriVik.Firmware
             // later steps read objUserControl as this panel type.
             try
             {
-                ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_START);
+                ex.NtLogOut(1, "Start--->");
 
                 //ページコントロールインスタンスを生成
                 this.objUserControl = new WzdPanelPageReStart1();
@@ -98,7 +98,7 @@ namespace TelriVik.Firmware
             finally
             {
                 // Runs on success and on failure, so every start trace has a matching end trace.
-                ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_END);
+                ex.NtLogOut(1, "End <---");
             }
             return ret;
         }
@@ -118,7 +118,7 @@ namespace TelriVik.Firmware
             try
             {
                 //トレースアウト
-                ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_START);
+                ex.NtLogOut(1, "Start--->");
 
                 //WzdPanelPageReStart1クラスにアップキャスト
                 panel = (WzdPanelPageReStart1)this.objUserControl;
@@ -180,7 +180,7 @@ namespace TelriVik.Firmware
             finally
             {
                 //トレースアウト
-                ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_END);
+                ex.NtLogOut(1, "End <---");
             }
             return ret;
         }
@@ -202,7 +202,7 @@ namespace TelriVik.Firmware
             try
             {
                 //トレースアウト
-                ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_START);
+                ex.NtLogOut(1, "Start--->");
 
                 //WzdPanelPageReStart1クラスにアップキャスト
                 panel = (WzdPanelPageReStart1)this.objUserControl;
@@ -249,7 +249,7 @@ namespace TelriVik.Firmware
             finally
             {
                 //トレースアウト
-                ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_END);
+                ex.NtLogOut(1, "End <---");
             }
             return ret;
         }
@@ -269,7 +269,7 @@ namespace TelriVik.Firmware
                 // The cast comes before the start trace, so if it fails only the end trace is
                 // written.
                 panel = (WzdPanelPageReStart1)this.objUserControl;
-                ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_START);
+                ex.NtLogOut(1, "Start--->");
                 // Matches the visibility test in preProcessing; for other switch types no picture
                 // dialog is closed.
                 if (ActionInfoFirmware.Instance.PrinterCondition.IsSwichButton_2Type)
@@ -289,7 +289,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_END);
+                ex.NtLogOut(1, "End <---");
             }
             return ret;
         }
@@ -312,7 +312,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_START);
+                ex.NtLogOut(1, "Start--->");
 
                 // 同意するのイベント検出
                 if (eventID == WzdPanelPageReStart1.EVENTID_CLICK_RBTB_AGREE)
@@ -342,7 +342,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                ex.NtLogOut(DebugInfo.NORMAL, EventDetail.TRACEOUT_END);
+                ex.NtLogOut(1, "End <---");
             }
         }
     }

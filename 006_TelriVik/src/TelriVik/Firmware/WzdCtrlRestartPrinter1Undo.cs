@@ -58,7 +58,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 objUserControl = new WzdPanelPageReStart1();
                 objWPREST = (WzdPanelPageReStart1)this.objUserControl;
@@ -79,7 +79,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
 
             return funcStatus;
@@ -100,7 +100,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 objWPREST = (WzdPanelPageReStart1)this.objUserControl;
 
@@ -143,7 +143,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
         }
@@ -166,7 +166,7 @@ namespace TelriVik.Firmware
 
 			try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 // Get control
                 objWPREST = (WzdPanelPageReStart1)this.objUserControl;
@@ -205,7 +205,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
 
             return funcStatus;
@@ -226,7 +226,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 objWPREST = (WzdPanelPageReStart1)this.objUserControl;
 
@@ -248,7 +248,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
         }
@@ -265,7 +265,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 // Any event other than the agree click, including the disagree click, disables
                 // Next, so Next is enabled only while agree is the latest choice.
@@ -296,7 +296,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
         }
 

@@ -35,9 +35,9 @@ namespace TelriVik.Firmware
             isNextBtnVisible = true;			//Visibility of button(NEXT)
             isBackBtnVisible = true;			//Visibility of button(BACK)
             isCancelBtnVisible = true;			//Visibility of button(CANCEL)
-            nameNextButton = propLiteral.getString("btnNext");	//Button Name Settings(NEXT)
-            nameBackButton = propLiteral.getString("btnBack");	//Button Name Settings(BACK)
-            nameCancelButton = propLiteral.getString("btnCancel"); //Button Name Settings(CANCEL)
+            nameNextButton = PropLocalize.propLiteral.getString("btnNext");	//Button Name Settings(NEXT)
+            nameBackButton = PropLocalize.propLiteral.getString("btnBack");	//Button Name Settings(BACK)
+            nameCancelButton = PropLocalize.propLiteral.getString("btnCancel"); //Button Name Settings(CANCEL)
 
             isDisplayBackCtrl = true;			//BackCtrl display
 
@@ -57,7 +57,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 // Same panel type as the drive3 page, so the two pages must keep using compatible
                 // label setters.
@@ -77,7 +77,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
 
@@ -98,24 +98,24 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 objWPREST = (WzdPanelPageReStart2)this.objUserControl;
 
 
-                objWPREST.localizeLbPageMsg1(propLiteral.getString("FW_PageRestart2Msg1"));
-                objWPREST.localizeLbPageMsg2(propLiteral.getString("FW_PageCommonMsg3"));
-                objWPREST.localizeLbPageMsg3(propLiteral.getString("FW_PageRestart2Msg2"));
-                objWPREST.localizeLbPageMsg4(propLiteral.getString("FW_PageRestart2Msg3"));
-                objWPREST.localizeLbPageMsg5(propLiteral.getString("FW_PageRestart2Msg4"));
-                objWPREST.localizeBtnErrorInfo(propLiteral.getString("FW_PageCommonMsg4"));
+                objWPREST.localizeLbPageMsg1(PropLocalize.propLiteral.getString("FW_PageRestart2Msg1"));
+                objWPREST.localizeLbPageMsg2(PropLocalize.propLiteral.getString("FW_PageCommonMsg3"));
+                objWPREST.localizeLbPageMsg3(PropLocalize.propLiteral.getString("FW_PageRestart2Msg2"));
+                objWPREST.localizeLbPageMsg4(PropLocalize.propLiteral.getString("FW_PageRestart2Msg3"));
+                objWPREST.localizeLbPageMsg5(PropLocalize.propLiteral.getString("FW_PageRestart2Msg4"));
+                objWPREST.localizeBtnErrorInfo(PropLocalize.propLiteral.getString("FW_PageCommonMsg4"));
 
                 // Display the Note label
                 objWPREST.NoteVisible(true);
 
-                objWPREST.localizeLbPageMsg6(propLiteral.getString("FW_PageCommonMsg1"));
-                objWPREST.localizeLbPageMsg7(propLiteral.getString("FW_PageRestart2Msg6"));
-                objWPREST.localizeBtnPowerSwitch(propLiteral.getString("FW_PageCommonMsg8"));
+                objWPREST.localizeLbPageMsg6(PropLocalize.propLiteral.getString("FW_PageCommonMsg1"));
+                objWPREST.localizeLbPageMsg7(PropLocalize.propLiteral.getString("FW_PageRestart2Msg6"));
+                objWPREST.localizeBtnPowerSwitch(PropLocalize.propLiteral.getString("FW_PageCommonMsg8"));
 
                 funcStatus = true;
             }
@@ -130,7 +130,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
         }
@@ -156,7 +156,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 // Get control
                 objWPREST = (WzdPanelPageReStart2)this.objUserControl;
@@ -173,9 +173,9 @@ namespace TelriVik.Firmware
                 else
                     objWPREST.PowerSwtVisible(false);
 
-                lblPic_Down = propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitchtypeOFF);
-                lblPowerSWName_Msg4local = propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitch);
-                lblPowerSWName_Msg3local = propLiteral.getString("FW_PageRestart2Msg3");
+                lblPic_Down = PropLocalize.propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitchtypeOFF);
+                lblPowerSWName_Msg4local = PropLocalize.propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitch);
+                lblPowerSWName_Msg3local = PropLocalize.propLiteral.getString("FW_PageRestart2Msg3");
                 // {0} in the Msg3 text is replaced by the printer's power switch name, so the same
                 // sentence works for every model.
                 message_Msg4local = string.Format(lblPowerSWName_Msg3local, lblPowerSWName_Msg4local);
@@ -196,7 +196,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
         }
@@ -219,7 +219,7 @@ namespace TelriVik.Firmware
                 // Get control
                 objWPREST = (WzdPanelPageReStart2)this.objUserControl;
 
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
                 // Releasing only for the second switch type mirrors preProcessing, which makes the
                 // power switch picture visible only for that type.
                 if (ActionInfoFirmware.Instance.PrinterCondition.IsSwichButton_2Type)
@@ -238,7 +238,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
         }

@@ -50,7 +50,7 @@ namespace TelriVik.Firmware
             EllerenException wkObjEllerenEx = new EllerenException(i_className + "(createPanelPage)");
             try
             {
-                wkObjEllerenEx.NtLogOut((int)PropFWLogOut.FWERRORLEVEL.INFO, "Start--->");
+                wkObjEllerenEx.NtLogOut(1, "Start--->");
 
                 // objUserControl must hold a WzdPanelPageReStart2Undo, since initPanelPage,
                 // preProcessing and postProcessing all cast it to that type.
@@ -72,7 +72,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                wkObjEllerenEx.NtLogOut((int)PropFWLogOut.FWERRORLEVEL.INFO, "End <---");
+                wkObjEllerenEx.NtLogOut(1, "End <---");
             }
             return wkReturn;
         }
@@ -87,7 +87,7 @@ namespace TelriVik.Firmware
             EllerenException wkObjEllerenEx = new EllerenException(i_className + "(initPanelPage)");
             try
             {
-                wkObjEllerenEx.NtLogOut((int)PropFWLogOut.FWERRORLEVEL.INFO, "Start--->");
+                wkObjEllerenEx.NtLogOut(1, "Start--->");
 
                 // This depends on createPanelPage having run first; if objUserControl is still
                 // null, the first call throws and is caught below, and false is returned.
@@ -123,7 +123,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                wkObjEllerenEx.NtLogOut((int)PropFWLogOut.FWERRORLEVEL.INFO, "End <---");
+                wkObjEllerenEx.NtLogOut(1, "End <---");
             }
             return wkReturn;
         }
@@ -144,7 +144,7 @@ namespace TelriVik.Firmware
             EllerenException wkObjEllerenEx = new EllerenException(i_className + "(preProcessing)");
             try
             {
-                wkObjEllerenEx.NtLogOut((int)PropFWLogOut.FWERRORLEVEL.INFO, "Start--->");
+                wkObjEllerenEx.NtLogOut(1, "Start--->");
 
                 wkObjWzdPanelPage = (WzdPanelPageReStart2Undo)objUserControl;
 
@@ -220,7 +220,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                wkObjEllerenEx.NtLogOut((int)PropFWLogOut.FWERRORLEVEL.INFO, "End <---");
+                wkObjEllerenEx.NtLogOut(1, "End <---");
             }
             return wkReturn;
         }
@@ -236,7 +236,7 @@ namespace TelriVik.Firmware
             EllerenException wkObjEllerenEx = new EllerenException(i_className + "(postProcessing)");
             try
             {
-                wkObjEllerenEx.NtLogOut((int)PropFWLogOut.FWERRORLEVEL.INFO, "Start--->");
+                wkObjEllerenEx.NtLogOut(1, "Start--->");
 
                 wkObjWzdPanelPage = (WzdPanelPageReStart2Undo)objUserControl;
 
@@ -260,7 +260,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                wkObjEllerenEx.NtLogOut((int)PropFWLogOut.FWERRORLEVEL.INFO, "End <---");
+                wkObjEllerenEx.NtLogOut(1, "End <---");
             }
             return wkReturn;
         }
@@ -276,7 +276,7 @@ namespace TelriVik.Firmware
             EllerenException wkObjEllerenEx = new EllerenException(i_className + "(GenerateEvent)");
             try
             {
-                wkObjEllerenEx.NtLogOut((int)PropFWLogOut.FWERRORLEVEL.INFO, "Start--->");
+                wkObjEllerenEx.NtLogOut(1, "Start--->");
 
                 // Any event other than the agree click, including the disagree option, disables
                 // Next again, so the last radio choice always decides the button state.
@@ -306,7 +306,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                wkObjEllerenEx.NtLogOut((int)PropFWLogOut.FWERRORLEVEL.INFO, "End <---");
+                wkObjEllerenEx.NtLogOut(1, "End <---");
             }
         }
     }

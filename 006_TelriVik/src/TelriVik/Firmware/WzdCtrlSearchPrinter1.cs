@@ -69,7 +69,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, "Start--->");
+                myex.NtLogOut(1, "Start--->");
 
                 
                 // The progress page built here is what initPanelPage, UpdateProgress and
@@ -90,7 +90,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, "End <---");
+                myex.NtLogOut(1, "End <---");
 
             }
             return flag;
@@ -113,7 +113,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, "Start--->");
+                myex.NtLogOut(1, "Start--->");
 
                 // The worker is created here and not in the constructor, so every page init
                 // replaces it with a fresh one carrying its own handlers.
@@ -151,7 +151,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, "End <---");
+                myex.NtLogOut(1, "End <---");
             }
             return flag;
         }
@@ -169,7 +169,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, "Start--->");
+                myex.NtLogOut(1, "Start--->");
 
                 // Starts the printer search when the page is shown; the worker and its handlers
                 // must already be wired in initPanelPage, or this call fails on a null field.
@@ -189,7 +189,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, "End <---");
+                myex.NtLogOut(1, "End <---");
 
             }
             return flag;
@@ -206,7 +206,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, "Start--->");
+                myex.NtLogOut(1, "Start--->");
 
                 flag = true;
             }  
@@ -221,7 +221,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, "End <---");
+                myex.NtLogOut(1, "End <---");
 
             }
             return flag;
@@ -268,7 +268,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, "Start--->");
+                myex.NtLogOut(1, "Start--->");
 
                 // reset progress counter
                 i_progressCount = 0;
@@ -328,11 +328,11 @@ namespace TelriVik.Firmware
                 {
                     str = "Number of USB2.0 Printers = ";
                     str += usb_DeviceNum.ToString();
-                    myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, str);
+                    myex.NtLogOut(1, str);
 
                     str = "Number of IEEE1394 Printers = ";
                     str += firewire_DeviceNum.ToString();
-                    myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, str);
+                    myex.NtLogOut(1, str);
                 }
 
                 if (usb_DeviceNum == 1)
@@ -515,35 +515,35 @@ namespace TelriVik.Firmware
                 // for check
                 str = "device kind = ";
                 str += ActionInfoFirmware.Instance.PrinterCondition.Now_Device_Flag;
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, str);
+                myex.NtLogOut(1, str);
 
                 str = "Satas device pass = ";
                 str += ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name;
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, str);
+                myex.NtLogOut(1, str);
 
                 str = "Plot device pass = ";
                 str += ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name;
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, str);
+                myex.NtLogOut(1, str);
 
                 str = "Printer Model Name = ";
                 str += ActionInfoFirmware.Instance.PrinterModelName;
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, str);
+                myex.NtLogOut(1, str);
 
                 str = "Printer FWVersion = ";
                 str += ActionInfoFirmware.Instance.PrinterFWVersion;
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, str);
+                myex.NtLogOut(1, str);
 
                 str = "Printer IFFWVersion = ";
                 str += ActionInfoFirmware.Instance.PrinterIFFW_Version;
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, str);
+                myex.NtLogOut(1, str);
 
                 str = "Printer Serial Number = ";
                 str += ActionInfoFirmware.Instance.PrinterSerialNo;
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, str);
+                myex.NtLogOut(1, str);
 
                 str = "Printer FW_StepNumber = ";
                 str += ActionInfoFirmware.Instance.PrinterFW_StepNumber.ToString();
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, str);
+                myex.NtLogOut(1, str);
 
 
                 // Steps below 2 are not thrown: the status becomes SPECIAL_ROM and the worker
@@ -585,7 +585,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, "End <---");    
+                myex.NtLogOut(1, "End <---");    
             }
         }
 
@@ -625,7 +625,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, "Start--->");
+                myex.NtLogOut(1, "Start--->");
 
                 // Runs on the UI thread; the wizard is advanced or sent back purely from the
                 // status the worker left in the shared instance.
@@ -712,7 +712,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, "End <---");
+                myex.NtLogOut(1, "End <---");
             }
         }
 
@@ -749,7 +749,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, "Start--->");
+                myex.NtLogOut(1, "Start--->");
 
                 // Only the cancel click is acted on; the worker does not check
                 // CancellationPending, so the request stops nothing already running.
@@ -771,7 +771,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                myex.NtLogOut(NtTrace.TRC_LEVEL_ALL, "End <---");
+                myex.NtLogOut(1, "End <---");
                 // In finally, so every call, including events other than cancel, overwrites the
                 // status with CANCEL.
                 ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL;

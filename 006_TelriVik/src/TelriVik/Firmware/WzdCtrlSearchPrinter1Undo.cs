@@ -65,7 +65,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, "Start--->");
+                lMWe.NtLogOut(1, "Start--->");
 
 
                 objUserControl = new WzdPanelPageProgress();
@@ -83,7 +83,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, "End <---");
+                lMWe.NtLogOut(1, "End <---");
             }
             return createFlag;
         }
@@ -100,7 +100,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, "Start--->");
+                lMWe.NtLogOut(1, "Start--->");
 
                 i_BkWkWaitter = new BackgroundWorker();
                 i_BkWkWaitter.WorkerReportsProgress = true;
@@ -139,7 +139,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, "End <---");
+                lMWe.NtLogOut(1, "End <---");
             }
             return initFlag;
         }
@@ -155,7 +155,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, "Start--->");
+                lMWe.NtLogOut(1, "Start--->");
 
                 i_BkWkWaitter.RunWorkerAsync();
 
@@ -173,7 +173,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, "End <---");
+                lMWe.NtLogOut(1, "End <---");
             }
 
             return preprocessFlag;
@@ -190,7 +190,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, "Start--->");
+                lMWe.NtLogOut(1, "Start--->");
 
                 postprocessFlag = true;
 
@@ -207,7 +207,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, "End <---");
+                lMWe.NtLogOut(1, "End <---");
             }
             return postprocessFlag;
         }
@@ -241,7 +241,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, "Start--->");
+                lMWe.NtLogOut(1, "Start--->");
 
 
                 // The first report at 0 resets the bar in case the page is run again. The short
@@ -303,11 +303,11 @@ namespace TelriVik.Firmware
 
                 lErrMsg = "Number of USB2.0 Printers = ";
                 lErrMsg += onlineUsbNumber;
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, lErrMsg);
+                lMWe.NtLogOut(1, lErrMsg);
 
                 lErrMsg = "Number of IEEE1394 Printers = ";
                 lErrMsg += onlineP1394Number;
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, lErrMsg);
+                lMWe.NtLogOut(1, lErrMsg);
 
                 int pFW_StepNo = 0;
 
@@ -510,33 +510,33 @@ namespace TelriVik.Firmware
 
                 devKind = "device kind = ";
                 devKind += ActionInfoFirmware.Instance.PrinterCondition.Now_Device_Flag;
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, devKind);
+                lMWe.NtLogOut(1, devKind);
 
                 lErrMsg = "Satas device pass = ";
                 lErrMsg += ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name;
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, lErrMsg);
+                lMWe.NtLogOut(1, lErrMsg);
 
                 lErrMsg = "Plot device pass = ";
                 lErrMsg += ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name;
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, lErrMsg);
+                lMWe.NtLogOut(1, lErrMsg);
 
                 lErrMsg = "Printer Model Name = ";
                 lErrMsg += ActionInfoFirmware.Instance.PrinterModelName;
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, lErrMsg);
+                lMWe.NtLogOut(1, lErrMsg);
                 lErrMsg = "Printer FWVersion = ";
                 lErrMsg += ActionInfoFirmware.Instance.PrinterFWVersion;
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, lErrMsg);
+                lMWe.NtLogOut(1, lErrMsg);
                 lErrMsg = "Printer IFFWVersion = ";
                 lErrMsg += ActionInfoFirmware.Instance.PrinterIFFW_Version;
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, lErrMsg);
+                lMWe.NtLogOut(1, lErrMsg);
 
                 lErrMsg = "Printer Serial Number = ";
                 lErrMsg += ActionInfoFirmware.Instance.PrinterSerialNo;
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, lErrMsg);
+                lMWe.NtLogOut(1, lErrMsg);
 
                 lErrMsg = "Printer FW_StepNumber = ";
                 lErrMsg += ActionInfoFirmware.Instance.PrinterFW_StepNumber;
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, lErrMsg);
+                lMWe.NtLogOut(1, lErrMsg);
 
                 // A step number below 2 is not an error. It sets SPECIAL_ROM and
                 // IsSpecialFWVersion, and DoWork then continues to 100%. The completion handler
@@ -571,7 +571,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, "End <---");
+                lMWe.NtLogOut(1, "End <---");
             }
         }
 
@@ -610,7 +610,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, "Start--->");
+                lMWe.NtLogOut(1, "Start--->");
 
                 InstanceMainForm.WzdMainFormInterrupt.UpdateMainWindow();
                 switch (ActionInfoFirmware.Instance.FirmwareUpdateInforStatus)
@@ -675,7 +675,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, "End <---");
+                lMWe.NtLogOut(1, "End <---");
             }
         }
 
@@ -713,7 +713,7 @@ namespace TelriVik.Firmware
             EllerenException lMWe = new EllerenException(i_className + "(GenerateEvent)");
             try
             {
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, "Start--->");
+                lMWe.NtLogOut(1, "Start--->");
 
                 if (eventID == WzdPanelPageProgress.EVENTID_CANCEL_CLICK)
                 {
@@ -735,7 +735,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                lMWe.NtLogOut(NtLogConst.NT_LOG_LV_1, "End <---");
+                lMWe.NtLogOut(1, "End <---");
 
                 ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL;
             }

@@ -75,7 +75,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "Start--->");
+                exp.NtLogOut(1, "Start--->");
                 
                 // The progress panel is created here; the other methods cast objUserControl to
                 // this type.
@@ -97,7 +97,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "End <---");
+                exp.NtLogOut(1, "End <---");
             }
 
             return ret;
@@ -112,7 +112,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "Start--->");
+                exp.NtLogOut(1, "Start--->");
 
                 // A new worker is built every time the page is initialised; cancellation is not
                 // enabled on it, so Cancel acts only through the shared status read in
@@ -146,7 +146,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "End <---");
+                exp.NtLogOut(1, "End <---");
             }
 
             return ret;
@@ -161,7 +161,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "Start--->");
+                exp.NtLogOut(1, "Start--->");
 
                 WzdPanelPageProgress panelPage = (WzdPanelPageProgress)objUserControl;
 
@@ -180,7 +180,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "End <---");
+                exp.NtLogOut(1, "End <---");
             }
 
             return ret;
@@ -195,7 +195,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "Start--->");
+                exp.NtLogOut(1, "Start--->");
 
                 string x;
 
@@ -220,7 +220,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "End <---");
+                exp.NtLogOut(1, "End <---");
             }
 
             return ret;
@@ -260,7 +260,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "Start--->");
+                exp.NtLogOut(1, "Start--->");
                 // Must be set before the first ReportProgress so the UI thread enables Cancel
                 // once, on the first progress event only.
                 i_CancelReady = true;
@@ -387,7 +387,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "End <---");
+                exp.NtLogOut(1, "End <---");
             }
         }
 
@@ -404,7 +404,7 @@ namespace TelriVik.Firmware
             {
                 panelPage = (WzdPanelPageProgress)objUserControl;
 
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "Start--->");
+                exp.NtLogOut(1, "Start--->");
                 //for cancel event
                 if (i_CancelReady == true)
                 {
@@ -445,7 +445,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                EllerenEx.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "Start--->");
+                EllerenEx.NtLogOut(1, "Start--->");
 
                 // Runs on the UI thread once DoWork ends. DoWork catches its own exceptions, so
                 // the result is read only from the shared status and never from e.Error.
@@ -521,7 +521,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                EllerenEx.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "End <---");
+                EllerenEx.NtLogOut(1, "End <---");
             }
         }
 
@@ -603,7 +603,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "Start--->");
+                exp.NtLogOut(1, "Start--->");
                 //for cancel event
                 if (eventID == WzdPanelPageProgress.EVENTID_CANCEL_CLICK)
                 {
@@ -623,7 +623,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "End <---");
+                exp.NtLogOut(1, "End <---");
                 //for cancel event
                 ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL;
             }
@@ -668,7 +668,7 @@ namespace TelriVik.Firmware
                 strbufStat = new StringBuilder(256);
                 strbufPlot = new StringBuilder(256);
                 strbufIEEE1394_Device = new StringBuilder(256);
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, "Start--->");
+                exp.NtLogOut(1, "Start--->");
                 // ポートナンバー取得（USB 検索）
                 NtComDllCtrl.GetDevicePorts(AbCondition.i_USB2_Device_Flag, strbufUCPort, strbufStat, strbufPlot, (StringBuilder)null, ref iUSB2_Device_Count);
                 // ポートナンバー取得（1394 検索）
@@ -699,11 +699,11 @@ namespace TelriVik.Firmware
 
                 wkstrRtn = "Number of USB2.0 Printers = ";
                 wkstrRtn += iUSB2_Device_Count.ToString();
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, wkstrRtn );
+                exp.NtLogOut(1, wkstrRtn );
 
                 wkstrRtn = "Number of IEEE1394 Printers = ";
                 wkstrRtn += iIEEE1394_Device_Count.ToString();
-                exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, wkstrRtn );
+                exp.NtLogOut(1, wkstrRtn );
 
                 // Now_Device_Flag 0 is USB 2.0 and 1 is IEEE1394. Any other value leaves the
                 // stored paths unchanged.
@@ -713,7 +713,7 @@ namespace TelriVik.Firmware
                     // This overwrites the StatPath text just built, so only the PlotPath line
                     // reaches the log.
                     wkstrRtn = string.Format("PlotPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, strbufPlot.ToString());
-                    exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, wkstrRtn);
+                    exp.NtLogOut(1, wkstrRtn);
 
                     // The USB paths are always replaced with the ones just found, because the port
                     // can change after the printer restarts.
@@ -737,7 +737,7 @@ namespace TelriVik.Firmware
                         wkstrRtn = string.Format("StatPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, IEEE1394_Stat.ToString());
                         // As in the USB branch, only the PlotPath text is logged.
                         wkstrRtn = string.Format("PlotPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, IEEE1394_Plot.ToString());
-                        exp.NtLogOut((int)FwLogDefine.DW_FWUP_LOG_DBG, wkstrRtn );
+                        exp.NtLogOut(1, wkstrRtn );
 
                         ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name = IEEE1394_Stat.ToString();
                         ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name = IEEE1394_Plot.ToString();

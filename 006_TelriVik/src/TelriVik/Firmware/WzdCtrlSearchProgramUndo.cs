@@ -88,7 +88,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 // ユーザーコントロールの作成
                 objUserControl = new WzdPanelPageProgress();
@@ -111,7 +111,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
             }
 
             return (result);
@@ -128,7 +128,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 WzdPanelPageProgress innerObjUserControl = null;
 
@@ -183,7 +183,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
             }
 
             return (result);
@@ -203,7 +203,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 i_WebSeviceCtrl = new WebMethodInstance();
 
@@ -253,7 +253,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
             }
 
             return (result);
@@ -270,7 +270,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 // The status is set by the workers or by a cancel. Existing program goes to page
                 // 4, none to page 5, and anything else (error, maintenance, cancel) goes to page
@@ -308,7 +308,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
             }
 
             return (result);
@@ -326,7 +326,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 // ネットワーク障害時
                 if (!WinNetworkCtrl.IsNetworkAvailable())
@@ -381,7 +381,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
             }
         }
 
@@ -433,7 +433,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 // Runs only after the waiter loop ends. Every status either moves the wizard on or
                 // goes back, so the page never stays open.
@@ -494,7 +494,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
             }
         }
 
@@ -511,7 +511,7 @@ namespace TelriVik.Firmware
                 // underway.
                 i_CancelReady = true;
                 
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 // getSoftware is expected to set the status itself. A false result keeps a
                 // maintenance status and turns every other status into an error.
@@ -544,7 +544,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
             }
         }
 
@@ -565,7 +565,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 // プログレスバー進捗率を終了値へ
                 i_progressCount = 100;
@@ -585,7 +585,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
                 // Cleared in finally so the waiter loop always ends, even if this handler throws.
                 i_IsbkWkExcuterRun = false;
             }
@@ -641,7 +641,7 @@ namespace TelriVik.Firmware
             EllerenException logout = new EllerenException(i_className + "(GenerateEvent)");
             try
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "Start--->");
+                logout.NtLogOut(1, "Start--->");
 
                 switch (eventID)
                 {
@@ -673,7 +673,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                logout.NtLogOut(LogConst.LEVEL_DEBUG, "End <---");
+                logout.NtLogOut(1, "End <---");
                 // Runs for every event ID, not only cancel: the waiter loop is stopped and the
                 // status forced to cancel, so postProcessing goes to page 21.
                 i_IsbkWkExcuterRun = false;

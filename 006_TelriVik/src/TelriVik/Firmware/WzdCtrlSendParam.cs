@@ -92,7 +92,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                phasedexp.NtLogOut(Constant.Const_TRACE_HIGH, TraceCommon.START_MSG);
+                phasedexp.NtLogOut(1, "Start--->");
 
                 // プロパティの作成
                 base.objUserControl = new WzdPanelPageProgress();
@@ -110,7 +110,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                phasedexp.NtLogOut(Constant.Const_TRACE_HIGH, TraceCommon.END_MSG);
+                phasedexp.NtLogOut(1, "End <---");
             }
             return rtn;
         }
@@ -128,7 +128,7 @@ namespace TelriVik.Firmware
 
         try
         {
-            phasedexp.NtLogOut(Constant.Const_TRACE_HIGH, TraceCommon.START_MSG);
+            phasedexp.NtLogOut(1, "Start--->");
 
                 //サスペンド追加
                 i_BkWkWaitter = new System.ComponentModel.BackgroundWorker();
@@ -171,7 +171,7 @@ namespace TelriVik.Firmware
         }
         finally
         {
-            phasedexp.NtLogOut(Constant.Const_TRACE_HIGH, TraceCommon.END_MSG);
+            phasedexp.NtLogOut(1, "End <---");
         }
         return rtn;
     }
@@ -188,7 +188,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                phasedexp.NtLogOut(Constant.Const_TRACE_HIGH, TraceCommon.START_MSG);
+                phasedexp.NtLogOut(1, "Start--->");
 
                 //サスペンド
                 i_BkWkWaitter.RunWorkerAsync();
@@ -206,7 +206,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                phasedexp.NtLogOut(Constant.Const_TRACE_HIGH, TraceCommon.END_MSG);
+                phasedexp.NtLogOut(1, "End <---");
             }
             return rtn;
         }
@@ -222,7 +222,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                phasedexp.NtLogOut(Constant.Const_TRACE_HIGH, TraceCommon.START_MSG);
+                phasedexp.NtLogOut(1, "Start--->");
 
                 // Nothing happens after the page leaves. All outcome handling is in
                 // RunWorkerCompleted.
@@ -239,7 +239,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                phasedexp.NtLogOut(Constant.Const_TRACE_HIGH, TraceCommon.END_MSG);
+                phasedexp.NtLogOut(1, "End <---");
             }
             return rtn;
         }
@@ -285,7 +285,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                phasedexp.NtLogOut(Constant.Const_TRACE_HIGH, TraceCommon.START_MSG);
+                phasedexp.NtLogOut(1, "Start--->");
                 // Resets progress so a repeated run does not start from the previous bar value.
                 this.i_progressCount = 0;
 
@@ -432,7 +432,7 @@ namespace TelriVik.Firmware
                 ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_SEND_OK;
                 //フリップが続行できるようにプロパティの状態を変更
                 phasedexp.NtLogOut(
-                            Constant.Const_TRACE_HIGH,
+                            1,
                             "Send printer paramerter sucseed");
             }
             catch (EllerenException txex)
@@ -446,7 +446,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                phasedexp.NtLogOut(Constant.Const_TRACE_HIGH, TraceCommon.END_MSG);
+                phasedexp.NtLogOut(1, "End <---");
             }
         }
         //end of private void bkWkWaitter_DoWork(object sender, DoWorkEventArgs e)
@@ -486,8 +486,8 @@ namespace TelriVik.Firmware
             {
                 //フリップバック無効
                 phasedexp.NtLogOut(
-                    Constant.Const_TRACE_HIGH,
-                    TraceCommon.START_MSG);
+                    1,
+                    "Start--->");
 
                 // The Sleep runs on the UI thread and holds the window for one second before the
                 // result is acted on.
@@ -551,8 +551,8 @@ namespace TelriVik.Firmware
             finally
             {
                 phasedexp.NtLogOut(
-                    Constant.Const_TRACE_HIGH,
-                    TraceCommon.END_MSG);
+                    1,
+                    "End <---");
             }
         }
         //end of private void bkWkWaitter_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -661,7 +661,7 @@ namespace TelriVik.Firmware
                 PPlotPath = new StringBuilder(256);
                 cmStatusPath = new StringBuilder(256);
 
-                phasedexp.NtLogOut(Constant.Const_TRACE_MID, TraceCommon.START_MSG);
+                phasedexp.NtLogOut(2, "Start--->");
 
                 // USB2.0デバイスの取得処理
                 NtComDllCtrl.GetDevicePorts(AbCondition.i_USB2_Device_Flag,
@@ -703,10 +703,10 @@ namespace TelriVik.Firmware
                 // 認識結果のアウトプット
                 strOutText2 = "Number of USB2.0 Printers = "; 
                 strOutText2 += PShareNumber.ToString();
-                phasedexp.NtLogOut(Constant.Const_TRACE_MID,  strOutText2);
+                phasedexp.NtLogOut(2,  strOutText2);
                 strOutText2 = "Number of IEEE1394 Printers = ";
                 strOutText2 += cmShareNumber.ToString();
-                phasedexp.NtLogOut(Constant.Const_TRACE_MID, strOutText2);
+                phasedexp.NtLogOut(2, strOutText2);
                 //Firmware onsite improvement 2014.11.25 modify end
 
                 if (PShareNumber == 1)
@@ -721,7 +721,7 @@ namespace TelriVik.Firmware
                         strOutText2 = string.Format("PlotPath: {0}-->{1}",
                         ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name,
                         PPlotPath.ToString());
-                        phasedexp.NtLogOut(Constant.Const_TRACE_MID, strOutText2);
+                        phasedexp.NtLogOut(2, strOutText2);
                         ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name = PStatusPath.ToString();
                         ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name = PPlotPath.ToString();
                     }
@@ -744,7 +744,7 @@ namespace TelriVik.Firmware
                         strOutText2 = string.Format("PlotPath: {0}-->{1}",
                         ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name,
                         aPlotPath.ToString());
-                        phasedexp.NtLogOut(Constant.Const_TRACE_MID, strOutText2);
+                        phasedexp.NtLogOut(2, strOutText2);
                         ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name = aStatusPath.ToString();
                         ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name = aPlotPath.ToString();
                     }

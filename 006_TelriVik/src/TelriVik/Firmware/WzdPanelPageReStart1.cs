@@ -267,7 +267,7 @@ namespace TelriVik.Firmware
             // lb_PageMsg1
             // 
             this.lb_PageMsg1.AutoSize = true;
-            this.lb_PageMsg1.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lb_PageMsg1.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lb_PageMsg1.Location = new System.Drawing.Point(39, 49);
             this.lb_PageMsg1.Name = "lb_PageMsg1";
             this.lb_PageMsg1.Size = new System.Drawing.Size(86, 16);
@@ -276,7 +276,7 @@ namespace TelriVik.Firmware
             // 
             // lb_PageMsg2
             // 
-            this.lb_PageMsg2.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lb_PageMsg2.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lb_PageMsg2.Location = new System.Drawing.Point(39, 13);
             this.lb_PageMsg2.Name = "lb_PageMsg2";
             this.lb_PageMsg2.Size = new System.Drawing.Size(659, 36);
@@ -286,7 +286,7 @@ namespace TelriVik.Firmware
             // lb_PageMsg3
             // 
             this.lb_PageMsg3.AutoSize = true;
-            this.lb_PageMsg3.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lb_PageMsg3.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lb_PageMsg3.Location = new System.Drawing.Point(39, 251);
             this.lb_PageMsg3.Name = "lb_PageMsg3";
             this.lb_PageMsg3.Size = new System.Drawing.Size(86, 16);
@@ -296,7 +296,7 @@ namespace TelriVik.Firmware
             // lb_PageMsg4
             // 
             this.lb_PageMsg4.AutoSize = true;
-            this.lb_PageMsg4.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lb_PageMsg4.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lb_PageMsg4.Location = new System.Drawing.Point(39, 228);
             this.lb_PageMsg4.Name = "lb_PageMsg4";
             this.lb_PageMsg4.Size = new System.Drawing.Size(86, 16);
@@ -305,7 +305,7 @@ namespace TelriVik.Firmware
             // 
             // lb_PageMsg5
             // 
-            this.lb_PageMsg5.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lb_PageMsg5.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lb_PageMsg5.Location = new System.Drawing.Point(75, 147);
             this.lb_PageMsg5.Name = "lb_PageMsg5";
             this.lb_PageMsg5.Size = new System.Drawing.Size(634, 41);
@@ -314,7 +314,7 @@ namespace TelriVik.Firmware
             // 
             // lb_PageMsg6
             // 
-            this.lb_PageMsg6.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lb_PageMsg6.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lb_PageMsg6.Location = new System.Drawing.Point(75, 80);
             this.lb_PageMsg6.Name = "lb_PageMsg6";
             this.lb_PageMsg6.Size = new System.Drawing.Size(634, 54);
@@ -323,7 +323,7 @@ namespace TelriVik.Firmware
             // 
             // lb_PageMsg7
             // 
-            this.lb_PageMsg7.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lb_PageMsg7.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lb_PageMsg7.Location = new System.Drawing.Point(75, 331);
             this.lb_PageMsg7.Name = "lb_PageMsg7";
             this.lb_PageMsg7.Size = new System.Drawing.Size(634, 68);
@@ -334,7 +334,7 @@ namespace TelriVik.Firmware
             // lb_PageMsg8
             // 
             this.lb_PageMsg8.AutoSize = true;
-            this.lb_PageMsg8.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lb_PageMsg8.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lb_PageMsg8.Location = new System.Drawing.Point(50, 324);
             this.lb_PageMsg8.Name = "lb_PageMsg8";
             this.lb_PageMsg8.Size = new System.Drawing.Size(19, 16);
@@ -343,7 +343,7 @@ namespace TelriVik.Firmware
             // 
             // lb_PageMsg9
             // 
-            this.lb_PageMsg9.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lb_PageMsg9.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lb_PageMsg9.Location = new System.Drawing.Point(75, 281);
             this.lb_PageMsg9.Name = "lb_PageMsg9";
             this.lb_PageMsg9.Size = new System.Drawing.Size(634, 16);
@@ -353,7 +353,7 @@ namespace TelriVik.Firmware
             // lb_PageMsg10
             // 
             this.lb_PageMsg10.AutoSize = true;
-            this.lb_PageMsg10.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lb_PageMsg10.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lb_PageMsg10.Location = new System.Drawing.Point(50, 274);
             this.lb_PageMsg10.Name = "lb_PageMsg10";
             this.lb_PageMsg10.Size = new System.Drawing.Size(19, 16);
@@ -371,7 +371,7 @@ namespace TelriVik.Firmware
             // 
             // btn_PowerSwitch
             // 
-            this.btn_PowerSwitch.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.btn_PowerSwitch.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.btn_PowerSwitch.Location = new System.Drawing.Point(575, 388);
             this.btn_PowerSwitch.Name = "btn_PowerSwitch";
             this.btn_PowerSwitch.Size = new System.Drawing.Size(117, 30);
@@ -384,7 +384,7 @@ namespace TelriVik.Firmware
             // lb_2point
             // 
             this.lb_2point.AutoSize = true;
-            this.lb_2point.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lb_2point.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lb_2point.Location = new System.Drawing.Point(50, 145);
             this.lb_2point.Name = "lb_2point";
             this.lb_2point.Size = new System.Drawing.Size(19, 16);
@@ -394,7 +394,7 @@ namespace TelriVik.Firmware
             // lb_10point
             // 
             this.lb_10point.AutoSize = true;
-            this.lb_10point.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lb_10point.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lb_10point.Location = new System.Drawing.Point(50, 80);
             this.lb_10point.Name = "lb_10point";
             this.lb_10point.Size = new System.Drawing.Size(19, 16);
@@ -403,7 +403,7 @@ namespace TelriVik.Firmware
             // 
             // lb_Dot_1
             // 
-            this.lb_Dot_1.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lb_Dot_1.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lb_Dot_1.Location = new System.Drawing.Point(185, 453);
             this.lb_Dot_1.Name = "lb_Dot_1";
             this.lb_Dot_1.Size = new System.Drawing.Size(500, 30);
@@ -414,7 +414,7 @@ namespace TelriVik.Firmware
             // 
             this.rbtn_NoAgree.AutoSize = true;
             this.rbtn_NoAgree.Checked = true;
-            this.rbtn_NoAgree.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.rbtn_NoAgree.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.rbtn_NoAgree.Location = new System.Drawing.Point(393, 486);
             this.rbtn_NoAgree.Name = "rbtn_NoAgree";
             this.rbtn_NoAgree.Size = new System.Drawing.Size(114, 20);
@@ -427,7 +427,7 @@ namespace TelriVik.Firmware
             // rbtn_Agree
             // 
             this.rbtn_Agree.AutoSize = true;
-            this.rbtn_Agree.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.rbtn_Agree.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.rbtn_Agree.Location = new System.Drawing.Point(188, 486);
             this.rbtn_Agree.Name = "rbtn_Agree";
             this.rbtn_Agree.Size = new System.Drawing.Size(93, 20);
@@ -438,7 +438,7 @@ namespace TelriVik.Firmware
             // 
             // lb_Dot_2
             // 
-            this.lb_Dot_2.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lb_Dot_2.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lb_Dot_2.Location = new System.Drawing.Point(277, 193);
             this.lb_Dot_2.Name = "lb_Dot_2";
             this.lb_Dot_2.Size = new System.Drawing.Size(424, 30);
@@ -449,7 +449,7 @@ namespace TelriVik.Firmware
             // 
             // lb_Dot_3
             // 
-            this.lb_Dot_3.Font = new System.Drawing.Font(FontInfo.getFont(), 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lb_Dot_3.Font = new System.Drawing.Font(ProductData.PROGRAM_FONT, 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lb_Dot_3.Location = new System.Drawing.Point(75, 299);
             this.lb_Dot_3.Name = "lb_Dot_3";
             this.lb_Dot_3.Size = new System.Drawing.Size(634, 16);

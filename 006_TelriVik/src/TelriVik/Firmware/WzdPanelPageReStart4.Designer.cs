@@ -63,87 +63,87 @@ namespace TelriVik.Firmware
 			//lbPageMsg4
 			//
 			this.lbPageMsg4.AutoSize = true;
-			this.lbPageMsg4.Font = new System.Drawing.Font (StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
+			this.lbPageMsg4.Font = new System.Drawing.Font ((string)StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
 			this.lbPageMsg4.Location = new System.Drawing.Point(61, 71);
-			this.lbPageMsg4.Name = StringTable.DecodeText045 ();
+			this.lbPageMsg4.Name = (string)StringTable.DecodeText045 ();
 			this.lbPageMsg4.Size = new System.Drawing.Size(86, 16);
 			this.lbPageMsg4.TabIndex = 2;
-			this.lbPageMsg4.Text = StringTable.DecodeText045 ();
+			this.lbPageMsg4.Text = (string)StringTable.DecodeText045 ();
 			//
 			//lbPageMsg3
 			//
-			this.lbPageMsg3.Font = new System.Drawing.Font (StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
+			this.lbPageMsg3.Font = new System.Drawing.Font ((string)StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
 			this.lbPageMsg3.Location = new System.Drawing.Point(96, 182);
-			this.lbPageMsg3.Name = StringTable.DecodeText049 ();
+			this.lbPageMsg3.Name = (string)StringTable.DecodeText049 ();
 			this.lbPageMsg3.Size = new System.Drawing.Size(603, 70);
 			this.lbPageMsg3.TabIndex = 6;
-			this.lbPageMsg3.Text = StringTable.DecodeText049 ();
+			this.lbPageMsg3.Text = (string)StringTable.DecodeText049 ();
 			//
 			//lbPageMsg2
 			//
 			this.lbPageMsg2.AutoSize = true;
-			this.lbPageMsg2.Font = new System.Drawing.Font (StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
+			this.lbPageMsg2.Font = new System.Drawing.Font ((string)StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
 			this.lbPageMsg2.Location = new System.Drawing.Point(71, 182);
-			this.lbPageMsg2.Name = StringTable.DecodeText256 ();
+			this.lbPageMsg2.Name = (string)StringTable.DecodeText256 ();
 			this.lbPageMsg2.Size = new System.Drawing.Size(19, 16);
 			this.lbPageMsg2.TabIndex = 5;
-			this.lbPageMsg2.Text = StringTable.DecodeText053 ();
+			this.lbPageMsg2.Text = (string)StringTable.DecodeText053 ();
 			//
 			//lbPageMsg1
 			//
-			this.lbPageMsg1.Font = new System.Drawing.Font (StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
+			this.lbPageMsg1.Font = new System.Drawing.Font ((string)StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
 			this.lbPageMsg1.Location = new System.Drawing.Point(96, 110);
-			this.lbPageMsg1.Name = StringTable.DecodeText050 ();
+			this.lbPageMsg1.Name = (string)StringTable.DecodeText050 ();
 			this.lbPageMsg1.Size = new System.Drawing.Size(603, 72);
 			this.lbPageMsg1.TabIndex = 4;
-			this.lbPageMsg1.Text = StringTable.DecodeText050 ();
+			this.lbPageMsg1.Text = (string)StringTable.DecodeText050 ();
 			//
 			//lbPageMsg5
 			//
 			this.lbPageMsg5.AutoSize = true;
-			this.lbPageMsg5.Font = new System.Drawing.Font (StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
+			this.lbPageMsg5.Font = new System.Drawing.Font ((string)StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
 			this.lbPageMsg5.Location = new System.Drawing.Point(71, 110);
-			this.lbPageMsg5.Name = StringTable.DecodeText257 ();
+			this.lbPageMsg5.Name = (string)StringTable.DecodeText257 ();
 			this.lbPageMsg5.Size = new System.Drawing.Size(19, 16);
 			this.lbPageMsg5.TabIndex = 3;
-			this.lbPageMsg5.Text = StringTable.DecodeText056 ();
+			this.lbPageMsg5.Text = (string)StringTable.DecodeText056 ();
 			//
 			//lbPageMsg6
 			//
-			this.lbPageMsg6.Font = new System.Drawing.Font (StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
+			this.lbPageMsg6.Font = new System.Drawing.Font ((string)StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
 			this.lbPageMsg6.Location = new System.Drawing.Point(61, 31);
-			this.lbPageMsg6.Name = StringTable.DecodeText046 ();
+			this.lbPageMsg6.Name = (string)StringTable.DecodeText046 ();
 			this.lbPageMsg6.Size = new System.Drawing.Size(638, 35);
 			this.lbPageMsg6.TabIndex = 1;
-			this.lbPageMsg6.Text = StringTable.DecodeText046 ();
+			this.lbPageMsg6.Text = (string)StringTable.DecodeText046 ();
 			//
 			//lbPageMsg7
 			//
 			this.lbPageMsg7.AutoSize = true;
-			this.lbPageMsg7.Font = new System.Drawing.Font (StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
+			this.lbPageMsg7.Font = new System.Drawing.Font ((string)StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
 			this.lbPageMsg7.Location = new System.Drawing.Point(71, 259);
-			this.lbPageMsg7.Name = StringTable.DecodeText059 ();
+			this.lbPageMsg7.Name = (string)StringTable.DecodeText059 ();
 			this.lbPageMsg7.Size = new System.Drawing.Size(19, 16);
 			this.lbPageMsg7.TabIndex = 39;
-			this.lbPageMsg7.Text = StringTable.DecodeText258 ();
+			this.lbPageMsg7.Text = (string)StringTable.DecodeText258 ();
 			//
 			//lbPageMsg8
 			//
-			this.lbPageMsg8.Font = new System.Drawing.Font (StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
+			this.lbPageMsg8.Font = new System.Drawing.Font ((string)StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
 			this.lbPageMsg8.Location = new System.Drawing.Point(96, 259);
-			this.lbPageMsg8.Name = StringTable.DecodeText061 ();
+			this.lbPageMsg8.Name = (string)StringTable.DecodeText061 ();
 			this.lbPageMsg8.Size = new System.Drawing.Size(603, 70);
 			this.lbPageMsg8.TabIndex = 40;
-			this.lbPageMsg8.Text = StringTable.DecodeText061 ();
+			this.lbPageMsg8.Text = (string)StringTable.DecodeText061 ();
 			//
 			//btnPowerSwitch
 			//
-			this.btnPowerSwitch.Font = new System.Drawing.Font (StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
+			this.btnPowerSwitch.Font = new System.Drawing.Font ((string)StringTable.DecodeText044 (), 12F,System.Drawing.FontStyle.Regular,System.Drawing.GraphicsUnit.Point,(byte)(128));
 			this.btnPowerSwitch.Location = new System.Drawing.Point(288, 145);
-			this.btnPowerSwitch.Name = StringTable.DecodeText064 ();
+			this.btnPowerSwitch.Name = (string)StringTable.DecodeText064 ();
 			this.btnPowerSwitch.Size = new System.Drawing.Size(424, 34);
 			this.btnPowerSwitch.TabIndex = 45;
-			this.btnPowerSwitch.Text = StringTable.DecodeText064 ();
+			this.btnPowerSwitch.Text = (string)StringTable.DecodeText064 ();
 			this.btnPowerSwitch.UseVisualStyleBackColor = true;
 			this.btnPowerSwitch.Click += new System.EventHandler(this.btnPowerSwitch_Click);
 			//
@@ -160,7 +160,7 @@ namespace TelriVik.Firmware
 			this.Controls.Add(this.lbPageMsg1);
 			this.Controls.Add(this.lbPageMsg5);
 			this.Controls.Add(this.lbPageMsg6);
-			this.Name = StringTable.DecodeText259 ();
+			this.Name = (string)StringTable.DecodeText259 ();
 			this.Size = new System.Drawing.Size(724, 511);
 			this.ResumeLayout(false);
 			this.PerformLayout();

@@ -189,7 +189,7 @@ namespace TelriVik.Firmware.Step3
                     // message, without offering a retry.
                     if (!state)
                     {
-                        szErrW = string.Format(StringTable.GetText68(), ActionInfoFirmware.Instance.PrinterSerialNo);
+                        szErrW = string.Format((string)StringTable.GetText68(), ActionInfoFirmware.Instance.PrinterSerialNo);
                         ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, szErrW);
                         throw ellerenEx;
                     }
@@ -199,7 +199,7 @@ namespace TelriVik.Firmware.Step3
                     {
                         //印刷実行前処理
                         ChangeDeviceMode(cPropDevice);
-                        ellerenEx.NtLogOut(1, StringTable.GetText136());
+                        ellerenEx.NtLogOut(1, (string)StringTable.GetText136());
 
                         bLoopFlag = false;
                         break;
@@ -208,15 +208,15 @@ namespace TelriVik.Firmware.Step3
                     //リフレッシュ情報で判定(update実行時のidle状態)
                     if (cPropDevice.IsStatUpdateIdole())
                     {
-                        ellerenEx.NtLogOut(1, StringTable.GetText137());
+                        ellerenEx.NtLogOut(1, (string)StringTable.GetText137());
 
                         bLoopFlag = false;
                         break;
                     }
                     //リトライ機能
-                    if (ShowConfirmDialog(string.Format(PropLocalize.propMessage.getString(StringTable.GetText138()), '\n'), ActionInfoFirmware.Instance.PrinterCondition.InitializeOperation) == DialogResult.Retry)
+                    if (ShowConfirmDialog(string.Format(PropLocalize.propMessage.getString((string)StringTable.GetText138()), '\n'), ActionInfoFirmware.Instance.PrinterCondition.InitializeOperation) == DialogResult.Retry)
                     {
-                        ellerenEx.NtLogOut(1, StringTable.GetText139());
+                        ellerenEx.NtLogOut(1, (string)StringTable.GetText139());
                         continue;
                     }
                     else
@@ -224,7 +224,7 @@ namespace TelriVik.Firmware.Step3
                         // Any result other than Retry ends the wait with failure. That includes
                         // DialogResult.None, which ShowConfirmDialog returns when its dialog image
                         // cannot be found.
-                        ellerenEx.NtLogOut(1, StringTable.GetText140());
+                        ellerenEx.NtLogOut(1, (string)StringTable.GetText140());
                         bLoopFlag = false;
                         throw ellerenEx;
                     }
@@ -245,7 +245,7 @@ namespace TelriVik.Firmware.Step3
                     state = cAptroAccess.GetRefleshStatas(ActionInfoFirmware.Instance.PrinterSerialNo, ref cPropDevice);
                     if (!state)
                     {
-                        szErrW = string.Format(StringTable.GetText68(), ActionInfoFirmware.Instance.PrinterSerialNo);
+                        szErrW = string.Format((string)StringTable.GetText68(), ActionInfoFirmware.Instance.PrinterSerialNo);
                         ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, szErrW);
                         throw ellerenEx;
                     }
@@ -263,7 +263,7 @@ namespace TelriVik.Firmware.Step3
                         // After more than 10 000 ms without update-idle, the same retry dialog is
                         // shown. The check runs after each 1 s sleep, so the prompt appears about
                         // 11 s in.
-                        if (ShowConfirmDialog(string.Format(PropLocalize.propMessage.getString(StringTable.GetText138()), '\n'), ActionInfoFirmware.Instance.PrinterCondition.InitializeOperation) == DialogResult.Retry)
+                        if (ShowConfirmDialog(string.Format(PropLocalize.propMessage.getString((string)StringTable.GetText138()), '\n'), ActionInfoFirmware.Instance.PrinterCondition.InitializeOperation) == DialogResult.Retry)
                         {
                             //印刷実行前処理
                             ChangeDeviceMode(cPropDevice);
@@ -273,7 +273,7 @@ namespace TelriVik.Firmware.Step3
                             currentTargetWaitingTimeLimitOverCheckStopwatch.Reset();
                             currentTargetWaitingTimeLimitOverCheckStopwatch.Start();
 
-                            ellerenEx.NtLogOut(1, StringTable.GetText141());
+                            ellerenEx.NtLogOut(1, (string)StringTable.GetText141());
                         }
                         else
                         {
@@ -356,7 +356,7 @@ namespace TelriVik.Firmware.Step3
                     if (!bLoopFlag)
                     {
                         //リトライ確認
-                        szMsgBoxText = string.Format(PropLocalize.propMessage.getString(StringTable.GetText133()), '\n');
+                        szMsgBoxText = string.Format(PropLocalize.propMessage.getString((string)StringTable.GetText133()), '\n');
                         // On Retry, printer status is read again. A fresh read is followed by a
                         // mode change before the next attempt. A failed read only shows an error
                         // box, and the loop still retries.
@@ -370,7 +370,7 @@ namespace TelriVik.Firmware.Step3
                             bStatus = cAptroAccess.GetRefleshStatas(ActionInfoFirmware.Instance.PrinterSerialNo, ref cPropDevice);
                             if (!bStatus)
                             {
-                                szErrW = string.Format(StringTable.GetText68(), ActionInfoFirmware.Instance.PrinterSerialNo);
+                                szErrW = string.Format((string)StringTable.GetText68(), ActionInfoFirmware.Instance.PrinterSerialNo);
                                 ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, szErrW);
                                 MessageBox.Show(PropLocalize.propMessage.getString(StringTable.DecodeSegment031()), PropLocalize.propLiteral.getString(StringTable.DecodeSegment025()), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             }
@@ -381,14 +381,14 @@ namespace TelriVik.Firmware.Step3
                         }
                         else
                         {
-                            ellerenEx.NtLogOut(1, StringTable.GetText134());
+                            ellerenEx.NtLogOut(1, (string)StringTable.GetText134());
                             throw ellerenEx;
                         }
                     }
                     else
                     {
                         //プログレスバーを正常終了
-                        ellerenEx.NtLogOut(1, StringTable.GetText59());
+                        ellerenEx.NtLogOut(1, (string)StringTable.GetText59());
 
                         break;
                     }
@@ -472,7 +472,7 @@ namespace TelriVik.Firmware.Step3
                     throw ellerenEx;
                 }
 
-                szLog = string.Format(StringTable.GetText130(), i_szBflFileParameterPropertyList);
+                szLog = string.Format((string)StringTable.GetText130(), i_szBflFileParameterPropertyList);
                 ellerenEx.NtLogOut(1, szLog);
 
                 //プリンターファイルよりシステムROMを取得
@@ -480,7 +480,7 @@ namespace TelriVik.Firmware.Step3
                 // A failed ROM fetch is given log-only output mode, unlike the bare throws above.
                 if (!bStatus)
                 {
-                    ellerenEx.SetParameter(EllerenException.OUT_MODE_LOGOUT, string.Format(StringTable.GetText131()));
+                    ellerenEx.SetParameter(EllerenException.OUT_MODE_LOGOUT, string.Format((string)StringTable.GetText131()));
                     throw ellerenEx;
                 }
 
@@ -614,7 +614,7 @@ namespace TelriVik.Firmware.Step3
                 }
                 else
                 {
-                    ellerenEx.NtLogOut(1, string.Format(StringTable.GetText127(), nRetVal));
+                    ellerenEx.NtLogOut(1, string.Format((string)StringTable.GetText127(), nRetVal));
                     bRet = false;
                 }
 
@@ -723,7 +723,7 @@ namespace TelriVik.Firmware.Step3
                         if (cPropDevice == null)
                         {
                             ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_ERROR_ROM;
-                            szErrW = string.Format(StringTable.GetText62(), ActionInfoFirmware.Instance.New_romVersion, ActionInfoFirmware.Instance.PrinterSerialNo);
+                            szErrW = string.Format((string)StringTable.GetText62(), ActionInfoFirmware.Instance.New_romVersion, ActionInfoFirmware.Instance.PrinterSerialNo);
                             ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, szErrW);
                             throw ellerenEx;
                         }
@@ -734,14 +734,14 @@ namespace TelriVik.Firmware.Step3
                         if (propDetecttime == printerFwVersion)
                         {
                             ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_ERROR_ROM;
-                            szErrW = string.Format(StringTable.GetText63());
+                            szErrW = string.Format((string)StringTable.GetText63());
                             ellerenEx.SetParameter(EllerenException.OUT_MODE_LOGOUT, szErrW);
                             throw ellerenEx;
                         }
                         // Otherwise the error reports the expected version against the version the
                         // printer reports.
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_ERROR_ROM;
-                        szErrW = string.Format(StringTable.GetText64(), ActionInfoFirmware.Instance.New_romVersion, cPropDevice.propFWInfo.propFWVer);
+                        szErrW = string.Format((string)StringTable.GetText64(), ActionInfoFirmware.Instance.New_romVersion, cPropDevice.propFWInfo.propFWVer);
                         ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, szErrW);
                         throw ellerenEx;
                     }

@@ -180,7 +180,7 @@ namespace TelriVik.Firmware.Step3
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(365, 142);
             this.label1.TabIndex = 2;
-            this.label1.Text = StringTable.GetText52();
+            this.label1.Text = (string)StringTable.GetText52();
             // 
             // buttonExec
             // 

@@ -102,7 +102,7 @@ namespace TelriVik.Firmware.Step3
 			try
 			{
 				// LOG　メソッド開始
-				ellerenExcept.NtLogOut(EllerenException.INFORMATION, AbComConst.MTH_ST);
+				ellerenExcept.NtLogOut(1, "Start--->");
 
 				// 前のページの決定
 				objUserControl = new WzdPanelPageEnd();
@@ -126,7 +126,7 @@ namespace TelriVik.Firmware.Step3
 			finally
 			{
 				// LOG　メソッド終了
-				ellerenExcept.NtLogOut(EllerenException.INFORMATION, AbComConst.MTH_END);
+				ellerenExcept.NtLogOut(1, "End <---");
 			}
 
 			// 戻り値返却
@@ -151,7 +151,7 @@ namespace TelriVik.Firmware.Step3
 			try
 			{
 				// LOG　メソッド開始
-				ellerenExcept.NtLogOut(EllerenException.INFORMATION, AbComConst.MTH_ST);
+				ellerenExcept.NtLogOut(1, "Start--->");
 
 				// 正常終了
 				_retBool = true;
@@ -170,7 +170,7 @@ namespace TelriVik.Firmware.Step3
 			finally
 			{
 				// LOG　メソッド終了
-				ellerenExcept.NtLogOut(EllerenException.INFORMATION, AbComConst.MTH_END);
+				ellerenExcept.NtLogOut(1, "End <---");
 			}
 
 			// 戻り値返却
@@ -221,7 +221,7 @@ namespace TelriVik.Firmware.Step3
 			try
 			{
 				// This method logs a start entry but has no finally block for an end entry.
-				ellerenExcept.NtLogOut(EllerenException.INFORMATION, AbComConst.MTH_ST);
+				ellerenExcept.NtLogOut(1, "Start--->");
 
 				// 実行するファイルパスを作る
 				undoFileName = ActionInfoFirmware.Instance.InstallFolderPath + AbComConst.UNDO_FOLDER +
@@ -290,7 +290,7 @@ namespace TelriVik.Firmware.Step3
 			try
 			{
 				// LOG　メソッド開始
-				ellerenExcept.NtLogOut(EllerenException.INFORMATION, AbComConst.MTH_ST);
+				ellerenExcept.NtLogOut(1, "Start--->");
 
 				// Buffer that receives the install folder. Its capacity is REG_MAX_KEY_SIZE.
 				StringBuilder wkInstallFolderPath = new StringBuilder(AbComConst.REG_MAX_KEY_SIZE);
@@ -475,7 +475,7 @@ namespace TelriVik.Firmware.Step3
 			finally
 			{
 				// LOG　メソッド終了
-				ellerenExcept.NtLogOut( EllerenException.INFORMATION, AbComConst.MTH_END );
+				ellerenExcept.NtLogOut( 1, "End <---" );
 			}
 
 			// 戻り値返却
@@ -503,7 +503,7 @@ namespace TelriVik.Firmware.Step3
 			try
 			{
 				// LOG　メソッド開始
-				ellerenExcept.NtLogOut( EllerenException.INFORMATION, AbComConst.MTH_ST );
+				ellerenExcept.NtLogOut( 1, "Start--->" );
 
 				// 次ページ番号を設定
 				propNextPanelPageNo = (int)PageClassWzdWebUpd.EndSunny;
@@ -529,7 +529,7 @@ namespace TelriVik.Firmware.Step3
 			finally
 			{
 				// LOG　メソッド終了
-				ellerenExcept.NtLogOut( EllerenException.INFORMATION, AbComConst.MTH_END );
+				ellerenExcept.NtLogOut( 1, "End <---" );
 			}
 
 			// 戻り値返却
