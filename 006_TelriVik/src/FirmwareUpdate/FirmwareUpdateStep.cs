@@ -409,6 +409,42 @@ namespace FirmwareUpdate
             return flag;
         }
 
+        /// <summary>
+        /// The worker's job: downloads the firmware files, brings the printer to update-idle, takes
+        /// its parameters, sends the new ROM and waits for the printer to come back. Only a run
+        /// through every step sets DW_FWUP_STATUS_UPDATE_OK; any other status is left for
+        /// OnWorkerCompleted to act on.
+        /// </summary>
+        private void OnWorkerDoWork(object eventSender, DoWorkEventArgs eventArgs)
+        {
+            EllerenException exception = new EllerenException(base.i_className + StringTable.DecodeSegment046());
+            try
+            {
+                exception.NtLogOut(1, StringTable.DecodeSegment006());
+                if (this.DownloadFirmwareFiles()
+                    && base.WaitForPrinterReady()
+                    && base.RunFirmwareUpdate(ActionInfoFirmware.Instance.PrinterCondition.OldPRMFileFullPath, ActionInfoFirmware.Instance.PrinterCondition.OldParameterFileFullPath)
+                    && base.SendRomToPrinter()
+                    && base.WaitForRomUpgrade(600))
+                {
+                    ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UPDATE_OK;
+                }
+            }
+            catch (EllerenException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                exception.NtLogOut(1, StringTable.DecodeSegment015());
+            }
+        }
+
         private void OnWorkerCompleted(object eventSender, RunWorkerCompletedEventArgs eventArgs)
         {
             EllerenException exception = new EllerenException(Helper.ComposeName9(base.i_className, StringTable.DecodeSegment021()));
@@ -639,7 +675,7 @@ namespace FirmwareUpdate
 
             internal static object GetWzdControlContent1(object t)
             {
-                return ((AbWzdCtrl) t).objUserControl;
+                return ((FirmwareUpdateStep) t).objUserControl;
             }
 
             internal static object GetLiteralProvider1()
@@ -954,12 +990,12 @@ namespace FirmwareUpdate
 
             internal static void SetNextPanelPageNo1(object t, int u)
             {
-                ((AbWzdCtrl) t).propNextPanelPageNo = u;
+                ((FirmwareUpdateStep) t).propNextPanelPageNo = u;
             }
 
             internal static void SetNextPanelPageNo2(object t, int u)
             {
-                ((AbWzdCtrl) t).propNextPanelPageNo = u;
+                ((FirmwareUpdateStep) t).propNextPanelPageNo = u;
             }
 
             internal static DialogResult GetOutWithMode3(object t)
@@ -1239,7 +1275,7 @@ namespace FirmwareUpdate
 
             internal static object GetWzdControlContent2(object t)
             {
-                return ((AbWzdCtrl) t).objUserControl;
+                return ((FirmwareUpdateStep) t).objUserControl;
             }
 
             internal static int GetProgressPercent1(object t)

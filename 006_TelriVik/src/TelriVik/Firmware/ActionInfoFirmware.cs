@@ -414,7 +414,7 @@ namespace TelriVik.Firmware
 				}
 
 				fwInfoString[colCount++] = newVersionTitle;
-				fwInfoString[colCount++] = this.h(newRomSize);
+				fwInfoString[colCount++] = this.GetSizeText(newRomSize);
 
 			}
 			catch (EllerenException handledEx)

@@ -91,6 +91,23 @@ namespace TelriVik.Firmware {
         }
        
         /// <summary>
+        /// Shows the backup files on the entrance panel, one grid row per file, below the rollback
+        /// link.
+        /// </summary>
+        private void YesNoRollBack() {
+            string[] addColumn = new string[ActionInfoFirmware.UNDODATA_CLOUMN_COUN];
+            this.gridUndoFiles = new EllerenDataGridView(380, 70);
+            this.gridUndoFiles.PointLocation = new Point(108, 300);
+            this.gridUndoFiles.SetupDataGridView(this, addColumn.Length, addColumn);
+            this.panelEntrance.Controls.Add(this.gridUndoFiles);
+            this.SetupGridViewData();
+            this.SetupGridViewCellAutSize();
+        }
+
+        private void EntranceDialog_Paint(object sender, PaintEventArgs e) {
+        }
+
+        /// <summary>
         /// Adds one grid row per backup file, in the order of undoFile.
         /// </summary>
         public void SetupGridViewData() {

@@ -280,7 +280,7 @@ namespace TelriVik.Firmware
                     }
                     string[] strname = ActionInfoFirmware.Instance.fwupSoftwareVersion.Split(new Char[] { '.' });
 
-                    string strfilename = string.Format(DWNLOAD_FILE_NAME, strname[(int)ActionInfoFirmware.VERSIONNUMRER.VERSION1], strname[(int)ActionInfoFirmware.VERSIONNUMRER.VERSION2], Convert.ToUInt32(strname[(int)ActionInfoFirmware.VERSIONNUMRER.VERSION3]), Convert.ToUInt32(strname[(int)ActionInfoFirmware.VERSIONNUMRER.VERSION4]));
+                    string strfilename = string.Format(DWNLOAD_FILE_NAME, strname[0], strname[1], Convert.ToUInt32(strname[2]), Convert.ToUInt32(strname[3]));
                     i_tempFileName = this.i_downloadFolder + "\\" + strfilename + AbComConst.UPDATE_FILE_NAME_KEY + AbComConst.UPDATE_FILE_NAME_EXTENSION;
                     i_progressCount = 0;
                     i_Isverification = false;

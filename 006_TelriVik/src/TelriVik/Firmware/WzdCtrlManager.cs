@@ -69,7 +69,7 @@ namespace TelriVik.Firmware
                 registerWzdCtrls(new WzdCtrlSearchFirmware());      //パネルページ必要不可欠
 
                 //ファームウエア選択
-                registerWzdCtrls(new WzdCtrlSelectFirmware());      //パネルページ必要不可欠
+                registerWzdCtrls(new FirmwareUpdate.FirmwareWizardPage());      //パネルページ必要不可欠
 
                 //ファームウェアダウンロード
                 registerWzdCtrls(new WzdCtrlDownloadFirmware());      //パネルページ必要不可欠
@@ -107,6 +107,9 @@ namespace TelriVik.Firmware
 
                 //最後
                 registerWzdCtrls(new WzdCtrlEnd());                 //パネルページ必要不可欠
+
+                //Step3機種のファームウエア更新（ファームウエア選択から21へ）
+                registerWzdCtrls(new FirmwareUpdate.FirmwareUpdateStep());
 
                 ret = true;
             }

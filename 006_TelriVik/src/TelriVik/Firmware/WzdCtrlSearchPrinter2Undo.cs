@@ -315,10 +315,10 @@ namespace TelriVik.Firmware
                 statRtn = NtComDllCtrl.GetRefreshedStatus(ActionInfoFirmware.Instance.PrinterCondition.Now_Device_Flag, ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, strbufDev, strbufStat, strbufPlot, ref refreshPacket, stradrRefreshStat, straRomFW);
                 switch (statRtn)
                 {
-                    case (int)ActionInfoFirmware.APIRET.DW_API_RET_SUCCESS:
+                    case 0:
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GETOK;
                         break;
-                    case (int)ActionInfoFirmware.APIRET.DW_API_RET_INVALID_PARAM:
+                    case -1:
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PROTOPENNG;
                         break;
                     default:
@@ -537,32 +537,32 @@ namespace TelriVik.Firmware
             {
                 switch (ErrID)
                 {
-                    case (int)ActionInfoFirmware.APIRET.DW_API_RET_SUCCESS:
+                    case 0:
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_RECEIVE_OK;
                         break;
-                    case (int)ActionInfoFirmware.APIRET.DW_API_RET_INVALID_PARAM:
+                    case -1:
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PROTOPENNG;
                         break;
-					case (int)ActionInfoFirmware.APIRET.DW_API_RET_FIRMWARE_NATIVE_FILEIO:
+					case -2:
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_NATIVE_FILEIO;
                         break;
-					case (int)ActionInfoFirmware.APIRET.DW_API_RET_FIRMWARE_TRANSFER:
+					case -3:
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_TRANSFER;
                         break;
-					case (int)ActionInfoFirmware.APIRET.DW_API_RET_FIRMWARE_SYSTEM:
+					case -4:
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_SYSTEM;
                         break;
-					case (int)ActionInfoFirmware.APIRET.DW_API_RET_PARAM_BADDATA:
+					case -5:
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PRMFILE_BADDATA;
                         break;
 
-					case (int)ActionInfoFirmware.APIRET.DW_API_RET_PARAM_RECEIVE_NG:
+					case -6:
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_RECEIVE_NG;
                         break;
-					case (int)ActionInfoFirmware.APIRET.DW_API_RET_PARAM_HASH:
+					case -7:
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_HASH;
                         break;
-					case (int)ActionInfoFirmware.APIRET.DW_API_RET_PARAM_RECEIVEDATA_NG:
+					case -8:
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_RECEIVEDATA_NG;
                         break;
 

@@ -50,8 +50,8 @@ namespace TelriVik.Firmware
         {
             // This page and the page it moves to on success. RunWorkerCompleted calls doNextEvent
             // to reach that page.
-            this.wzdPnlPangeNextNo = ActionInfoFirmware.FIRMWARE_PAGE.DW_FW_PAGE_SENDPARAM_NEXT;
-            this.wzdPnlPageNo = ActionInfoFirmware.FIRMWARE_PAGE.DW_FW_PAGE_SENDPARAM;
+            this.wzdPnlPangeNextNo = (int)WzdCtrlManager.wzdPanelPage.pnRestartPrinter4;
+            this.wzdPnlPageNo = (int)WzdCtrlManager.wzdPanelPage.pnSendParam;
 
             //画面遷移が必要な場合は、Backgroundsをtrueにしてください。
             this.isBackground = true;
