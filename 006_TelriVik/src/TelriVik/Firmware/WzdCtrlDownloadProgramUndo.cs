@@ -48,8 +48,8 @@ namespace TelriVik.Firmware
            **********************************************************************/
         public WzdCtrlDownloadProgramUndo()
         {
-            wzdPnlPangeNextNo =(int)FIRMWARE_PAGE_NO.WZD_PAGENO_FW_DOWNLOADPROGRAM_UNDO_ERROR;  //Firmware upgrade (arbitray item)firmware data get error
-            wzdPnlPageNo = (int)FIRMWARE_PAGE_NO.WZD_PAGENO_FW_DOWNLOADPROGRAM_UNDO;     //Firmware upgrade (arbitray item)firmware data download
+            wzdPnlPangeNextNo =(int)WzdCtrlManagerUndo.wzdPanelPage.pnEnd;  //Firmware upgrade (arbitray item)firmware data get error
+            wzdPnlPageNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnDownloadProgram;     //Firmware upgrade (arbitray item)firmware data download
             this.isBackground = true;
             this.isLastPanel = false;
             this.isNextButton = false;
@@ -58,9 +58,9 @@ namespace TelriVik.Firmware
             this.isNextBtnVisible = false;
             this.isBackBtnVisible = false;
             this.isCancelBtnVisible = false;
-            this.nameNextButton = PropLocalize.propLiteral.getString(LiteralConst.BUTTON_NEXT);
-            this.nameBackButton = PropLocalize.propLiteral.getString(LiteralConst.BUTTON_BACK);
-            this.nameCancelButton = PropLocalize.propLiteral.getString(LiteralConst.BUTTON_CANCEL);
+            this.nameNextButton = PropLocalize.propLiteral.getString("btnNext");
+            this.nameBackButton = PropLocalize.propLiteral.getString("btnBack");
+            this.nameCancelButton = PropLocalize.propLiteral.getString("btnCancel");
             this.isDisplayBackCtrl = false;
         }
         /***********************************************************************  
@@ -128,8 +128,8 @@ namespace TelriVik.Firmware
                 // Set belonging Progress instance.
                 panelBase = (WzdPanelPageProgress)objUserControl;
 
-                panelBase.localizebtnCancel(PropLocalize.propLiteral.getString(LiteralConst.BUTTON_CANCEL));
-                panelBase.localizeLbAction(PropLocalize.propLiteral.getString(LiteralConst.FW_PAGEDOWNLOADPRG_ACTION));
+                panelBase.localizebtnCancel(PropLocalize.propLiteral.getString("btnCancel"));
+                panelBase.localizeLbAction(PropLocalize.propLiteral.getString("FW_PageDownloadPrgAction"));
                 panelBase.localizeLbDetail("");
                 panelBase.localizeLbPageMsg1("");
                 panelBase.localizeLbPageMsg2("");
@@ -218,12 +218,12 @@ namespace TelriVik.Firmware
                 if (fireStatus == ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_GETOK_PRG)
                 {
                     //download complete
-                    this.propNextPanelPageNo = (int)FIRMWARE_PAGE_NO.WZD_PAGENO_FW_DOWNLOADPROGRAM_UNDO_ERROR;
+                    this.propNextPanelPageNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnEnd;
                 }
                 else
                 {
                     //download error
-                    this.propNextPanelPageNo = (int)FIRMWARE_PAGE_NO.WZD_PAGENO_FW_DOWNLOADPROGRAM_UNDO_ERROR;
+                    this.propNextPanelPageNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnEnd;
                 }
                 rc = true;
             }
@@ -265,7 +265,7 @@ namespace TelriVik.Firmware
                 //check NIC
                 if (!WinNetworkCtrl.IsNetworkAvailable())
                 {
-                    fe.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString(MessageIDConst.WCOM_NonNetWork));
+                    fe.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString("WCOM:003"));
                     throw fe;
                 }
                 else
@@ -395,11 +395,11 @@ namespace TelriVik.Firmware
 
                 if (i_Isverification)
                 {
-                    detailMsg = PropLocalize.propLiteral.getString(LiteralConst.FW_PAGEDOWNLOADDATA_CHECK_ACTION);
+                    detailMsg = PropLocalize.propLiteral.getString("FW_PageDownloadDataCheckAction");
                 }
                 else
                 {
-                    detailMsg = PropLocalize.propLiteral.getString(LiteralConst.FW_PAGEDOWNLOADPRG_ACTION);
+                    detailMsg = PropLocalize.propLiteral.getString("FW_PageDownloadPrgAction");
                 }
                 actionMsg = detailMsg;
                 panelBase.localizeLbAction(actionMsg);
@@ -454,7 +454,7 @@ namespace TelriVik.Firmware
                        break;
                    default:
                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:016"),
-            PropLocalize.propLiteral.getString(LiteralConst.CAPTION_ERROR),
+            PropLocalize.propLiteral.getString("CaptionError"),
             MessageBoxButtons.OK,
             MessageBoxIcon.Error);
                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
@@ -532,7 +532,7 @@ namespace TelriVik.Firmware
                 //check network
                 if (!WinNetworkCtrl.IsNetworkAvailable())
                 {
-                    fe.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString(MessageIDConst.WCOM_NonNetWork));
+                    fe.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString("WCOM:003"));
                     throw fe;
                 }
                 else

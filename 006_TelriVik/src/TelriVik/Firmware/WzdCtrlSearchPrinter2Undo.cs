@@ -27,8 +27,8 @@ namespace TelriVik.Firmware
         {
             // The next-page and current-page numbers look swapped against their names, but the
             // wizard reads them exactly as set here.
-            wzdPnlPangeNextNo = (int)WzdPageEnum.UNDO_SEARCH_PRTINTER;
-            wzdPnlPageNo = (int)WzdPageEnum.UNDO_START_UNDO;
+            wzdPnlPangeNextNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnRestartPrinter3;
+            wzdPnlPageNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnSearchPrinter2;
             isBackground = true;
 
             isLastPanel = false;

@@ -60,10 +60,10 @@ namespace TelriVik.Firmware
         public WzdCtrlSearchUndoinfo()
         {
             // Wizard情報設定
-            wzdPnlPangeNextNo = (int)WIZARD_INIT_PAGE.PANEL_PAGE_FW_UNDO;
+            wzdPnlPangeNextNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnSelectFirmware;
             // After this page the wizard moves on to the firmware undo page, although
             // postProcessing may redirect it to the NG page.
-            wzdPnlPageNo = (int)WIZARD_INIT_PAGE.PANEL_PAGE_DOWNLOAD;
+            wzdPnlPageNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnSearchFirmware;
 
             // This page runs by itself in the background, so all wizard navigation buttons are
             // hidden and disabled. The panel provides its own Cancel button.
@@ -257,16 +257,16 @@ namespace TelriVik.Firmware
 
                 switch(ActionInfoFirmware.Instance.FirmwareUpdateInforStatus){
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UNDOINFO_GET_OK:
-                        propNextPanelPageNo = (int)WIZARD_INIT_PAGE.PANEL_PAGE_FW_UNDO;
+                        propNextPanelPageNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnSelectFirmware;
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UNDOINFO_GET_NG:
-                        propNextPanelPageNo = (int)WIZARD_INIT_PAGE.PANEL_PAGE_FW_UNDOINFO_NG;
+                        propNextPanelPageNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnEnd;
                         break;
 
                     default:
                         //Wizard modalセット
-                        propNextPanelPageNo = (int)WIZARD_INIT_PAGE.PANEL_PAGE_FW_UNDOINFO_NG;
+                        propNextPanelPageNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnEnd;
                         System.Windows.Forms.MessageBox.Show(PropLocalize.propMessage.getString("EFW:001"),
                             PropLocalize.propLiteral.getString("CaptionError"),
                             MessageBoxButtons.OK,

@@ -9,7 +9,7 @@ namespace TelriVik.Firmware {
 	/// cancel button that reports EVENTID_CANCEL_CLICK to the controller.
 	/// </summary>
 	public class WzdPanelPageProgress : UserControl, IfWzdPanelPageEvent {
-		public static int EVENTID_CANCEL_CLICK = 0;
+		public const int EVENTID_CANCEL_CLICK = 0;
 
 		public void localizeLbPageMsg1(string textStr)
 		{

@@ -9,7 +9,7 @@ namespace TelriVik.Firmware {
 	/// EVENTID_CLICK_OPT_PROXY to the controller.
 	/// </summary>
 	public class WzdPanelPageStart : UserControl, IfWzdPanelPageEvent {
-		public static int EVENTID_CLICK_OPT_PROXY = 1;
+		public const int EVENTID_CLICK_OPT_PROXY = 1;
 
 		public void localizeLbPageMsg1(string textStr)
 		{

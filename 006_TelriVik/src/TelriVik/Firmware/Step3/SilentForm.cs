@@ -328,7 +328,7 @@ namespace TelriVik.Firmware.Step3
             }
             finally
             {
-                me.NtLogOut(1, ComConst.EXIT_POINT);
+                me.NtLogOut(1, "End <---");
             }
             return blnRetValue;
         }
@@ -382,7 +382,7 @@ namespace TelriVik.Firmware.Step3
             finally
             {
                 mi = null;
-                me.NtLogOut(1, ComConst.EXIT_POINT);
+                me.NtLogOut(1, "End <---");
             }
         }
         /// <summary>
