@@ -95,9 +95,9 @@ namespace TelriVik.Firmware
             isCancelBtnVisible = false;
 
             // 各ボタン名
-            nameNextButton = (string)PropLocalize.propLiteral.getString("btnNext");
-            nameBackButton = (string)PropLocalize.propLiteral.getString("btnBack");
-            nameCancelButton = (string)PropLocalize.propLiteral.getString("btnCancel");
+            nameNextButton = (string)propLiteral.getString("btnNext");
+            nameBackButton = (string)propLiteral.getString("btnBack");
+            nameCancelButton = (string)propLiteral.getString("btnCancel");
 
             isDisplayBackCtrl = false;
         }
@@ -165,8 +165,8 @@ namespace TelriVik.Firmware
                 this.i_BkWkWaitter.WorkerSupportsCancellation = true;
 
                 objProgress = (WzdPanelPageProgress)this.objUserControl;
-                objProgress.localizebtnCancel((string)PropLocalize.propLiteral.getString("btnCancel"));
-                objProgress.localizeLbAction((string)PropLocalize.propLiteral.getString("FW_PageDownloadFirmAction"));
+                objProgress.localizebtnCancel((string)propLiteral.getString("btnCancel"));
+                objProgress.localizeLbAction((string)propLiteral.getString("FW_PageDownloadFirmAction"));
                 objProgress.localizeLbDetail("");
                 objProgress.localizeLbPageMsg1("");
                 objProgress.localizeLbPageMsg2("");
@@ -263,8 +263,8 @@ namespace TelriVik.Firmware
                     // undo folder and not the deleted temporary file.
                     ActionInfoFirmware.Instance.PrinterCondition.OldParameterFileFullPath = this.i_saveUNDOPARMFolder + "\\" + strMsg;
                     this.propNextPanelPageNo = 10;
-                    MessageBox.Show((string)PropLocalize.propMessage.getString("IFW:003")
-                                    , (string)PropLocalize.propLiteral.getString("CaptionInformation")
+                    MessageBox.Show((string)propMessage.getString("IFW:003")
+                                    , (string)propLiteral.getString("CaptionInformation")
                                     , MessageBoxButtons.OK
                                     , MessageBoxIcon.Information);
                 }
@@ -402,9 +402,9 @@ namespace TelriVik.Firmware
                         }
                         else if (result != 0)
                         {
-                            strMsg = string.Format((string)PropLocalize.propMessage.getString("EFW:013"), '\n');
+                            strMsg = string.Format((string)propMessage.getString("EFW:013"), '\n');
                             DialogResult yon_result = MessageBox.Show(strMsg
-                                                                      , (string)PropLocalize.propLiteral.getString("CaptionError")
+                                                                      , (string)propLiteral.getString("CaptionError")
                                                                       , MessageBoxButtons.YesNo
                                                                       , MessageBoxIcon.Error);
                             if (yon_result == DialogResult.Yes)
@@ -493,14 +493,14 @@ namespace TelriVik.Firmware
 
                 if (this.i_Isverification)
                 {
-                    text2 = (string)PropLocalize.propLiteral.getString("FW_PageDownloadDataCheckAction");
+                    text2 = (string)propLiteral.getString("FW_PageDownloadDataCheckAction");
                 }
                 // Parameter upload takes precedence over the verification caption. In that mode
                 // the detail line shows the backup time instead of a file name.
                 if (this.i_Isparameteruploding)
                 {
-                    text2 = (string)PropLocalize.propLiteral.getString("FW_PageDownloadUploadingparameter");
-                    this.i_downloadFileName = (string)PropLocalize.propLiteral.getString("FW_PageDownloadUploadingparameterTime") + string.Format((string)PropLocalize.propLiteral.getString("FW_PageCommonMsg7"), ActionInfoFirmware.Instance.GetOldFWBackupTime());
+                    text2 = (string)propLiteral.getString("FW_PageDownloadUploadingparameter");
+                    this.i_downloadFileName = (string)propLiteral.getString("FW_PageDownloadUploadingparameterTime") + string.Format((string)propLiteral.getString("FW_PageCommonMsg7"), ActionInfoFirmware.Instance.GetOldFWBackupTime());
                 }
                 else
                 {
@@ -508,19 +508,19 @@ namespace TelriVik.Firmware
                     {
                         // Version情報のダウンロード
                         case 0:
-                            text = (string)PropLocalize.propLiteral.getString("FW_PageDownloadFirmAction");
+                            text = (string)propLiteral.getString("FW_PageDownloadFirmAction");
                             break;
                         // ダウンロードデータのダウンロード
                         case 1:
-                            text = (string)PropLocalize.propLiteral.getString("FW_PageDownloadFirmAction");
+                            text = (string)propLiteral.getString("FW_PageDownloadFirmAction");
                             break;
                         // PRMファイル-100のダウンロード
                         case 2:
-                            text = (string)PropLocalize.propLiteral.getString("FW_PageDownloadPRMAction1");
+                            text = (string)propLiteral.getString("FW_PageDownloadPRMAction1");
                             break;
                         // PRMファイル-200のダウンロード
                         case 3:
-                            text = (string)PropLocalize.propLiteral.getString("FW_PageDownloadPRMAction2");
+                            text = (string)propLiteral.getString("FW_PageDownloadPRMAction2");
                             break;
                     }
                 }
@@ -573,80 +573,80 @@ namespace TelriVik.Firmware
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_FIRMWARE_SEND_NG:
-                        MessageBox.Show((string)PropLocalize.propMessage.getString("EFW:003"), (string)PropLocalize.propLiteral.getString("CaptionError"),
+                        MessageBox.Show((string)propMessage.getString("EFW:003"), (string)propLiteral.getString("CaptionError"),
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PROTOPENNG:
-                        MessageBox.Show((string)PropLocalize.propMessage.getString("EFW:005"), (string)PropLocalize.propLiteral.getString("CaptionError"),
+                        MessageBox.Show((string)propMessage.getString("EFW:005"), (string)propLiteral.getString("CaptionError"),
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_NATIVE_FILEIO:
-                        MessageBox.Show((string)PropLocalize.propMessage.getString("EFW:006"), (string)PropLocalize.propLiteral.getString("CaptionError"),
+                        MessageBox.Show((string)propMessage.getString("EFW:006"), (string)propLiteral.getString("CaptionError"),
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_TRANSFER:
-                        MessageBox.Show((string)PropLocalize.propMessage.getString("EFW:007"), (string)PropLocalize.propLiteral.getString("CaptionError"),
+                        MessageBox.Show((string)propMessage.getString("EFW:007"), (string)propLiteral.getString("CaptionError"),
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_SYSTEM:
-                        MessageBox.Show((string)PropLocalize.propMessage.getString("EFW:008"), (string)PropLocalize.propLiteral.getString("CaptionError"),
+                        MessageBox.Show((string)propMessage.getString("EFW:008"), (string)propLiteral.getString("CaptionError"),
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_CONVERT_NG:
-                        MessageBox.Show((string)PropLocalize.propMessage.getString("EFW:014"), (string)PropLocalize.propLiteral.getString("CaptionError"),
+                        MessageBox.Show((string)propMessage.getString("EFW:014"), (string)propLiteral.getString("CaptionError"),
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PRMFILE_BADDATA:
-                        MessageBox.Show((string)PropLocalize.propMessage.getString("EFW:009"), (string)PropLocalize.propLiteral.getString("CaptionError"),
+                        MessageBox.Show((string)propMessage.getString("EFW:009"), (string)propLiteral.getString("CaptionError"),
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_RECEIVE_NG:
-                        MessageBox.Show((string)PropLocalize.propMessage.getString("EFW:010"), (string)PropLocalize.propLiteral.getString("CaptionError"),
+                        MessageBox.Show((string)propMessage.getString("EFW:010"), (string)propLiteral.getString("CaptionError"),
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_HASH:
-                        MessageBox.Show((string)PropLocalize.propMessage.getString("EFW:011"), (string)PropLocalize.propLiteral.getString("CaptionError"),
+                        MessageBox.Show((string)propMessage.getString("EFW:011"), (string)propLiteral.getString("CaptionError"),
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_RECEIVEDATA_NG:
-                        MessageBox.Show((string)PropLocalize.propMessage.getString("EFW:012"), (string)PropLocalize.propLiteral.getString("CaptionError"),
+                        MessageBox.Show((string)propMessage.getString("EFW:012"), (string)propLiteral.getString("CaptionError"),
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
 
                     //Parmater BU時のデバイス取得関連
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_PLURAL:
-                        MessageBox.Show((string)PropLocalize.propMessage.getString("WFW:001"), (string)PropLocalize.propLiteral.getString("CaptionWarn"),
+                        MessageBox.Show((string)propMessage.getString("WFW:001"), (string)propLiteral.getString("CaptionWarn"),
                                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_NOPRINTER:
-                        MessageBox.Show((string)PropLocalize.propMessage.getString("WFW:002"), (string)PropLocalize.propLiteral.getString("CaptionWarn"),
+                        MessageBox.Show((string)propMessage.getString("WFW:002"), (string)propLiteral.getString("CaptionWarn"),
                                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     // Any status not listed, such as the EXIST_ROM value left by an unexpected
                     // failure, shows the generic error and goes back.
                     default:
-                        MessageBox.Show((string)PropLocalize.propMessage.getString("EFW:002"), (string)PropLocalize.propLiteral.getString("CaptionError"),
+                        MessageBox.Show((string)propMessage.getString("EFW:002"), (string)propLiteral.getString("CaptionError"),
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;

@@ -36,9 +36,9 @@ namespace TelriVik.Firmware
             isNextBtnVisible = true;			//Visibility of button(NEXT)
             isBackBtnVisible = false;			//Visibility of button(BACK)
             isCancelBtnVisible = true;			//Visibility of button(CANCEL)
-            nameNextButton = PropLocalize.propLiteral.getString("btnNext");	//Button Name Settings(NEXT)
-            nameBackButton = PropLocalize.propLiteral.getString("btnBack");	//Button Name Settings(BACK)
-            nameCancelButton = PropLocalize.propLiteral.getString("btnCancel"); //Button Name Settings(CANCEL)
+            nameNextButton = propLiteral.getString("btnNext");	//Button Name Settings(NEXT)
+            nameBackButton = propLiteral.getString("btnBack");	//Button Name Settings(BACK)
+            nameCancelButton = propLiteral.getString("btnCancel"); //Button Name Settings(CANCEL)
 
             isDisplayBackCtrl = true;			//BackCtrl display
         }
@@ -105,30 +105,30 @@ namespace TelriVik.Firmware
                 objWPREST = (WzdPanelPageReStart1)this.objUserControl;
 
                 // Message to label
-                objWPREST.localizeLbPageMsg1(PropLocalize.propLiteral.getString("FW_PageRestartUndo1Msg1"));
-                objWPREST.localizeLbPageMsg2(PropLocalize.propLiteral.getString("FW_PageCommonMsg2"));
+                objWPREST.localizeLbPageMsg1(propLiteral.getString("FW_PageRestartUndo1Msg1"));
+                objWPREST.localizeLbPageMsg2(propLiteral.getString("FW_PageCommonMsg2"));
 
                 // Labels 3 and 4 are given default text here; preProcessing replaces them with the
                 // printer's switch OFF and ON names.
-                objWPREST.localizeLbPageMsg3(PropLocalize.propLiteral.getString("FW_PageRestart1Msg8"));
-                objWPREST.localizeLbPageMsg4(PropLocalize.propLiteral.getString("FW_PageRestart1Msg3"));
+                objWPREST.localizeLbPageMsg3(propLiteral.getString("FW_PageRestart1Msg8"));
+                objWPREST.localizeLbPageMsg4(propLiteral.getString("FW_PageRestart1Msg3"));
 
-				objWPREST.localizeLbPageMsg5(PropLocalize.propLiteral.getString("FW_PageRestart1Msg10"));
-                objWPREST.localizeLbPageMsg6(PropLocalize.propLiteral.getString("FW_PageRestart1Msg5"));
+				objWPREST.localizeLbPageMsg5(propLiteral.getString("FW_PageRestart1Msg10"));
+                objWPREST.localizeLbPageMsg6(propLiteral.getString("FW_PageRestart1Msg5"));
 
-				objWPREST.localizeLbPageMsg7(PropLocalize.propLiteral.getString("FW_PageCommonMsg3"));
-				objWPREST.localizeLbPageMsg8(PropLocalize.propLiteral.getString("FW_PageRestart1Msg6"));
-				objWPREST.localizeLbPageMsg9(PropLocalize.propLiteral.getString("FW_PageRestart1Msg7"));
+				objWPREST.localizeLbPageMsg7(propLiteral.getString("FW_PageCommonMsg3"));
+				objWPREST.localizeLbPageMsg8(propLiteral.getString("FW_PageRestart1Msg6"));
+				objWPREST.localizeLbPageMsg9(propLiteral.getString("FW_PageRestart1Msg7"));
 
-				objWPREST.localizeLbPageMsg10(PropLocalize.propLiteral.getString("FW_PageRestart1Msg13"));
+				objWPREST.localizeLbPageMsg10(propLiteral.getString("FW_PageRestart1Msg13"));
 
                 // Set agree button caption
-                objWPREST.localizerbtnAgree(PropLocalize.propLiteral.getString("FW_PageRestart1Msg11"));
-                objWPREST.localizerbtnNOAgree(PropLocalize.propLiteral.getString("FW_PageRestart1Msg12"));
+                objWPREST.localizerbtnAgree(propLiteral.getString("FW_PageRestart1Msg11"));
+                objWPREST.localizerbtnNOAgree(propLiteral.getString("FW_PageRestart1Msg12"));
 
-				objWPREST.localizeBtnErrorInfo(PropLocalize.propLiteral.getString("FW_PageCommonMsg4"));
+				objWPREST.localizeBtnErrorInfo(propLiteral.getString("FW_PageCommonMsg4"));
 
-				objWPREST.localizeBtnPowerSwitch(PropLocalize.propLiteral.getString("FW_PageCommonMsg8"));
+				objWPREST.localizeBtnPowerSwitch(propLiteral.getString("FW_PageCommonMsg8"));
 
                 funcStatus = true;
             }
@@ -184,10 +184,10 @@ namespace TelriVik.Firmware
                     objWPREST.PowerSwtVisible(false);
 
 				// Display message
-				lblName_OFFlocal = PropLocalize.propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitchtypeOFF);
+				lblName_OFFlocal = propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitchtypeOFF);
 				// Both keys come from the current printer condition, so the OFF and ON wording
 				// follows the printer model.
-				lblName_ONlocal = PropLocalize.propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitchtypeON);
+				lblName_ONlocal = propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitchtypeON);
 
 				objWPREST.localizeLbPageMsg3(lblName_OFFlocal);					// Left switch localize
 				objWPREST.localizeLbPageMsg4(lblName_ONlocal);

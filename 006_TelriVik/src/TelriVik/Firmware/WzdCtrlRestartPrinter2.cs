@@ -35,9 +35,9 @@ namespace TelriVik.Firmware
             isNextBtnVisible = true;			//Visibility of button(NEXT)
             isBackBtnVisible = true;			//Visibility of button(BACK)
             isCancelBtnVisible = true;			//Visibility of button(CANCEL)
-            nameNextButton = PropLocalize.propLiteral.getString("btnNext");	//Button Name Settings(NEXT)
-            nameBackButton = PropLocalize.propLiteral.getString("btnBack");	//Button Name Settings(BACK)
-            nameCancelButton = PropLocalize.propLiteral.getString("btnCancel"); //Button Name Settings(CANCEL)
+            nameNextButton = propLiteral.getString("btnNext");	//Button Name Settings(NEXT)
+            nameBackButton = propLiteral.getString("btnBack");	//Button Name Settings(BACK)
+            nameCancelButton = propLiteral.getString("btnCancel"); //Button Name Settings(CANCEL)
 
             isDisplayBackCtrl = true;			//BackCtrl display
 
@@ -103,19 +103,19 @@ namespace TelriVik.Firmware
                 objWPREST = (WzdPanelPageReStart2)this.objUserControl;
 
 
-                objWPREST.localizeLbPageMsg1(PropLocalize.propLiteral.getString("FW_PageRestart2Msg1"));
-                objWPREST.localizeLbPageMsg2(PropLocalize.propLiteral.getString("FW_PageCommonMsg3"));
-                objWPREST.localizeLbPageMsg3(PropLocalize.propLiteral.getString("FW_PageRestart2Msg2"));
-                objWPREST.localizeLbPageMsg4(PropLocalize.propLiteral.getString("FW_PageRestart2Msg3"));
-                objWPREST.localizeLbPageMsg5(PropLocalize.propLiteral.getString("FW_PageRestart2Msg4"));
-                objWPREST.localizeBtnErrorInfo(PropLocalize.propLiteral.getString("FW_PageCommonMsg4"));
+                objWPREST.localizeLbPageMsg1(propLiteral.getString("FW_PageRestart2Msg1"));
+                objWPREST.localizeLbPageMsg2(propLiteral.getString("FW_PageCommonMsg3"));
+                objWPREST.localizeLbPageMsg3(propLiteral.getString("FW_PageRestart2Msg2"));
+                objWPREST.localizeLbPageMsg4(propLiteral.getString("FW_PageRestart2Msg3"));
+                objWPREST.localizeLbPageMsg5(propLiteral.getString("FW_PageRestart2Msg4"));
+                objWPREST.localizeBtnErrorInfo(propLiteral.getString("FW_PageCommonMsg4"));
 
                 // Display the Note label
                 objWPREST.NoteVisible(true);
 
-                objWPREST.localizeLbPageMsg6(PropLocalize.propLiteral.getString("FW_PageCommonMsg1"));
-                objWPREST.localizeLbPageMsg7(PropLocalize.propLiteral.getString("FW_PageRestart2Msg6"));
-                objWPREST.localizeBtnPowerSwitch(PropLocalize.propLiteral.getString("FW_PageCommonMsg8"));
+                objWPREST.localizeLbPageMsg6(propLiteral.getString("FW_PageCommonMsg1"));
+                objWPREST.localizeLbPageMsg7(propLiteral.getString("FW_PageRestart2Msg6"));
+                objWPREST.localizeBtnPowerSwitch(propLiteral.getString("FW_PageCommonMsg8"));
 
                 funcStatus = true;
             }
@@ -173,9 +173,9 @@ namespace TelriVik.Firmware
                 else
                     objWPREST.PowerSwtVisible(false);
 
-                lblPic_Down = PropLocalize.propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitchtypeOFF);
-                lblPowerSWName_Msg4local = PropLocalize.propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitch);
-                lblPowerSWName_Msg3local = PropLocalize.propLiteral.getString("FW_PageRestart2Msg3");
+                lblPic_Down = propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitchtypeOFF);
+                lblPowerSWName_Msg4local = propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitch);
+                lblPowerSWName_Msg3local = propLiteral.getString("FW_PageRestart2Msg3");
                 // {0} in the Msg3 text is replaced by the printer's power switch name, so the same
                 // sentence works for every model.
                 message_Msg4local = string.Format(lblPowerSWName_Msg3local, lblPowerSWName_Msg4local);

@@ -36,9 +36,9 @@ namespace TelriVik.Firmware
             isNextBtnVisible = true;			//Visibility of button(NEXT)
             isBackBtnVisible = true;			//Visibility of button(BACK)
             isCancelBtnVisible = false;			//Visibility of button(CANCEL)
-            nameNextButton = PropLocalize.propLiteral.getString("btnNext");	//Button Name Settings(NEXT)
-            nameBackButton = PropLocalize.propLiteral.getString("btnBack");	//Button Name Settings(BACK)
-            nameCancelButton = PropLocalize.propLiteral.getString("btnCancel"); //Button Name Settings(CANCEL)
+            nameNextButton = propLiteral.getString("btnNext");	//Button Name Settings(NEXT)
+            nameBackButton = propLiteral.getString("btnBack");	//Button Name Settings(BACK)
+            nameCancelButton = propLiteral.getString("btnCancel"); //Button Name Settings(CANCEL)
 
             isDisplayBackCtrl = true;			//BackCtrl display
 
@@ -107,12 +107,12 @@ namespace TelriVik.Firmware
 
                 // Labels 3 and 4 get placeholder text here and are overwritten in preProcessing,
                 // which runs later with the printer-specific power switch wording.
-                objWPREST.localizeLbPageMsg1(PropLocalize.propLiteral.getString("FW_PageRestart3Msg1"));
-                objWPREST.localizeLbPageMsg2(PropLocalize.propLiteral.getString("FW_PageCommonMsg2"));
-                objWPREST.localizeLbPageMsg3(PropLocalize.propLiteral.getString("FW_PageRestart3Msg2"));
-                objWPREST.localizeLbPageMsg4(PropLocalize.propLiteral.getString("FW_PageRestart3Msg3"));
-                objWPREST.localizeLbPageMsg5(PropLocalize.propLiteral.getString("FW_PageRestart3Msg4"));
-                objWPREST.localizeBtnErrorInfo(PropLocalize.propLiteral.getString("FW_PageCommonMsg4"));
+                objWPREST.localizeLbPageMsg1(propLiteral.getString("FW_PageRestart3Msg1"));
+                objWPREST.localizeLbPageMsg2(propLiteral.getString("FW_PageCommonMsg2"));
+                objWPREST.localizeLbPageMsg3(propLiteral.getString("FW_PageRestart3Msg2"));
+                objWPREST.localizeLbPageMsg4(propLiteral.getString("FW_PageRestart3Msg3"));
+                objWPREST.localizeLbPageMsg5(propLiteral.getString("FW_PageRestart3Msg4"));
+                objWPREST.localizeBtnErrorInfo(propLiteral.getString("FW_PageCommonMsg4"));
 
                 // Hide Note label
                 objWPREST.NoteVisible(false);
@@ -164,9 +164,9 @@ namespace TelriVik.Firmware
                  // Set a RestartPrinter3 pic
                  objWPREST.localizeImage1(new Bitmap(FileResourceCtrl.Instance.GetResFileNamePath(ActionInfoFirmware.Instance.PrinterCondition.ReStart2_ResFileKey1)));
 
-                lblPic_Down = PropLocalize.propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitchtypeOFF);
-                lblPowerSWName_Msg4local = PropLocalize.propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitch);
-                lblPowerSWName_Msg3local = PropLocalize.propLiteral.getString("FW_PageRestart2Msg3");
+                lblPic_Down = propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitchtypeOFF);
+                lblPowerSWName_Msg4local = propLiteral.getString(ActionInfoFirmware.Instance.PrinterCondition.localizeKeyPowerSwitch);
+                lblPowerSWName_Msg3local = propLiteral.getString("FW_PageRestart2Msg3");
                 // Msg3 is a format string whose {0} takes the localized power switch name; if the
                 // format text has no {0}, the name is simply left out, and a malformed brace
                 // throws FormatException and is reported by the catch.
