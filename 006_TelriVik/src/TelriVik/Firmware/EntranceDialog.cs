@@ -7,7 +7,7 @@
  * initialization flag and, if it is set, clicks the initialization button in code. Backup file
  * names are split into grid rows through GetUndoFileInfo.
  */
-using SolmeBex;
+using SolmeBex.DataGridView;
 using RenteLio.EllerenExcept;
 using TelriVik.Firmware.Manager;
 using System;

@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using RenteLio.EllerenExcept;
 using SolmeBex;
+using SolmeBex.DataGridView;
 using RenteLio.Localize;
 using System.Diagnostics;
 using System.IO;
@@ -26,7 +27,7 @@ namespace TelriVik.Firmware
 		/// Created in the constructor rather than in InitializeComponent, because its size and
 		/// position are set through the grid's own constructor and PointLocation.
 		/// </summary>
-		private SolmeBex.EllerenDataGridView ellerenDataGridView1;
+		private SolmeBex.DataGridView.EllerenDataGridView ellerenDataGridView1;
 
         #endregion
 

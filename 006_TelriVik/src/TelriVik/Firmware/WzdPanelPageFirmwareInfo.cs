@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using SolmeBex;
+using SolmeBex.DataGridView;
 using RenteLio.Localize;
 using FirmwareUpdate;
 namespace TelriVik.Firmware

@@ -15,6 +15,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SolmeBex;
+using SolmeBex.DataGridView;
 using RenteLio.Properties;
 using RenteLio.Localize;
 using RenteLio.EllerenExcept;
