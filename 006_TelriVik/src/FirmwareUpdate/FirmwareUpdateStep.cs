@@ -2040,7 +2040,8 @@ namespace FirmwareUpdate
 
             internal static bool CodeString1(bool t, int u, string v, out string w)
             {
-                return CodeCtrl.CodeString(t, u, v, out w);
+                w = null;
+                return CodeCtrl.CodeString(t, u, v, ref w);
             }
 
             internal static int GetCodeFlag3Param2()
@@ -2065,7 +2066,8 @@ namespace FirmwareUpdate
 
             internal static bool CodeString2(bool t, int u, string v, out string w)
             {
-                return CodeCtrl.CodeString(t, u, v, out w);
+                w = null;
+                return CodeCtrl.CodeString(t, u, v, ref w);
             }
 
             internal static void AddWebClientProgress(object t, object u)

@@ -77,7 +77,7 @@ namespace TelriVik.Firmware {
         protected override bool utInitializeLast() {
             // Stores the converted locale ID for the firmware web client on the ActionInfoFirmware
             // singleton, which the rest of the program shares.
-            ActionInfoFirmware.Instance.LocaleID = LocaleID.getInstance.ConvertRocaleID(LocaleID.programList.FIRMWAREWEBCLIENT);
+            ActionInfoFirmware.Instance.LocaleID = LocaleID.getInstance.ConvertRocaleID(LocaleID.programList.firmware);
             // File resources are initialised from the same RegWeb registry path that the
             // install-mode checks read.
             FileResourceCtrl.Instance.Init(InitData.Instance.RegWeb);

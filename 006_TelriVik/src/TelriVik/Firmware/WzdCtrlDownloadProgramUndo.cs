@@ -507,8 +507,8 @@ namespace TelriVik.Firmware
                 imgUri = new Uri(downloadurl);
 
                 //webclient
-                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_USER1+ AbComConst.BASE_AUTH_USER2,out USERID);
-                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_PASSWD1+ AbComConst.BASE_AUTH_PASSWD2,out PASSWD);
+                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_USER1+ AbComConst.BASE_AUTH_USER2,ref USERID);
+                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_PASSWD1+ AbComConst.BASE_AUTH_PASSWD2,ref PASSWD);
                 if (i_downloadClient == null)
                 {
                     i_downloadClient = new WebClient();
