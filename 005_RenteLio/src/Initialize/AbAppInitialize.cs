@@ -35,7 +35,7 @@ namespace RenteLio.Initialize
         #region 変数
 
         /// <summary> アプリケーション名 </summary>
-        private string m_ModuleName;
+        protected string m_ModuleName;
 
         /// <summary> ログ用ジョブ単位固有値 </summary>
         private int m_XvalNum;
