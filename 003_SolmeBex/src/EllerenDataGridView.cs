@@ -26,6 +26,15 @@ namespace SolmeBex.DataGridView
         }
 
         /// <summary>
+        /// 表示位置
+        /// </summary>
+        public Point PointLocation
+        {
+            get { return this.Location; }
+            set { this.Location = value; }
+        }
+
+        /// <summary>
         /// 通知先と表示列(文字列)の設定
         /// </summary>
         public void SetupDataGridView(IfEllerenDataGridViewEvents events, int columnCount, string[] columnNames)
