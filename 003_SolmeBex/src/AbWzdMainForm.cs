@@ -208,6 +208,7 @@ namespace SolmeBex
             // 
             this.pnlPage.Location = new System.Drawing.Point(0, 0);
             this.pnlPage.Size = new System.Drawing.Size(926, 424);
+            this.pnlPage.AutoScroll = true;
             // 
             // btnBack
             // 
