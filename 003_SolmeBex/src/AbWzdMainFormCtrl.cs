@@ -110,6 +110,8 @@ namespace SolmeBex
                     {
                         return false;
                     }
+                    // 前処理の前にページのコントロールを生成する(表示中と同じく、一覧の現在行などが有効になる)
+                    wzdCtrl.objUserControl.CreateControl();
                 }
 
                 this.m_nowPanelPageNo = pageNo;
