@@ -47,13 +47,14 @@ namespace TelriVik.Firmware
 		/// 
 		/// ファームウェア更新情報の初期化
 		/// 
-		/// チェック対象のプロダクトNo（nullなら既定のプロダクトNo）
+		/// チェック対象のプロダクトNo（nullなら既定のプロダクトNo）と、このプログラムのバージョン
 		private Boolean InitFirmwareUpdate(String FirmwareUpdateProductNo)
 		{
 			InitProgramDownloadInfo(FIRMWARE_STATUS.DW_FWUP_STATUS_NONE_PRG);
 			InitFirmwareInfo(FIRMWARE_STATUS.DW_FWUP_STATUS_NONE_PRG);
 			InitPrinterInfo();
 			this.productNumber = (FirmwareUpdateProductNo != null) ? FirmwareUpdateProductNo : AbComConst.FIRMWARE_UPDATE_PRODUCT_NO;
+			this.transferFwVersion = typeof(ActionInfoFirmware).Assembly.GetName().Version.ToString();
 			return (true);
 		}
 

@@ -100,6 +100,7 @@ namespace TelriVik.Firmware {
             this.gridUndoFiles.PointLocation = new Point(108, 300);
             this.gridUndoFiles.SetupDataGridView(this, addColumn.Length, addColumn);
             this.panelEntrance.Controls.Add(this.gridUndoFiles);
+            this.gridUndoFiles.CreateControl();
             this.SetupGridViewData();
             this.SetupGridViewCellAutSize();
         }
