@@ -46,23 +46,23 @@ namespace FirmwareUpdate
             this.isDownloading = true;
             base.i_className = StringTable.TextAt17504Of30();
             base.syncObject = new object();
-            base.__n3fa3454d96333fde8d620741 = 10;
-            base.__nc5383d74e734367e19be43f8 = 0x15;
-            base.__n616640bdbdbc96da3e7e3c80 = true;
-            base.__n3d3349087c730588af439d31 = false;
-            base.__n533d2978eadb09ee0026ac71 = false;
-            base.__n401df8852b47f7aaf76f2d73 = false;
-            base.__ndbc95e79fb9bd86347b16794 = false;
-            base.__nb5da8e88f67daa8c2746bbdd = false;
-            base.__ndfd7d29c05086126e73ea61d = false;
-            base.__n9649ab416e87a58af2d1df7b = false;
-            base.__n3804750dd9dabb8f909b2f7a = PropLocalize.propLiteral.getString(StringTable.DecodeSegment002());
-            base.__nbb0cd9a692cca395308cff9a = PropLocalize.propLiteral.getString(StringTable.DecodeSegment003());
-            base.__nbd8140fadb68551617b361fe = PropLocalize.propLiteral.getString(StringTable.DecodeSegment004());
-            base.__nbfe45deaec55893893ba27fa = false;
+            base.wzdPnlPangeNextNo = 10;
+            base.wzdPnlPageNo = 0x15;
+            base.isBackground = true;
+            base.isLastPanel = false;
+            base.isNextButton = false;
+            base.isBackButton = false;
+            base.isCancelButton = false;
+            base.isNextBtnVisible = false;
+            base.isBackBtnVisible = false;
+            base.isCancelBtnVisible = false;
+            base.nameNextButton = PropLocalize.propLiteral.getString(StringTable.DecodeSegment002());
+            base.nameBackButton = PropLocalize.propLiteral.getString(StringTable.DecodeSegment003());
+            base.nameCancelButton = PropLocalize.propLiteral.getString(StringTable.DecodeSegment004());
+            base.isDisplayBackCtrl = false;
         }
 
-        protected override bool ShowProgressPage()
+        protected override bool initPanelPage()
         {
             bool result;
             WzdPanelPageProgress page = null;
@@ -81,7 +81,7 @@ namespace FirmwareUpdate
                 page.localizeLbAction(Helper.LocalizeText2(Helper.GetLiteralProvider2(), StringTable.DecodeSegment232()));
                 page.localizeLbDetail("");
                 page.localizeLbPageMsg1("");
-                page.localizeLbPageMsg2(Helper.FormatText1(Helper.LocalizeText3(Helper.GetLiteralProvider3(), StringTable.GetText69()), StringTable.DecodeSegment048()));
+                page.localizeLbPageMsg2(Helper.FormatText1(Helper.LocalizeText3(Helper.GetLiteralProvider3(), (string)StringTable.GetText69()), StringTable.DecodeSegment048()));
                 page.cancelbtnVisible(true);
                 page.cancelbtnEnabled(true);
                 page.setWzdCtrlInstance(this);
@@ -409,6 +409,42 @@ namespace FirmwareUpdate
             return flag;
         }
 
+        /// <summary>
+        /// The worker's job: downloads the firmware files, brings the printer to update-idle, takes
+        /// its parameters, sends the new ROM and waits for the printer to come back. Only a run
+        /// through every step sets DW_FWUP_STATUS_UPDATE_OK; any other status is left for
+        /// OnWorkerCompleted to act on.
+        /// </summary>
+        private void OnWorkerDoWork(object eventSender, DoWorkEventArgs eventArgs)
+        {
+            EllerenException exception = new EllerenException(base.i_className + StringTable.DecodeSegment046());
+            try
+            {
+                exception.NtLogOut(1, StringTable.DecodeSegment006());
+                if (this.DownloadFirmwareFiles()
+                    && base.WaitForPrinterReady()
+                    && base.RunFirmwareUpdate(ActionInfoFirmware.Instance.PrinterCondition.OldPRMFileFullPath, ActionInfoFirmware.Instance.PrinterCondition.OldParameterFileFullPath)
+                    && base.SendRomToPrinter()
+                    && base.WaitForRomUpgrade(600))
+                {
+                    ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UPDATE_OK;
+                }
+            }
+            catch (EllerenException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                exception.NtLogOut(1, StringTable.DecodeSegment015());
+            }
+        }
+
         private void OnWorkerCompleted(object eventSender, RunWorkerCompletedEventArgs eventArgs)
         {
             EllerenException exception = new EllerenException(Helper.ComposeName9(base.i_className, StringTable.DecodeSegment021()));
@@ -427,7 +463,7 @@ namespace FirmwareUpdate
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_ERROR_ROM:
-                        base.__n3fa3454d96333fde8d620741 = 22;
+                        base.wzdPnlPangeNextNo = 22;
                         Helper.DoNextEvent2(Helper.GetMainFormInterrupt4());
                         break;
 
@@ -639,7 +675,7 @@ namespace FirmwareUpdate
 
             internal static object GetWzdControlContent1(object t)
             {
-                return ((AbWzdCtrl) t).__n63c094373a4b57e1d7c51a7a;
+                return ((FirmwareUpdateStep) t).objUserControl;
             }
 
             internal static object GetLiteralProvider1()
@@ -954,12 +990,12 @@ namespace FirmwareUpdate
 
             internal static void SetNextPanelPageNo1(object t, int u)
             {
-                ((AbWzdCtrl) t).propNextPanelPageNo = u;
+                ((FirmwareUpdateStep) t).propNextPanelPageNo = u;
             }
 
             internal static void SetNextPanelPageNo2(object t, int u)
             {
-                ((AbWzdCtrl) t).propNextPanelPageNo = u;
+                ((FirmwareUpdateStep) t).propNextPanelPageNo = u;
             }
 
             internal static DialogResult GetOutWithMode3(object t)
@@ -1239,7 +1275,7 @@ namespace FirmwareUpdate
 
             internal static object GetWzdControlContent2(object t)
             {
-                return ((AbWzdCtrl) t).__n63c094373a4b57e1d7c51a7a;
+                return ((FirmwareUpdateStep) t).objUserControl;
             }
 
             internal static int GetProgressPercent1(object t)
@@ -2004,7 +2040,8 @@ namespace FirmwareUpdate
 
             internal static bool CodeString1(bool t, int u, string v, out string w)
             {
-                return CodeCtrl.CodeString(t, u, v, out w);
+                w = null;
+                return CodeCtrl.CodeString(t, u, v, ref w);
             }
 
             internal static int GetCodeFlag3Param2()
@@ -2029,7 +2066,8 @@ namespace FirmwareUpdate
 
             internal static bool CodeString2(bool t, int u, string v, out string w)
             {
-                return CodeCtrl.CodeString(t, u, v, out w);
+                w = null;
+                return CodeCtrl.CodeString(t, u, v, ref w);
             }
 
             internal static void AddWebClientProgress(object t, object u)

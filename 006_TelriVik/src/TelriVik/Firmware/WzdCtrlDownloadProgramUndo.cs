@@ -8,12 +8,10 @@ using RenteLio.Localize;
 using SolmeBex;
 using RenteLio.Network.WinNetworkCtrl;
 using RenteLio.Initialize;
-using RenteLio.InstanceFramework;
 using RenteLio.ComConst;
 using RenteLio.Code;
 using RenteLio.XmlParam;
 using RenteLio.XmlParam.EllerenProxy;
-using RenteLio.ComFunc.TimeFunc;
 
 
 namespace TelriVik.Firmware
@@ -50,8 +48,8 @@ namespace TelriVik.Firmware
            **********************************************************************/
         public WzdCtrlDownloadProgramUndo()
         {
-            wzdPnlPangeNextNo =(int)FIRMWARE_PAGE_NO.WZD_PAGENO_FW_DOWNLOADPROGRAM_UNDO_ERROR;  //Firmware upgrade (arbitray item)firmware data get error
-            wzdPnlPageNo = (int)FIRMWARE_PAGE_NO.WZD_PAGENO_FW_DOWNLOADPROGRAM_UNDO;     //Firmware upgrade (arbitray item)firmware data download
+            wzdPnlPangeNextNo =(int)WzdCtrlManagerUndo.wzdPanelPage.pnEnd;  //Firmware upgrade (arbitray item)firmware data get error
+            wzdPnlPageNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnDownloadProgram;     //Firmware upgrade (arbitray item)firmware data download
             this.isBackground = true;
             this.isLastPanel = false;
             this.isNextButton = false;
@@ -60,9 +58,9 @@ namespace TelriVik.Firmware
             this.isNextBtnVisible = false;
             this.isBackBtnVisible = false;
             this.isCancelBtnVisible = false;
-            this.nameNextButton = PropLocalize.propLiteral.getString(LiteralConst.BUTTON_NEXT);
-            this.nameBackButton = PropLocalize.propLiteral.getString(LiteralConst.BUTTON_BACK);
-            this.nameCancelButton = PropLocalize.propLiteral.getString(LiteralConst.BUTTON_CANCEL);
+            this.nameNextButton = PropLocalize.propLiteral.getString("btnNext");
+            this.nameBackButton = PropLocalize.propLiteral.getString("btnBack");
+            this.nameCancelButton = PropLocalize.propLiteral.getString("btnCancel");
             this.isDisplayBackCtrl = false;
         }
         /***********************************************************************  
@@ -79,7 +77,7 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(createPanelPage)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
                 
                 objUserControl = new WzdPanelPageProgress();
                 i_CancelReady = false;
@@ -97,7 +95,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
             return rc;
         }
@@ -116,7 +114,7 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(initPanelPage)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
                 
                 //BackgroundWorker Setting
                 this.i_BkWkWaitter = new BackgroundWorker();
@@ -130,8 +128,8 @@ namespace TelriVik.Firmware
                 // Set belonging Progress instance.
                 panelBase = (WzdPanelPageProgress)objUserControl;
 
-                panelBase.localizebtnCancel(PropLocalize.propLiteral.getString(LiteralConst.BUTTON_CANCEL));
-                panelBase.localizeLbAction(PropLocalize.propLiteral.getString(LiteralConst.FW_PAGEDOWNLOADPRG_ACTION));
+                panelBase.localizebtnCancel(PropLocalize.propLiteral.getString("btnCancel"));
+                panelBase.localizeLbAction(PropLocalize.propLiteral.getString("FW_PageDownloadPrgAction"));
                 panelBase.localizeLbDetail("");
                 panelBase.localizeLbPageMsg1("");
                 panelBase.localizeLbPageMsg2("");
@@ -152,7 +150,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
             return rc;
         }
@@ -170,7 +168,7 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(preProcessing)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
                 
                 //Create the temporary folder
                 if (!CreateDownloadEnviroment())
@@ -193,7 +191,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
             return rc;
         }
@@ -212,7 +210,7 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(postProcessing)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
 
                 //Status check
                 ActionInfoFirmware.FIRMWARE_STATUS fireStatus = ActionInfoFirmware.Instance.FirmwareUpdateInforStatus;
@@ -220,12 +218,12 @@ namespace TelriVik.Firmware
                 if (fireStatus == ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_GETOK_PRG)
                 {
                     //download complete
-                    this.propNextPanelPageNo = (int)FIRMWARE_PAGE_NO.WZD_PAGENO_FW_DOWNLOADPROGRAM_UNDO_ERROR;
+                    this.propNextPanelPageNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnEnd;
                 }
                 else
                 {
                     //download error
-                    this.propNextPanelPageNo = (int)FIRMWARE_PAGE_NO.WZD_PAGENO_FW_DOWNLOADPROGRAM_UNDO_ERROR;
+                    this.propNextPanelPageNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnEnd;
                 }
                 rc = true;
             }
@@ -240,7 +238,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
             return rc;
         }
@@ -263,11 +261,11 @@ namespace TelriVik.Firmware
 
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
                 //check NIC
                 if (!WinNetworkCtrl.IsNetworkAvailable())
                 {
-                    fe.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString(MessageIDConst.WCOM_NonNetWork));
+                    fe.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString("WCOM:003"));
                     throw fe;
                 }
                 else
@@ -282,7 +280,7 @@ namespace TelriVik.Firmware
                     }
                     string[] strname = ActionInfoFirmware.Instance.fwupSoftwareVersion.Split(new Char[] { '.' });
 
-                    string strfilename = string.Format(DWNLOAD_FILE_NAME, strname[(int)ActionInfoFirmware.VERSIONNUMRER.VERSION1], strname[(int)ActionInfoFirmware.VERSIONNUMRER.VERSION2], Convert.ToUInt32(strname[(int)ActionInfoFirmware.VERSIONNUMRER.VERSION3]), Convert.ToUInt32(strname[(int)ActionInfoFirmware.VERSIONNUMRER.VERSION4]));
+                    string strfilename = string.Format(DWNLOAD_FILE_NAME, strname[0], strname[1], Convert.ToUInt32(strname[2]), Convert.ToUInt32(strname[3]));
                     i_tempFileName = this.i_downloadFolder + "\\" + strfilename + AbComConst.UPDATE_FILE_NAME_KEY + AbComConst.UPDATE_FILE_NAME_EXTENSION;
                     i_progressCount = 0;
                     i_Isverification = false;
@@ -316,7 +314,7 @@ namespace TelriVik.Firmware
                                 fe.SetParameter(EllerenException.OUT_MODE_ERROUT, "Can not download update program.(proc2)");
                                 throw fe;
                             }
-                            i_BkWkWaitter.ReportProgress(Consts.GAUGE_MAX);
+                            i_BkWkWaitter.ReportProgress(100);
                         }
                         else
                         {
@@ -359,7 +357,7 @@ namespace TelriVik.Firmware
                     string strmessageID = string.Format("The cancel request was received. ");
                     fe.SetParameter(EllerenException.OUT_MODE_ERROUT, strmessageID);
                 }
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
         }
 
@@ -374,7 +372,7 @@ namespace TelriVik.Firmware
         private void bkWkWaitter_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             EllerenException fe = new EllerenException(this.i_className + "(bkWkWaitter_ProgressChanged)");
-            const int PROGRESS_MAX = Consts.GAUGE_MAX;
+            const int PROGRESS_MAX = 100;
 
             WzdPanelPageProgress panelBase = null;
             string actionMsg = null;
@@ -382,7 +380,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
                 
                 if (i_CancelReady)
                 {
@@ -397,11 +395,11 @@ namespace TelriVik.Firmware
 
                 if (i_Isverification)
                 {
-                    detailMsg = PropLocalize.propLiteral.getString(LiteralConst.FW_PAGEDOWNLOADDATA_CHECK_ACTION);
+                    detailMsg = PropLocalize.propLiteral.getString("FW_PageDownloadDataCheckAction");
                 }
                 else
                 {
-                    detailMsg = PropLocalize.propLiteral.getString(LiteralConst.FW_PAGEDOWNLOADPRG_ACTION);
+                    detailMsg = PropLocalize.propLiteral.getString("FW_PageDownloadPrgAction");
                 }
                 actionMsg = detailMsg;
                 panelBase.localizeLbAction(actionMsg);
@@ -426,7 +424,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
         }
 
@@ -444,7 +442,7 @@ namespace TelriVik.Firmware
             
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
 
                switch (ActionInfoFirmware.Instance.FirmwareUpdateInforStatus)
                {
@@ -456,7 +454,7 @@ namespace TelriVik.Firmware
                        break;
                    default:
                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:016"),
-            PropLocalize.propLiteral.getString(LiteralConst.CAPTION_ERROR),
+            PropLocalize.propLiteral.getString("CaptionError"),
             MessageBoxButtons.OK,
             MessageBoxIcon.Error);
                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
@@ -474,7 +472,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
         }
 
@@ -504,13 +502,13 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(DownloadFile)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
 
                 imgUri = new Uri(downloadurl);
 
                 //webclient
-                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_USER1+ AbComConst.BASE_AUTH_USER2,out USERID);
-                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_PASSWD1+ AbComConst.BASE_AUTH_PASSWD2,out PASSWD);
+                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_USER1+ AbComConst.BASE_AUTH_USER2,ref USERID);
+                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_PASSWD1+ AbComConst.BASE_AUTH_PASSWD2,ref PASSWD);
                 if (i_downloadClient == null)
                 {
                     i_downloadClient = new WebClient();
@@ -534,7 +532,7 @@ namespace TelriVik.Firmware
                 //check network
                 if (!WinNetworkCtrl.IsNetworkAvailable())
                 {
-                    fe.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString(MessageIDConst.WCOM_NonNetWork));
+                    fe.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString("WCOM:003"));
                     throw fe;
                 }
                 else
@@ -555,7 +553,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---"); 
+                fe.NtLogOut(1, "End <---"); 
             }
             return rc;
         }
@@ -578,7 +576,7 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(DownloadFileCheck)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
 
                 //check of file exit
                 if (!System.IO.File.Exists(saveFilename))
@@ -609,7 +607,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
             return rc;
         }
@@ -642,9 +640,9 @@ namespace TelriVik.Firmware
 
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
 
-                i_progressCount = Consts.GAUGE_MAX;
+                i_progressCount = 100;
                 //It is wait for 100% display on the ProgressBar.
                 System.Threading.Thread.Sleep(1000);
             }
@@ -659,7 +657,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
                 i_IsbkWkExcuterRun = false;
             }
         }
@@ -672,7 +670,7 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(CreateDownloadEnviroment)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
                 
                 i_downloadFolder = FileResourceCtrl.Instance.GetFolderNamePath(FileResourceCtrl.FolderID.fdDownload);
                 if (System.IO.Directory.Exists(i_downloadFolder))
@@ -694,7 +692,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
             }
             return rc;
         }
@@ -732,7 +730,7 @@ namespace TelriVik.Firmware
             EllerenException fe = new EllerenException(this.i_className + "(GenerateEvent)");
             try
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "Start--->");
+                fe.NtLogOut(1, "Start--->");
 
                 if (eventID == WzdPanelPageProgress.EVENTID_CANCEL_CLICK)
                 {
@@ -764,7 +762,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                fe.NtLogOut(Consts.LV_INF_FIX, "End <---");
+                fe.NtLogOut(1, "End <---");
                 i_IsbkWkExcuterRun = false;
                 ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL;
             }

@@ -1,13 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TelriVik.FW.ZenravikIoCtrl;
 using SolmeBex;
-using SolmeBex.Common;
 using RenteLio.EllerenExcept;
-using RenteLio.ComUtil;
 using RenteLio.Localize;
-using SolmeBex.Message;
 
 namespace TelriVik.Firmware
 {
@@ -62,7 +58,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 objUserControl = new WzdPanelPageReStart1();
                 objWPREST = (WzdPanelPageReStart1)this.objUserControl;
@@ -83,7 +79,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
 
             return funcStatus;
@@ -104,7 +100,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 objWPREST = (WzdPanelPageReStart1)this.objUserControl;
 
@@ -147,7 +143,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
         }
@@ -170,7 +166,7 @@ namespace TelriVik.Firmware
 
 			try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 // Get control
                 objWPREST = (WzdPanelPageReStart1)this.objUserControl;
@@ -209,7 +205,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
 
             return funcStatus;
@@ -230,7 +226,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 objWPREST = (WzdPanelPageReStart1)this.objUserControl;
 
@@ -252,7 +248,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
         }
@@ -269,7 +265,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 // Any event other than the agree click, including the disagree click, disables
                 // Next, so Next is enabled only while agree is the latest choice.
@@ -300,7 +296,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
         }
 

@@ -1,13 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TelriVik.FW.ZenravikIoCtrl;
 using SolmeBex;
-using SolmeBex.Common;
 using RenteLio.EllerenExcept;
-using RenteLio.ComUtil;
 using RenteLio.Localize;
-using SolmeBex.Message;
 
 namespace TelriVik.Firmware
 {
@@ -61,7 +57,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 // Same panel type as the drive3 page, so the two pages must keep using compatible
                 // label setters.
@@ -81,7 +77,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
 
@@ -102,7 +98,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 objWPREST = (WzdPanelPageReStart2)this.objUserControl;
 
@@ -134,7 +130,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
         }
@@ -160,7 +156,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 // Get control
                 objWPREST = (WzdPanelPageReStart2)this.objUserControl;
@@ -200,7 +196,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
         }
@@ -223,7 +219,7 @@ namespace TelriVik.Firmware
                 // Get control
                 objWPREST = (WzdPanelPageReStart2)this.objUserControl;
 
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
                 // Releasing only for the second switch type mirrors preProcessing, which makes the
                 // power switch picture visible only for that type.
                 if (ActionInfoFirmware.Instance.PrinterCondition.IsSwichButton_2Type)
@@ -242,7 +238,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
         }

@@ -1,11 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TelriVik.FW.ZenravikIoCtrl;
 using SolmeBex;
-using SolmeBex.Common;
 using RenteLio.EllerenExcept;
-using RenteLio.ComUtil;
 using RenteLio.Localize;
 
 namespace TelriVik.Firmware
@@ -63,7 +60,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 // This page reuses the WzdPanelPageReStart2 panel, so initPanelPage and
                 // preProcessing must cast objUserControl to that same type.
@@ -83,7 +80,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
 
@@ -104,7 +101,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 objWPREST = (WzdPanelPageReStart2)this.objUserControl;
 
@@ -133,7 +130,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
         }
@@ -159,7 +156,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 // Get control
                 objWPREST = (WzdPanelPageReStart2)this.objUserControl;
@@ -191,7 +188,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
         }
@@ -210,7 +207,7 @@ namespace TelriVik.Firmware
 
             try
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "Start--->");
+                sExcorg.NtLogOut(1, "Start--->");
 
                 funcStatus = true;
             }
@@ -225,7 +222,7 @@ namespace TelriVik.Firmware
             }
             finally
             {
-                sExcorg.NtLogOut((int)EllerenException.logLevel.LOG_INFO, "End <---");
+                sExcorg.NtLogOut(1, "End <---");
             }
             return funcStatus;
         }

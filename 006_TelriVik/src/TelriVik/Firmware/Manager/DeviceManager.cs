@@ -22,7 +22,6 @@ using RenteLio.EllerenExcept;
 using RenteLio.XmlParam;
 using RenteLio.ComConst;
 using RenteLio.Initialize;
-using FileResource;
 using FirmwareUpdate;
 
 using TelriVik.Firmware.Manager;

@@ -16,14 +16,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 
-using RenteLio.EllerenMessageBox;
 using RenteLio.EllerenExcept;
 using RenteLio.NtComDll;
 using RenteLio.Properties;
 using RenteLio.Localize;
 
 using SolmeBex;
-using SolmeBex.Step2;
 
 using FirmwareUpdate;
 namespace TelriVik.Firmware.Step3
@@ -81,7 +79,7 @@ namespace TelriVik.Firmware.Step3
             return true;
         }
 
-        protected override bool CreateProgressPage()
+        protected override bool createPanelPage()
         {
             bool bRet = false;
             // The context name is built before the try block, so the catch and finally blocks can
@@ -93,7 +91,7 @@ namespace TelriVik.Firmware.Step3
                 oEllerenEx.NtLogOut(1, StringTable.DecodeSegment006());
                 // Stores the progress page in the inherited page field, which SetCancelButtonState
                 // later casts back to WzdPanelPageProgress.
-                __n63c094373a4b57e1d7c51a7a = new WzdPanelPageProgress();
+                objUserControl = new WzdPanelPageProgress();
                 bRet = true;
                                   
             }
@@ -191,7 +189,7 @@ namespace TelriVik.Firmware.Step3
                     // message, without offering a retry.
                     if (!state)
                     {
-                        szErrW = string.Format(StringTable.GetText68(), ActionInfoFirmware.Instance.PrinterSerialNo);
+                        szErrW = string.Format((string)StringTable.GetText68(), ActionInfoFirmware.Instance.PrinterSerialNo);
                         ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, szErrW);
                         throw ellerenEx;
                     }
@@ -201,7 +199,7 @@ namespace TelriVik.Firmware.Step3
                     {
                         //印刷実行前処理
                         ChangeDeviceMode(cPropDevice);
-                        ellerenEx.NtLogOut(1, StringTable.GetText136());
+                        ellerenEx.NtLogOut(1, (string)StringTable.GetText136());
 
                         bLoopFlag = false;
                         break;
@@ -210,15 +208,15 @@ namespace TelriVik.Firmware.Step3
                     //リフレッシュ情報で判定(update実行時のidle状態)
                     if (cPropDevice.IsStatUpdateIdole())
                     {
-                        ellerenEx.NtLogOut(1, StringTable.GetText137());
+                        ellerenEx.NtLogOut(1, (string)StringTable.GetText137());
 
                         bLoopFlag = false;
                         break;
                     }
                     //リトライ機能
-                    if (ShowConfirmDialog(string.Format(PropLocalize.propMessage.getString(StringTable.GetText138()), '\n'), ActionInfoFirmware.Instance.PrinterCondition.InitializeOperation) == DialogResult.Retry)
+                    if (ShowConfirmDialog(string.Format(PropLocalize.propMessage.getString((string)StringTable.GetText138()), '\n'), ActionInfoFirmware.Instance.PrinterCondition.InitializeOperation) == DialogResult.Retry)
                     {
-                        ellerenEx.NtLogOut(1, StringTable.GetText139());
+                        ellerenEx.NtLogOut(1, (string)StringTable.GetText139());
                         continue;
                     }
                     else
@@ -226,7 +224,7 @@ namespace TelriVik.Firmware.Step3
                         // Any result other than Retry ends the wait with failure. That includes
                         // DialogResult.None, which ShowConfirmDialog returns when its dialog image
                         // cannot be found.
-                        ellerenEx.NtLogOut(1, StringTable.GetText140());
+                        ellerenEx.NtLogOut(1, (string)StringTable.GetText140());
                         bLoopFlag = false;
                         throw ellerenEx;
                     }
@@ -247,7 +245,7 @@ namespace TelriVik.Firmware.Step3
                     state = cAptroAccess.GetRefleshStatas(ActionInfoFirmware.Instance.PrinterSerialNo, ref cPropDevice);
                     if (!state)
                     {
-                        szErrW = string.Format(StringTable.GetText68(), ActionInfoFirmware.Instance.PrinterSerialNo);
+                        szErrW = string.Format((string)StringTable.GetText68(), ActionInfoFirmware.Instance.PrinterSerialNo);
                         ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, szErrW);
                         throw ellerenEx;
                     }
@@ -265,7 +263,7 @@ namespace TelriVik.Firmware.Step3
                         // After more than 10 000 ms without update-idle, the same retry dialog is
                         // shown. The check runs after each 1 s sleep, so the prompt appears about
                         // 11 s in.
-                        if (ShowConfirmDialog(string.Format(PropLocalize.propMessage.getString(StringTable.GetText138()), '\n'), ActionInfoFirmware.Instance.PrinterCondition.InitializeOperation) == DialogResult.Retry)
+                        if (ShowConfirmDialog(string.Format(PropLocalize.propMessage.getString((string)StringTable.GetText138()), '\n'), ActionInfoFirmware.Instance.PrinterCondition.InitializeOperation) == DialogResult.Retry)
                         {
                             //印刷実行前処理
                             ChangeDeviceMode(cPropDevice);
@@ -275,7 +273,7 @@ namespace TelriVik.Firmware.Step3
                             currentTargetWaitingTimeLimitOverCheckStopwatch.Reset();
                             currentTargetWaitingTimeLimitOverCheckStopwatch.Start();
 
-                            ellerenEx.NtLogOut(1, StringTable.GetText141());
+                            ellerenEx.NtLogOut(1, (string)StringTable.GetText141());
                         }
                         else
                         {
@@ -358,7 +356,7 @@ namespace TelriVik.Firmware.Step3
                     if (!bLoopFlag)
                     {
                         //リトライ確認
-                        szMsgBoxText = string.Format(PropLocalize.propMessage.getString(StringTable.GetText133()), '\n');
+                        szMsgBoxText = string.Format(PropLocalize.propMessage.getString((string)StringTable.GetText133()), '\n');
                         // On Retry, printer status is read again. A fresh read is followed by a
                         // mode change before the next attempt. A failed read only shows an error
                         // box, and the loop still retries.
@@ -372,7 +370,7 @@ namespace TelriVik.Firmware.Step3
                             bStatus = cAptroAccess.GetRefleshStatas(ActionInfoFirmware.Instance.PrinterSerialNo, ref cPropDevice);
                             if (!bStatus)
                             {
-                                szErrW = string.Format(StringTable.GetText68(), ActionInfoFirmware.Instance.PrinterSerialNo);
+                                szErrW = string.Format((string)StringTable.GetText68(), ActionInfoFirmware.Instance.PrinterSerialNo);
                                 ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, szErrW);
                                 MessageBox.Show(PropLocalize.propMessage.getString(StringTable.DecodeSegment031()), PropLocalize.propLiteral.getString(StringTable.DecodeSegment025()), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             }
@@ -383,14 +381,14 @@ namespace TelriVik.Firmware.Step3
                         }
                         else
                         {
-                            ellerenEx.NtLogOut(1, StringTable.GetText134());
+                            ellerenEx.NtLogOut(1, (string)StringTable.GetText134());
                             throw ellerenEx;
                         }
                     }
                     else
                     {
                         //プログレスバーを正常終了
-                        ellerenEx.NtLogOut(1, StringTable.GetText59());
+                        ellerenEx.NtLogOut(1, (string)StringTable.GetText59());
 
                         break;
                     }
@@ -474,7 +472,7 @@ namespace TelriVik.Firmware.Step3
                     throw ellerenEx;
                 }
 
-                szLog = string.Format(StringTable.GetText130(), i_szBflFileParameterPropertyList);
+                szLog = string.Format((string)StringTable.GetText130(), i_szBflFileParameterPropertyList);
                 ellerenEx.NtLogOut(1, szLog);
 
                 //プリンターファイルよりシステムROMを取得
@@ -482,7 +480,7 @@ namespace TelriVik.Firmware.Step3
                 // A failed ROM fetch is given log-only output mode, unlike the bare throws above.
                 if (!bStatus)
                 {
-                    ellerenEx.SetParameter(EllerenException.OUT_MODE_LOGOUT, string.Format(StringTable.GetText131()));
+                    ellerenEx.SetParameter(EllerenException.OUT_MODE_LOGOUT, string.Format((string)StringTable.GetText131()));
                     throw ellerenEx;
                 }
 
@@ -616,7 +614,7 @@ namespace TelriVik.Firmware.Step3
                 }
                 else
                 {
-                    ellerenEx.NtLogOut(1, string.Format(StringTable.GetText127(), nRetVal));
+                    ellerenEx.NtLogOut(1, string.Format((string)StringTable.GetText127(), nRetVal));
                     bRet = false;
                 }
 
@@ -725,7 +723,7 @@ namespace TelriVik.Firmware.Step3
                         if (cPropDevice == null)
                         {
                             ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_ERROR_ROM;
-                            szErrW = string.Format(StringTable.GetText62(), ActionInfoFirmware.Instance.New_romVersion, ActionInfoFirmware.Instance.PrinterSerialNo);
+                            szErrW = string.Format((string)StringTable.GetText62(), ActionInfoFirmware.Instance.New_romVersion, ActionInfoFirmware.Instance.PrinterSerialNo);
                             ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, szErrW);
                             throw ellerenEx;
                         }
@@ -736,14 +734,14 @@ namespace TelriVik.Firmware.Step3
                         if (propDetecttime == printerFwVersion)
                         {
                             ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_ERROR_ROM;
-                            szErrW = string.Format(StringTable.GetText63());
+                            szErrW = string.Format((string)StringTable.GetText63());
                             ellerenEx.SetParameter(EllerenException.OUT_MODE_LOGOUT, szErrW);
                             throw ellerenEx;
                         }
                         // Otherwise the error reports the expected version against the version the
                         // printer reports.
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_ERROR_ROM;
-                        szErrW = string.Format(StringTable.GetText64(), ActionInfoFirmware.Instance.New_romVersion, cPropDevice.propFWInfo.propFWVer);
+                        szErrW = string.Format((string)StringTable.GetText64(), ActionInfoFirmware.Instance.New_romVersion, cPropDevice.propFWInfo.propFWVer);
                         ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, szErrW);
                         throw ellerenEx;
                     }
@@ -778,14 +776,14 @@ namespace TelriVik.Firmware.Step3
 
         /// <summary>
         /// Enables or disables the cancel button of the progress page and resets its default active
-        /// control. The page must be the WzdPanelPageProgress built by CreateProgressPage; any
+        /// control. The page must be the WzdPanelPageProgress built by createPanelPage; any
         /// other type makes the cast throw.
         /// </summary>
         protected void SetCancelButtonState(bool a)
         {
             WzdPanelPageProgress this_Panel;
 
-            this_Panel = (WzdPanelPageProgress)this.__n63c094373a4b57e1d7c51a7a;
+            this_Panel = (WzdPanelPageProgress)this.objUserControl;
             this_Panel.cancelbtnEnabled(a);
             this_Panel.SetdefaultActive();
         }
