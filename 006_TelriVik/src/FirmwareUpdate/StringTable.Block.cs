@@ -66,6 +66,9 @@ namespace FirmwareUpdate
         internal static string DecodeSegment067() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static string DecodeSegment086() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static string DecodeSegment092() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static string DecodeSegment170() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static string DecodeSegment171() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static string DecodeSegment172() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static string DecodeSegment206() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static string DecodeSegment207() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static string DecodeSegment208() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
@@ -175,11 +178,14 @@ namespace FirmwareUpdate
         internal static string DecodeText1102() { return ((Encoding)TextEncoding).GetString((byte[])Blob, 0, 2); }
         internal static string DecodeText1112() { return ((Encoding)TextEncoding).GetString((byte[])Blob, 0, 2); }
         internal static string TextAt840Of12() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 840, 12); }
+        internal static string TextAt2188Of48() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 2188, 48); }
+        internal static string TextAt3462Of48() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 3462, 48); }
         internal static string TextAt3876Of98() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 3876, 98); }
         internal static string TextAt3974Of24() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 3974, 24); }
         internal static string TextAt4544Of30() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 4544, 30); }
         internal static string TextAt5638Of30() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5638, 30); }
         internal static string TextAt6092Of58() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 6092, 58); }
+        internal static string TextAt7028Of30() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 7028, 30); }
         internal static string TextAt8950Of30() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 8950, 30); }
         internal static string TextAt11486Of20() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 11486, 20); }
         internal static string TextAt11712Of20() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 11712, 20); }
