@@ -5,7 +5,7 @@
  * shows the serial number, the model and New_romVersion from ActionInfoFirmware.Instance.
  * postProcessing asks DeviceManager2 for the status by serial number. If IsStep3Device accepts the
  * device's propMentCmd, it shows a modal picture from a resource file and sets
- * __n3fa3454d96333fde8d620741 to 22. A failed status query or a missing picture file shows an
+ * wzdPnlPangeNextNo to 22. A failed status query or a missing picture file shows an
  * error and makes the method return false.
  */
 using System;
@@ -36,29 +36,29 @@ namespace FirmwareUpdate
 			// Same setup as PrinterInfoPage, but with this page's own log prefix and the values 9
 			// and 8.
 			this.errLogHead = (string)StringTable.TextAt7028Of30();
-			this.__n3fa3454d96333fde8d620741 = 9;
-			this.__nc5383d74e734367e19be43f8 = 8;
-			this.__n616640bdbdbc96da3e7e3c80 = false;
-			this.__n3d3349087c730588af439d31 = false;
-			this.__n533d2978eadb09ee0026ac71 = true;
-			this.__n401df8852b47f7aaf76f2d73 = true;
-			this.__ndbc95e79fb9bd86347b16794 = true;
-			this.__nb5da8e88f67daa8c2746bbdd = true;
-			this.__ndfd7d29c05086126e73ea61d = true;
-			this.__n9649ab416e87a58af2d1df7b = true;
-			this.__n3804750dd9dabb8f909b2f7a = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment002());
-			this.__nbb0cd9a692cca395308cff9a = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment003());
-			this.__nbd8140fadb68551617b361fe = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment004());
-			this.__nbfe45deaec55893893ba27fa = true;
+			this.wzdPnlPangeNextNo = 9;
+			this.wzdPnlPageNo = 8;
+			this.isBackground = false;
+			this.isLastPanel = false;
+			this.isNextButton = true;
+			this.isBackButton = true;
+			this.isCancelButton = true;
+			this.isNextBtnVisible = true;
+			this.isBackBtnVisible = true;
+			this.isCancelBtnVisible = true;
+			this.nameNextButton = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment002());
+			this.nameBackButton = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment003());
+			this.nameCancelButton = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment004());
+			this.isDisplayBackCtrl = true;
 		}
-		protected override bool CreateStatusCheckPanel()
+		protected override bool createPanelPage()
 		{
 			var result = false;
 			var prcException = new EllerenException(this.errLogHead + (string)StringTable.DecodeSegment044());
 			try {
 				prcException.NtLogOut(1, (string)StringTable.DecodeSegment006());
 				// Creates a separate panel instance of the same type the printer info page uses.
-				this.__n63c094373a4b57e1d7c51a7a = new WzdPanelPagePrinterInfo();
+				this.objUserControl = new WzdPanelPagePrinterInfo();
 				result = true;
 				return result;
 			}
@@ -75,7 +75,7 @@ namespace FirmwareUpdate
 			
 			return result;
 		}
-		protected override bool LocalizeStatusPageMessages()
+		protected override bool initPanelPage()
 		{
 			var result = false;
 			WzdPanelPagePrinterInfo panel=null;
@@ -86,7 +86,7 @@ namespace FirmwareUpdate
 				// Unlike PrinterInfoPage, the layout here does not depend on the printer data.
 				// Labels 7 and 8 are passed null, the serial number and model controls are
 				// enabled, and the interface firmware version control is turned off.
-				panel = (WzdPanelPagePrinterInfo)this.__n63c094373a4b57e1d7c51a7a;
+				panel = (WzdPanelPagePrinterInfo)this.objUserControl;
 				panel.localizeLbPageMsg1(PropLocalize.propLiteral.getString((string)StringTable.TextAt3462Of48()));
 				panel.localizeLbPageMsg2(PropLocalize.propLiteral.getString((string)StringTable.TextAt2188Of48()));
 				panel.localizeLbPageMsg3(PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment170()));
@@ -123,7 +123,7 @@ namespace FirmwareUpdate
 			var prcException = new EllerenException(this.errLogHead + (string)StringTable.DecodeSegment041());
 			try {
 				prcException.NtLogOut(1, (string)StringTable.DecodeSegment006());
-				panel = (WzdPanelPagePrinterInfo)this.__n63c094373a4b57e1d7c51a7a;
+				panel = (WzdPanelPagePrinterInfo)this.objUserControl;
 				// If PrinterInfoPage.postProcessing has run first, this may be
 				// FIRMWARE_NO_SERIALNUMBER rather than a serial number read from the printer.
 				panel.setTbxSerialNo(ActionInfoFirmware.Instance.PrinterSerialNo);
@@ -193,7 +193,7 @@ namespace FirmwareUpdate
 					}
 					// Set only after the picture has been shown. The else branch leaves this field
 					// unchanged.
-					this.__n3fa3454d96333fde8d620741 = 22;
+					this.wzdPnlPangeNextNo = 22;
 				}
 				else {
 					// For other devices a message box is shown, but the method still returns true.

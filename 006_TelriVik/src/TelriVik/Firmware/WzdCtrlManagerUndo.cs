@@ -113,7 +113,7 @@ namespace TelriVik.Firmware
                 // These two register in the slots for pnSearchFirmware and pnSelectFirmware.
                 registerWzdCtrls(new WzdCtrlSearchUndoinfo());
 
-                registerWzdCtrls(new WzdCtrlViewUndo());
+                registerWzdCtrls(new FirmwareUpdate.StatusCheckPage());
 
                 // プログラム情報のバックアップ
                 registerWzdCtrls(new WzdCtrlBackUpUndoPARM());
