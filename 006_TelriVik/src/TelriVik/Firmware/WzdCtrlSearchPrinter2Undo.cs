@@ -25,9 +25,8 @@ namespace TelriVik.Firmware
         public WzdCtrlSearchPrinter2Undo()
             : base()
         {
-            // The next-page and current-page numbers look swapped against their names, but the
-            // wizard reads them exactly as set here.
-            wzdPnlPangeNextNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnRestartPrinter3;
+            // The printer found with the restored firmware ends the undo: the next page is the end page.
+            wzdPnlPangeNextNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnEnd;
             wzdPnlPageNo = (int)WzdCtrlManagerUndo.wzdPanelPage.pnSearchPrinter2;
             isBackground = true;
 
@@ -276,13 +275,13 @@ namespace TelriVik.Firmware
                 string new_romVersion = ActionInfoFirmware.Instance.New_romVersion;
                 string[] arrstr = new_romVersion.Split('.');
                 // Parses the part after the first dot as an integer and pads it to two digits, so
-                // "3.5" becomes "305" and "3.05" also becomes "305". Throws if the version has no
+                // "3.5" becomes "3.05" and "3.05" stays "3.05". Throws if the version has no
                 // dot or the second part is not numeric, and that lands in the generic catch
                 // below.
                 int ConvertVersion = int.Parse(arrstr[1].ToString());
-                // This is the form the printer reports its ROM firmware in, so the later compare
-                // is against "305" rather than "3.5". It must stay the same as ConvertNewFWVesion.
-                string text = arrstr[0] + string.Format("{0:D2}", ConvertVersion);
+                // This is the form the printer reports its ROM firmware in (as WzdCtrlSearchPrinter2
+                // compares it), so the later compare is against "3.05" rather than "3.5".
+                string text = arrstr[0] + "." + string.Format("{0:D2}", ConvertVersion);
 
                 // デバイスポートを取得する
                 devRtn = GetRefreshedDeviceport();
@@ -312,7 +311,7 @@ namespace TelriVik.Firmware
                 }
 
                 // ステータス情報を取得する
-                statRtn = NtComDllCtrl.GetRefreshedStatus(ActionInfoFirmware.Instance.PrinterCondition.Now_Device_Flag, ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, strbufDev, strbufStat, strbufPlot, ref refreshPacket, stradrRefreshStat, straRomFW);
+                statRtn = NtComDllCtrl.GetRefreshedStatus(ActionInfoFirmware.Instance.PrinterCondition.Now_Device_Flag, ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, strbufDev, straRomFW, strbufPlot, ref refreshPacket, stradrRefreshStat, strbufStat);
                 switch (statRtn)
                 {
                     case 0:
@@ -351,17 +350,15 @@ namespace TelriVik.Firmware
                 if (straRomFW.ToString() != text)
                 {
                     ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UPDATE_DISAGREEMENT_VERSION;
-                    // The log shows the expected version in dotted form with the minor part as an
-                    // integer, so "305" from the printer is logged next to "3.5", not "3.05".
+                    // The log shows the expected version with the minor part as an integer, so
+                    // "3.05" is logged as "3.5".
                     lpstrMsg = string.Format("Error Disagreement Version.[{0}-{1}]",straRomFW.ToString(), arrstr[0] + "." + ConvertVersion);
                     exp.SetParameter(EllerenException.OUT_MODE_ERROUT, lpstrMsg);
                     throw exp;
                 }
                 else
                 {
-                    // Stores the version in the printer's own undotted form. After this step
-                    // New_romVersion no longer holds a dot, so running this step again would fail
-                    // when it parses the version.
+                    // Stores the version in the printer's own form.
                     ActionInfoFirmware.Instance.New_romVersion = straRomFW.ToString();
                 }
 
