@@ -99,8 +99,8 @@ namespace TelriVik.Firmware {
             this.gridUndoFiles = new EllerenDataGridView(380, 70);
             this.gridUndoFiles.PointLocation = new Point(108, 300);
             this.gridUndoFiles.SetupDataGridView(this, addColumn.Length, addColumn);
-            this.panelEntrance.Controls.Add(this.gridUndoFiles);
             this.gridUndoFiles.CreateControl();
+            this.panelEntrance.Controls.Add(this.gridUndoFiles);
             this.SetupGridViewData();
             this.SetupGridViewCellAutSize();
         }
