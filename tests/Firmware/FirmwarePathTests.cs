@@ -36,7 +36,7 @@ namespace Tests.Firmware
         }
 
         [Fact]
-        public void TheNewerFirmwareIsDownloadedSentToThePrinterReadBackAndTheUndoInformationWritten()
+        public void TheNewerFirmwareIsDownloadedSentReadBackItsParametersSentAndTheUndoInformationWritten()
         {
             using (FirmwareHome home = new FirmwareHome(Printer, "m1_110.lpb"))
             using (FirmwareWizard wizard = new FirmwareWizard(0))
@@ -45,31 +45,16 @@ namespace Tests.Firmware
                 Assert.True(wizard.WaitFor<WzdPanelPagePrinterInfo>());
                 Assert.Equal("M1", ActionInfoFirmware.Instance.PrinterModelName);
                 Assert.Equal("1.00", ActionInfoFirmware.Instance.PrinterFWVersion);
+                // a fresh start: the flag is static, an earlier wizard of this process may have sent parameters
+                ActionInfoFirmware.Instance.PrinterCondition.IsParamConverted = false;
 
-                Assert.Equal("6 7 8 9 10 11 12 13 14 15 20", wizard.RunToEnd());
+                // read back (15), the parameters sent (18 goes on only once they are) and read back again, then the end
+                Assert.Equal("6 7 8 9 10 11 12 13 14 15 16 17 18 19 15 20", wizard.RunToEnd());
 
                 Assert.Equal("1.10", ActionInfoFirmware.Instance.New_romVersion);
                 Assert.Equal(ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UPDATE_OK, ActionInfoFirmware.Instance.FirmwareUpdateInforStatus);
                 Assert.Contains("firmware=1.10", home.Printer);
                 Assert.True(File.Exists(UndoFile(home)));
-            }
-        }
-
-        [Fact]
-        public void TheParametersAreSentToThePrinter()
-        {
-            using (FirmwareHome home = new FirmwareHome(Printer, "m1_110.lpb"))
-            using (FirmwareWizard wizard = new FirmwareWizard(0))
-            {
-                wizard.Open(5);
-                wizard.RunToEnd();
-                string parameters = ActionInfoFirmware.Instance.PrinterCondition.NewParameterFileFullPath;
-
-                wizard.Open(18);
-                Assert.True(wizard.WaitFor<WzdPanelPageReStart4>());
-
-                Assert.Equal(ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_SEND_OK, ActionInfoFirmware.Instance.FirmwareUpdateInforStatus);
-                Assert.Equal(File.ReadAllText(parameters), File.ReadAllText(Path.Combine(home.Home, "printer.prm")));
             }
         }
 

@@ -50,8 +50,8 @@ namespace TelriVik.Firmware
 		/// コンストラクタ
 		/// </summary>
 		public WzdCtrlSearchPrinter2(){
-			// This page is number 15. Success leads to page 20, and the wizard's own buttons are
-			// hidden while the step runs.
+			// This page is number 15. Success leads to page 20, or to the parameter pages that
+			// postProcessing picks, and the wizard's own buttons are hidden while the step runs.
 			wzdPnlPangeNextNo         = 20;						// 次のページ(次のビュー)番号
 			wzdPnlPageNo              = 15;						// 自ページ(ビュー)番号
 			isBackground              = true;					// 背景画像の有無
@@ -251,6 +251,9 @@ namespace TelriVik.Firmware
 							System.IO.Directory.Delete(ActionInfoFirmware.Instance.PrinterCondition.tmpFolder, true);
 						}
 						ActionInfoFirmware.Instance.PrinterCondition.SavedParametrFolderPath =Path.GetDirectoryName(ActionInfoFirmware.Instance.PrinterCondition.NewParameterFileFullPath);
+						// Parameters the new firmware can take and that are not yet sent go through the
+						// parameter pages (16-19), whose restart comes back here; otherwise the end page.
+						propNextPanelPageNo = (StepConditionConfirm.IsUPloadParameter() && !ActionInfoFirmware.Instance.PrinterCondition.IsParamConverted) ? (int)WzdCtrlManager.wzdPanelPage.pnRestartPrinter3 : (int)WzdCtrlManager.wzdPanelPage.pnEnd;
 					}
 				}else{
 					//--------------------------------

@@ -431,6 +431,7 @@ namespace TelriVik.Firmware
                 // wizard move forward.
                 ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_SEND_OK;
                 //フリップが続行できるようにプロパティの状態を変更
+                ActionInfoFirmware.Instance.PrinterCondition.IsParamConverted = true;
                 phasedexp.NtLogOut(
                             1,
                             "Send printer paramerter sucseed");
