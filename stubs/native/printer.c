@@ -10,7 +10,8 @@
  *   command=<text>   the command type (Mrlcomand)          kind=<n>     MainteCommandInfo (0)
  *   cdstat=<n>       connect state of the Step3 call (0)    status=<n>   status calls' result (0)
  *   parameters=<file> the printer's parameter file (printer.prm; relative to RENTELIO_HOME)
- *   mode=<n>         written by ModeChangeFunction
+ *   mode=<n>         written by ModeChangeFunction, which also puts cdstat to 64 (the printer waits
+ *                    in update mode: what the Step3 pages poll for; 0 is "not ready", before the change)
  * A ROM file states its version on its first line, "firmware=<version>" (or a bare "<version>")
  * or "iffirmware=<version>" for interface firmware; SendROMToPrinter records that line.
  * Results, as the callers read them: 0 success; -1 no printer; -2 file error (a missing or empty
@@ -251,7 +252,7 @@ int ModeChangeFunction(int flag, const uint16_t *dev, int cmd)
     if (!on_bus(flag))
         return -1;
     snprintf(v, sizeof v, "%d", cmd);
-    return state_set("mode", v);
+    return state_set("mode", v) ? -4 : state_set("cdstat", "64");
 }
 
 int BackUpParametersFunction(int cmd, int flag, const uint16_t *dev, const uint16_t *prmFile, const uint16_t *prmTemp, callback cb)
