@@ -1,6 +1,6 @@
 /*
  * Configures one model with the two-type switch flag, an initialize-operation image and the error
- * pages. The constructor registers the model name and StringTable.GetText142 via setCommonParam.
+ * pages. The constructor registers the model name and StringTable.GetText142 via InitializeCondition.
  * SetCondition then sets these values, all keyed by conditionCode.
  */
 using FirmwareUpdate;
@@ -15,7 +15,7 @@ namespace TelriVik.Firmware
         /// <param name="modelName">対象商品名</param>
         public Model300000(string modelName)
         {
-            base.setCommonParam(modelName, StringTable.GetText142());
+            base.InitializeCondition(modelName, (string)StringTable.GetText142());
         }
 
         /// <summary>

@@ -165,6 +165,10 @@ namespace TelriVik.Firmware
             {
                 condition = new Model014002(conditionName);
             }
+            else if(conditionName.Equals(LocalizeResource.fw_model_300000))
+            {
+                condition = new Model300000(conditionName);
+            }
             else
             {
                  // An unknown name never yields null; it falls back to the default Model000000
