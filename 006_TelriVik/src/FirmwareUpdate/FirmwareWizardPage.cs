@@ -5,7 +5,7 @@
  * reloads the info browser and grid, then picks status messages from ActionInfoFirmware's version
  * and printer condition. Clicks come back through GenerateEvent, which enables Next only for the
  * agree event; postProcessing queries the device's refresh status, shows an instruction picture
- * and sets wzdPnlPangeNextNo to 21 for a device IsStep3Device accepts, or shows an error box otherwise.
+ * and sets wzdPnlPangeNextNo to 21 for a device IsStep3Device accepts, or shows a notice otherwise.
  */
 using System;
 using System.Windows.Forms;
@@ -422,12 +422,12 @@ namespace FirmwareUpdate
                 }
                 else
                 {
-                    // A device that fails the Step3 check only gets an error box, and wzdPnlPangeNextNo keeps
-                    // its value.
+                    // A device that fails the Step3 check only gets a notice, under the information
+                    // caption as the program's other notices, and wzdPnlPangeNextNo keeps its value.
                     message = String.Format(((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment050()));
                     MessageBox.Show(message,
                         ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment023()),
-                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             catch ( EllerenException msiwsEx )
