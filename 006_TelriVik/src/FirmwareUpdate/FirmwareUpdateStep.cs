@@ -410,24 +410,40 @@ namespace FirmwareUpdate
         }
 
         /// <summary>
-        /// The worker's job: downloads the firmware files, brings the printer to update-idle, takes
-        /// its parameters, sends the new ROM and waits for the printer to come back. Only a run
-        /// through every step sets DW_FWUP_STATUS_UPDATE_OK; any other status is left for
-        /// OnWorkerCompleted to act on.
+        /// The worker's job: downloads the firmware files and notes in saveFiles those postProcessing
+        /// keeps (the old and new ROM, the new parameter definitions, and the old parameter definitions
+        /// and parameters the printer gives into the model's temporary folder, named as the other
+        /// parameter backups are), brings the printer to update-idle, takes its parameters, sends the new
+        /// ROM and waits for the printer to come back. Only a run through every step sets
+        /// DW_FWUP_STATUS_UPDATE_OK; any other status is left for OnWorkerCompleted to act on.
         /// </summary>
         private void OnWorkerDoWork(object eventSender, DoWorkEventArgs eventArgs)
         {
+            string prmPath;
             EllerenException exception = new EllerenException(base.i_className + StringTable.DecodeSegment046());
             try
             {
                 exception.NtLogOut(1, StringTable.DecodeSegment006());
-                if (this.DownloadFirmwareFiles()
-                    && base.WaitForPrinterReady()
-                    && base.RunFirmwareUpdate(ActionInfoFirmware.Instance.PrinterCondition.OldPRMFileFullPath, ActionInfoFirmware.Instance.PrinterCondition.OldParameterFileFullPath)
-                    && base.SendRomToPrinter()
-                    && base.WaitForRomUpgrade(600))
+                this.saveFiles = new PropFWSaveFiles();
+                if (this.DownloadFirmwareFiles())
                 {
-                    ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UPDATE_OK;
+                    Helper.SetOldRomPath(this.saveFiles, ActionInfoFirmware.Instance.PrinterCondition.OldROMFileFullPath);
+                    Helper.SetNewRomPath(this.saveFiles, ActionInfoFirmware.Instance.PrinterCondition.NewROMFileFullPath);
+                    Helper.SetNewPrmPath(this.saveFiles, ActionInfoFirmware.Instance.PrinterCondition.NewPRMFileFullPath);
+                    prmPath = ActionInfoFirmware.Instance.PrinterCondition.OldPRMFileFullPath;
+                    if (prmPath == null)
+                    {
+                        prmPath = Helper.ConcatAll1(new string[] { this.modelTempFolder, StringTable.DecodeSegment062(), ActionInfoFirmware.Instance.ModelName, "_V", base.BuildPrinterVersionString(), ".", Helper.GetPrmExtension1() });
+                    }
+                    Helper.SetOldPrmPath(this.saveFiles, prmPath);
+                    Helper.SetOldParamPath(this.saveFiles, Helper.ConcatAll2(new string[] { this.modelTempFolder, StringTable.DecodeSegment062(), ActionInfoFirmware.Instance.PrinterSerialNo, "_", ActionInfoFirmware.Instance.PrinterModelName, "_", Helper.GetNow1().ToString("yyyyMMddHHmmss"), "_Ver", base.BuildPrinterVersionString(), ".", Helper.GetParameterExtension1() }));
+                    if (base.WaitForPrinterReady()
+                        && base.RunFirmwareUpdate(this.saveFiles.propOldPRMPath, this.saveFiles.propOldParamPath)
+                        && base.SendRomToPrinter()
+                        && base.WaitForRomUpgrade(600))
+                    {
+                        ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UPDATE_OK;
+                    }
                 }
             }
             catch (EllerenException exception2)
@@ -2463,7 +2479,7 @@ namespace FirmwareUpdate
                                         ActionInfoFirmware.Instance.PrinterCondition.NewParameterFileFullPath = Helper.ConcatThree12(((FirmwareUpdateStep) t).parameterFolder, StringTable.DecodeSegment062(), str6);
                                     }
                                 }
-                                Helper.SetNextPanelPageNo1(t, 22);
+                                Helper.SetNextPanelPageNo1(t, 20);
                                 break;
 
                             default:
