@@ -224,19 +224,19 @@ namespace TelriVik.Firmware.Step3
 				ellerenExcept.NtLogOut(1, "Start--->");
 
 				// 実行するファイルパスを作る
-				undoFileName = ActionInfoFirmware.Instance.InstallFolderPath + AbComConst.UNDO_FOLDER +
+				// The undo file the update's end page writes: <install><UNDO_FOLDER>\<model>_<serial>.<ext>.
+				undoFileName = ActionInfoFirmware.Instance.InstallFolderPath + AbComConst.UNDO_FOLDER + "\\" +
 														ActionInfoFirmware.Instance.PrinterModelName +
 														AbComConst.USCORE +
 														ActionInfoFirmware.Instance.PrinterSerialNo +
-														AbComConst.USCORE +
+														"." +
 														AbComConst.FIRMWARE_UNDO_FILE_NAME_EXTENSION;
 				//パスが存在するなら削除
 				if (File.Exists(undoFileName))
 				{
-					// The path is joined by plain string concatenation, so any separators must
-					// already be inside InstallFolderPath or the constants. File.Exists returns
-					// false for a null or invalid path, and nothing is deleted then. A read-only
-					// or locked file makes File.Delete throw, which leads to the dialog below.
+					// File.Exists returns false for a null or invalid path, and nothing is deleted
+					// then. A read-only or locked file makes File.Delete throw, which leads to the
+					// dialog below.
 					File.Delete(undoFileName);
 				}
 			}

@@ -78,29 +78,28 @@ namespace TelriVik.Firmware.Step3
 			this.syncObject = new Object();
 
 			//コントロールメイン画面情報設定
-			this.propPrevPanelPageNo = 23;
-			// This step is page 22 and Back returns to page 23; postProcessing also sends Next to
-			// page 23.
-			this.propCurrentPanelPageNo = 22;
-			this.propLeftBoxDispReqFlg = true;
+			// This step is page 22 and goes on to page 23; postProcessing also sends Next to page
+			// 23. It works in the background, with the wizard's own buttons off.
+			this.wzdPnlPangeNextNo = 23;
+			this.wzdPnlPageNo = 22;
+			this.isBackground = true;
 
-			// Every stop-processing flag starts false for a new instance of this step.
-			this.isCancelStopProcessing = false;
-			this.isErrorStopProcessing  = false;
-			this.isDoingRetryStopProcessing = false;
-			this.isRetryCancelStopProcessing = false;
-			this.isBackStopProcessing = false;
-			this.isNextStopProcessing = false;
-			this.isSkipStopProcessing = false;
+			this.isLastPanel = false;
+			this.isNextButton  = false;
+			this.isBackButton = false;
+			this.isCancelButton = false;
+			this.isNextBtnVisible = false;
+			this.isBackBtnVisible = false;
+			this.isCancelBtnVisible = false;
 
 			// Button captions are looked up in the localized literal table, so they follow the
 			// loaded language resource.
-			this.propBackBtnText = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment002());
-			this.propNextBtnText = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment003());
-			this.propCancelBtnText = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment004());
+			this.nameNextButton = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment002());
+			this.nameBackButton = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment003());
+			this.nameCancelButton = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment004());
 
 			//全コントロールの状態確認
-			this.isAllControlSettingFinish = false;
+			this.isDisplayBackCtrl = false;
         }
 		/// <summary>
 		/// 進捗画面とバックグラウンド処理を初期化する
@@ -127,7 +126,7 @@ namespace TelriVik.Firmware.Step3
 
                 // The cast expects this step's panel to be a WzdPanelPageProgress; any other panel
                 // type raises InvalidCastException, which the general catch reports.
-                wzdPanel = (WzdPanelPageProgress)this.propWizardPanel;
+                wzdPanel = (WzdPanelPageProgress)this.objUserControl;
                 wzdPanel.localizebtnCancel(PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment004()));
                 wzdPanel.localizeLbAction(PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment232()));
                 wzdPanel.localizeLbDetail("");
@@ -211,7 +210,7 @@ namespace TelriVik.Firmware.Step3
 			{
 				logout.NtLogOut(1, (string)StringTable.DecodeSegment006());
 				// From this step Next always leads to page 23, the same page the constructor sets
-				// as the previous page.
+				// as the next page.
 				this.propNextPanelPageNo = 23;
 				ret = true;
 			}
@@ -444,7 +443,7 @@ namespace TelriVik.Firmware.Step3
                 // ProgressChanged is raised through the synchronization context captured when the
                 // worker started, so when the worker is started from the UI thread this handler
                 // runs there, and its sleeps block that thread.
-                wzdPanel = (WzdPanelPageProgress)this.propWizardPanel;
+                wzdPanel = (WzdPanelPageProgress)this.objUserControl;
                 nProgVal = e.ProgressPercentage;
 
                 // Once the status is DW_FWUP_STATUS_UPDATE_OK, the handler throws its own logger,
@@ -647,10 +646,10 @@ namespace TelriVik.Firmware.Step3
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     // Only a finished undo and a ROM error move forward, and for a ROM error the
-                    // previous page is set to 23 first; cancel, DW_FWUP_STATUS_UPDATE_OK and any
+                    // next page is set to 23 first; cancel, DW_FWUP_STATUS_UPDATE_OK and any
                     // other status go back.
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_ERROR_ROM:
-                        this.propPrevPanelPageNo = 23;
+                        this.propNextPanelPageNo = 23;
                         InstanceMainForm.WzdMainFormInterrupt.doNextEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UPDATE_OK:
