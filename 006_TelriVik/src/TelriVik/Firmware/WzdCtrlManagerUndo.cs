@@ -153,6 +153,8 @@ namespace TelriVik.Firmware
 
                 // 終了
                 registerWzdCtrls(new WzdCtrlEndUndo());
+                registerWzdCtrls(new Step3.WzdCtrlUpdateFWUndo());  // 22: Step3機種の書き戻し
+                registerWzdCtrls(new Step3.WzdCtrlSTEP3EndUndo());  // 23: その終了
 
                 //初期化が成功したのでパネルの生成：成功を記録
                 result = true;
