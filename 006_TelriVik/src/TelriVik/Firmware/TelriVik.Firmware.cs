@@ -132,7 +132,7 @@ namespace TelriVik.Firmware {
                 // ------------------------------
                 // 1.
                 // ------------------------------
-                if (this.InitXmlParam() == false) {
+                if (this.InitXmlParam() == false || this.InitXmlParamFWNotify() == false) {
                     EllerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, (string)FirmwareUpdate.StringTable.GetText216());
 
                     throw EllerenEx;
