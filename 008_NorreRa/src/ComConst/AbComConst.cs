@@ -275,7 +275,7 @@ namespace RenteLio.ComConst
         /// <summary>XMLパラメータ：コード変換する値のキー（識別対象キー）</summary>
         public static string[] PARAM_KEY_NODEVAL = { "TARGET", "USE", "ADDRESS", "PORTNO", "ACCOUNT", "USER", "PASSWORD",
             "OldVer", "OldStepInfo", "OldStepName", "OldPrmInfo", "OldPrmName", "OldStepDate", "OldPrmDate", "OldSysVer",
-            "NewVer", "NewUpVer", "NewPrmName", "NewPrmDate" };
+            "NewVer", "NewUpVer", "NewPrmName", "NewPrmDate", (string)ActionInfo.s.lr() };
 
         //
         // ライセンス認証ステータス
