@@ -4,7 +4,7 @@ set -u
 cd "$(dirname "$0")"
 dotnet build Suite.sln -nologo -v q || exit 1
 runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-mkdir -p tests/results
+mkdir -p tests/results && rm -f tests/results/results.xml
 MONO_IOMAP=all xvfb-run -a mono "$runner" bin/Tests.dll -noshadow -parallel none -xml tests/results/results.xml
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET
