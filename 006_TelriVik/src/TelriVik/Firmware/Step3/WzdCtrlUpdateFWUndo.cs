@@ -85,7 +85,7 @@ namespace TelriVik.Firmware.Step3
 			this.isBackground = true;
 
 			this.isLastPanel = false;
-			this.isNextButton  = false;
+			this.isNextButton = false;
 			this.isBackButton = false;
 			this.isCancelButton = false;
 			this.isNextBtnVisible = false;
