@@ -11,7 +11,8 @@ namespace Tests.Firmware
     /// <summary>
     /// The undo job: the program's start offers it when an update left its undo file, and the undo wizard
     /// (begun behind its licence page, at the printer search, as its manager registers the pages) restores
-    /// into the simulated printer the firmware and parameters that the update saved.
+    /// into the simulated printer the firmware and parameters that the update saved; its check page hands a
+    /// Step3 printer to the Step3 pages; no or a damaged undo file ends the undo on the end page.
     /// </summary>
     public class UndoTests
     {
@@ -76,6 +77,26 @@ namespace Tests.Firmware
                     Assert.Equal("PARAM=110\n", File.ReadAllText(ActionInfoFirmware.Instance.PrinterCondition.OldParameterFileFullPath));
                     Assert.False(File.Exists(Undo.FileOf(home)));
                 }
+            }
+        }
+
+        [Fact]
+        public void TheUndoCheckPageShowsAStep3PrintersInitializePictureAndHandsItToTheStep3Page22()
+        {
+            using (FirmwareHome home = new FirmwareHome(Step3Printer.State("1.10"), "m1_110.lpb"))
+            using (FirmwareWizard wizard = new FirmwareWizard(1))
+            {
+                Step3Printer.InitializePicture();
+                wizard.Open(5);
+                Assert.True(wizard.WaitFor<WzdPanelPagePrinterInfo>());
+                wizard.Open(8);
+                int shown = Dialogs.Closed;
+
+                wizard.doNextEvent();
+                Assert.Equal(22, wizard.Now.wzdPnlPageNo);
+                Assert.Equal(shown + 1, Dialogs.Closed);
+                // with no saved files given page 22 ends at once and goes back (its rollback: Step3Tests)
+                Dialogs.PumpUntil(() => wizard.Now.wzdPnlPageNo == 8, 60);
             }
         }
 
