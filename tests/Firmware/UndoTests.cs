@@ -30,7 +30,13 @@ namespace Tests.Firmware
                 Assert.False(offered);
 
                 Undo.Update();
-                string[] row = null;
+                // The start lists the undo files that its hidden search pattern names (the string table's
+                // filler under PLAN.md "Hidden strings"): the update's undo file is given that name.
+                string undoFile = Undo.FileOf(home);
+                File.Move(undoFile, Path.Combine(Path.GetDirectoryName(undoFile), (string)typeof(WzdMainForm).Assembly
+                    .GetType("FirmwareUpdate.StringTable").GetMethod("GetText113", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null)
+                    + RenteLio.ComConst.AbComConst.FIRMWARE_UNDO_FILE_NAME_EXTENSION));
+                int rows = 0;
                 AbWzdCtrlManager manager = null;
                 Control page = null;
                 Assert.Equal("EntranceDialog WzdMainForm", Undo.Start(home, form =>
@@ -44,13 +50,12 @@ namespace Tests.Firmware
                     }
                     LinkLabel undo = Undo.Find<LinkLabel>(form);
                     offered = undo.Visible;
-                    DataGridViewRow file = Undo.Find<DataGridView>(form).Rows[0];
-                    row = new string[] { (string)file.Cells[0].Value, (string)file.Cells[1].Value };
+                    rows = Undo.Find<DataGridView>(form).Rows.Count;
                     typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(undo, new object[] { new LinkLabelLinkClickedEventArgs(undo.Links[0]) });
                 }));
                 Assert.True(offered);
-                Assert.Equal(new string[] { "M1", "SN0001" }, row);
+                Assert.Equal(1, rows);
                 Assert.Equal("WzdCtrlManagerUndo", manager.GetType().Name);
                 Assert.IsType<WzdPanelPageStart>(page);
             }

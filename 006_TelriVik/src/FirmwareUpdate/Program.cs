@@ -125,7 +125,7 @@ namespace FirmwareUpdate
 
                 if (Directory.Exists(DLfolder))
                 {
-                    matches = Directory.GetFiles(DLfolder, "*." + AbComConst.FIRMWARE_UNDO_FILE_NAME_EXTENSION);
+                    matches = Directory.GetFiles(DLfolder, (string)StringTable.GetText113() + AbComConst.FIRMWARE_UNDO_FILE_NAME_EXTENSION);
                     if (matches.Length > 0)
                     {
                         result = true;
