@@ -1,74 +1,15 @@
-using System;
-using System.IO;
-
-using RenteLio.Initialize;
-using RenteLio.EllerenExcept;
-using TelriVik.Launcher;
 namespace App.Startup
 {
     /// <summary>
     /// プロファイルダウンロードを起動します
     /// </summary>
-    class ProfileDownloadApp : AbAppExecute
+    class ProfileDownloadApp : ProgramDownloadApp
     {
-        /////////////////////////////////////////////////////////////////
-        //
-        //  Private Member
-        //
-        /////////////////////////////////////////////////////////////////
-
-        private string className = "AppProfileDL";
-        private static string exeName = "ProfileDownload.exe";
-
-        /////////////////////////////////////////////////////////////////
-        //
-        //  OverRide Method
-        //
-        /////////////////////////////////////////////////////////////////
         /// <summary>
-        /// Execute プロファイルダウンロード 処理
+        /// コンストラクタ
         /// </summary>
-        /// <returns></returns>
-        public override bool processStart()
+        public ProfileDownloadApp() : base("AppProfileDL", "ProfileDownload.exe")
         {
-            string exeFileName;     //実行ファイル名称
-            string argStr;          // 引数文字列
-            int    ret = 0;            // 戻り値
-
-            EllerenException   excep = new EllerenException(className + AbStatConst.SUB + "processStart");
-
-            try
-            {
-                excep.NtLogOut(1, AbStatConst.START);
-
-                // ランチャーと同じフォルダのプログラム
-                exeFileName = Path.Combine(Path.GetDirectoryName(GetType().Assembly.Location), exeName);
-                argStr  = String.Format(AppConfig.RlpArgFormat, InitData.Instance.ArgRegRLP);
-
-                argStr += String.Format(AppConfig.ag, InitData.Instance.ArgRegWeb);
-                ret = base.execute(exeFileName, argStr,null,false,false);
-
-            }
-            catch (EllerenException exp)
-            {
-                exp.NtOutwithMode();
-            }
-            catch (Exception ex)
-            {
-                excep.SetParameter(ex.Message);
-                excep.NtErrOutWithDialog();
-            }
-            finally
-            {
-                excep.NtLogOut(1, AbStatConst.END);
-            }
-
-            if (ret != 1)
-            {
-                return false;
-            }
-
-            return true;
         }
     }
 }

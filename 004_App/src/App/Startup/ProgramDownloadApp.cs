@@ -17,8 +17,24 @@ namespace App.Startup
         //
         /////////////////////////////////////////////////////////////////
 
-        private string className = "AppProgramDL";
-        private static string exeName = "ProgramDownload.exe";
+        private string className;
+        private string exeName;
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public ProgramDownloadApp() : this("AppProgramDL", "ProgramDownload.exe")
+        {
+        }
+
+        /// <summary>
+        /// 起動するプログラムを指定します(ProfileDownloadApp)
+        /// </summary>
+        protected ProgramDownloadApp(string pr_className, string pr_exeName)
+        {
+            className = pr_className;
+            exeName = pr_exeName;
+        }
 
         /////////////////////////////////////////////////////////////////
         //
@@ -26,7 +42,7 @@ namespace App.Startup
         //
         /////////////////////////////////////////////////////////////////
         /// <summary>
-        /// Execute プログラムダウンロード 処理
+        /// Execute ダウンロードプログラム 起動処理
         /// </summary>
         /// <returns></returns>
         public override bool processStart()
