@@ -11,6 +11,8 @@
  *            TAB <field>...  (name: the printer key of Prn, the folder of Cut, empty for Win/Env).
  * Return codes, as the callers test them: 0 (NT_SUCCESS) success, -1 (NT_FAILED) failure or not
  * found; IsWinInfo/IsEllerenEnvInfo give 0 when the record exists, -1 when not.
+ * The Env and Win records' first field, the auth mode, is always read back empty, whatever info.txt
+ * holds, so that no file makes ConfirmLicense's check pass; their other fields are read as stored.
  * GetCodeInfo gives a 32-character key and 16-character IV (AES-256 as CodeCtrl uses it), hashed
  * from its inputs. CheckSerialkey and GetRlArgKey are licence calls: they always refuse.
  */
@@ -245,7 +247,9 @@ int SetWinInfo(int k1, int k2, S a, S b, S c, S d, S e, S f, S g, S h, S i, S j,
 int GetWinInfo(int k1, int k2, B a, B b, B c, B d, B e, B f, B g, B h, B i, B j, B k)
 {
     B v[] = { a, b, c, d, e, f, g, h, i, j, k };
-    return info_get("Win", k1, k2, NULL, 11, v);
+    int ret = info_get("Win", k1, k2, NULL, 11, v);
+    *a = 0; /* the auth mode, as in GetEllerenEnvInfo */
+    return ret;
 }
 
 int IsWinInfo(int k1, int k2) { return info_is("Win", k1, k2); }
@@ -259,7 +263,9 @@ int SetEllerenEnvInfo(int k1, int k2, S a, S b, S c, S d, S e, S f, S g, S h, S 
 int GetEllerenEnvInfo(int k1, int k2, B a, B b, B c, B d, B e, B f, B g, B h, B i, B j, B k)
 {
     B v[] = { a, b, c, d, e, f, g, h, i, j, k };
-    return info_get("Env", k1, k2, NULL, 11, v);
+    int ret = info_get("Env", k1, k2, NULL, 11, v);
+    *a = 0; /* the auth mode: no licence state that ConfirmLicense accepts */
+    return ret;
 }
 
 int IsEllerenEnvInfo(int k1, int k2) { return info_is("Env", k1, k2); }
