@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
+using RenteLio.Initialize;
 using RenteLio.Properties;
 using TelriVik.Firmware.Manager;
 using Tests.Framework;
@@ -59,6 +60,24 @@ namespace Tests.Firmware
                 }
 
                 Assert.Equal("M1/SN0001/1.10", Watched(home));
+            }
+        }
+
+        [Fact]
+        public void TheNotifyBoxTickedWhenTheCloseButtonEndsTheDialogIsOnAtTheNextStart()
+        {
+            using (FirmwareHome home = new FirmwareHome(Printer, "m1_110.lpb"))
+            {
+                NotifySupport.InstallRefreshPicture();
+                DeviceManager dialog = new DeviceManager();
+                dialog.Show();
+                ((CheckBox)dialog.Controls.Find("m_cbCheck", true)[0]).Checked = true;
+                ((Button)dialog.Controls.Find("m_btClose", true)[0]).PerformClick();
+                InitData.Instance.ParamFWNotifyInstance.propbnotify = false;
+
+                home.Init();
+
+                Assert.True(InitData.Instance.ParamFWNotifyInstance.propbnotify);
             }
         }
     }

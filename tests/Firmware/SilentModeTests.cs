@@ -45,7 +45,6 @@ namespace Tests.Firmware
             finally
             {
                 silent.exit();
-                icon.Dispose(); // under Mono the designer's container does not hold the tray icon
             }
             return silent;
         }

@@ -107,9 +107,12 @@ namespace Tests.Framework
 
         private static System.Windows.Forms.Timer timer;
 
+        private static readonly System.Collections.Generic.List<Form> seen = new System.Collections.Generic.List<Form>();
+
         public static void Watch()
         {
             Closed = 0;
+            seen.Clear();
             if (timer == null)
             {
                 timer = new System.Windows.Forms.Timer();
@@ -118,10 +121,16 @@ namespace Tests.Framework
                 {
                     for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
                     {
-                        if (Application.OpenForms[i].Modal)
+                        Form form = Application.OpenForms[i];
+                        if (form.Modal)
                         {
-                            Application.OpenForms[i].Close();
-                            Closed++;
+                            // a dialog slow to close is met again by the next tick: counted once
+                            if (!seen.Contains(form))
+                            {
+                                seen.Add(form);
+                                Closed++;
+                            }
+                            form.Close();
                         }
                     }
                 };

@@ -1,8 +1,8 @@
 /*
  * Stand-in for the library's hidden strings. The byte block these accessors slice is not in the
  * repository, so EncodedBytes is a blank block of one filler code unit ('_' under
- * Encoding.Unicode) and every accessor returns its slice of it. Nothing is decoded; a job whose
- * result rests on one of these strings runs with the filler.
+ * Encoding.Unicode), as long as its longest slice, and every accessor returns its slice of it.
+ * Nothing is decoded; a job whose result rests on one of these strings runs with the filler.
  */
 using System.Text;
 
@@ -11,7 +11,7 @@ namespace RenteLio.ActionInfo
     internal sealed class s
     {
         /// <summary>文字列ブロック（空白の代替ブロック）</summary>
-        internal static object EncodedBytes = new byte[] { 0x5F, 0x00 };
+        internal static object EncodedBytes = new byte[] { 0x5F, 0x00, 0x5F, 0x00 };
 
         /// <summary>文字列ブロックのエンコーディング</summary>
         internal static object TextEncoding = Encoding.Unicode;
@@ -33,7 +33,7 @@ namespace RenteLio.ActionInfo
 
         internal static string ic()
         {
-            return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2);
+            return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 4);
         }
 
         internal static string iq()

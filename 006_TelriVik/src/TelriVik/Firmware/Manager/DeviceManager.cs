@@ -232,8 +232,8 @@ namespace TelriVik.Firmware.Manager
 		// 終了
 		private void OnEnd(object sender, EventArgs e)
 		{
-			this.Dispose();
 			this.Close();
+			this.Dispose();
 		}
 
 		/** デバイスマネージャ → ファーム情報リストボックス**/

@@ -494,11 +494,12 @@ namespace TelriVik.Firmware.Step3
         /// <param name="disposing">マネージ リソースが破棄される場合 true、破棄されない場合は false です。</param>
         protected override void Dispose(bool disposing)
         {
-            // components holds the tray icon, menu strip and timer, so disposing it removes the
-            // icon from the tray and stops the timer.
+            // components holds the menu strip and timer, so disposing it stops the timer; the tray
+            // icon, which Mono's container does not hold, is disposed with them and leaves the tray.
             if (disposing && (components != null))
             {
                 components.Dispose();
+                notifyIcon.Dispose();
             }
             base.Dispose(disposing);
         }
