@@ -207,30 +207,33 @@ namespace SolmeBex
             // pnlPage
             // 
             this.pnlPage.Location = new System.Drawing.Point(0, 0);
-            this.pnlPage.Size = new System.Drawing.Size(926, 424);
+            // as wide as the program download's pages (926x424), as high as the firmware update's (724x511)
+            this.pnlPage.Size = new System.Drawing.Size(926, 511);
             this.pnlPage.AutoScroll = true;
             // 
             // btnBack
             // 
-            this.btnBack.Location = new System.Drawing.Point(560, 436);
+            this.btnBack.Location = new System.Drawing.Point(560, 523);
             this.btnBack.Size = new System.Drawing.Size(111, 32);
             this.btnBack.Click += new EventHandler(this.btnBack_Click);
             // 
             // btnNext
             // 
-            this.btnNext.Location = new System.Drawing.Point(680, 436);
+            this.btnNext.Location = new System.Drawing.Point(680, 523);
             this.btnNext.Size = new System.Drawing.Size(111, 32);
             this.btnNext.Click += new EventHandler(this.btnNext_Click);
             // 
             // btnCancel
             // 
-            this.btnCancel.Location = new System.Drawing.Point(800, 436);
+            this.btnCancel.Location = new System.Drawing.Point(800, 523);
             this.btnCancel.Size = new System.Drawing.Size(111, 32);
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
             // 
             // AbWzdMainForm
             // 
-            this.ClientSize = new System.Drawing.Size(926, 480);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(926, 567);
             this.Controls.Add(this.pnlPage);
             this.Controls.Add(this.btnBack);
             this.Controls.Add(this.btnNext);

@@ -28,6 +28,7 @@ namespace Tests.Firmware
                 Assert.IsType<WzdPanelPageStart>(wizard.ShownPage);
                 wizard.doNextEvent();
                 Assert.IsType<WzdPanelPageLicense>(wizard.ShownPage);
+                Assert.True(wizard.Controls[0].ClientRectangle.Contains(wizard.ShownPage.Bounds));
                 Assert.False(wizard.NextButton.Enabled);
 
                 wizard.Now.GenerateEvent(WzdPanelPageLicense.EVENTID_CLICK_RBTB_AGREE, null, null);
