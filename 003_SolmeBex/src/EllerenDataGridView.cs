@@ -19,6 +19,8 @@ namespace SolmeBex.DataGridView
         public EllerenDataGridView(int width, int height)
         {
             this.Size = new Size(width, height);
+            // a page that gives no place gets the one below its message line, as the profile select page places it
+            this.Location = new Point(12, 48);
             this.AllowUserToAddRows = false;
             this.AllowUserToDeleteRows = false;
             this.RowHeadersVisible = false;
@@ -84,6 +86,20 @@ namespace SolmeBex.DataGridView
             column.Text = text;
             column.UseColumnTextForLinkValue = true;
             column.LinkColor = linkColor;
+        }
+
+        /// <summary>
+        /// The grid joins its page or dialog after their designer controls were scaled by font from their
+        /// AutoScaleDimensions (6x12): it is scaled as they were
+        /// </summary>
+        protected override void OnParentChanged(System.EventArgs e)
+        {
+            base.OnParentChanged(e);
+            ContainerControl form = this.Parent == null ? null : this.Parent.GetContainerControl() as ContainerControl;
+            if (form != null && form.AutoScaleMode == AutoScaleMode.Font)
+            {
+                this.Scale(new SizeF(form.CurrentAutoScaleDimensions.Width / 6F, form.CurrentAutoScaleDimensions.Height / 12F));
+            }
         }
 
         private void cellContentClick(object sender, DataGridViewCellEventArgs e)

@@ -84,6 +84,7 @@ namespace Tests.ProgramDownload
                 wizard.Open(5);
                 Assert.IsType<WzdPanelPageSelect>(wizard.ShownPage);
                 Assert.Equal(2, GridOf(wizard).RowCount);
+                Assert.True(GridOf(wizard).Top >= wizard.ShownPage.Controls.OfType<System.Windows.Forms.Label>().Single().Bottom);
 
                 wizard.doNextEvent();
 
