@@ -18,7 +18,7 @@ namespace Wizard
         {
             WzdPanelPageProgress wzdPanelPageProgress = null;
             EllerenException me =
-                new EllerenException(className + "(activeBackgroundWorkerCheck_ProgressChanged)");
+                new EllerenException(className + (string)StringDecoder.DecodeStringAt5164());
             try
             {
                 SetCancelEnabled(!installPhaseFlg && !actionBackgroundWorkerCheck.CancellationPending);
