@@ -14,7 +14,7 @@ namespace Wizard
     {
         private static readonly object TextEncoding = Encoding.Unicode;
 
-        private static readonly object EncodedBytes = BlankBlock(5754);
+        private static readonly object EncodedBytes = BlankBlock(5780);
 
         private static byte[] BlankBlock(int length)
         {
@@ -133,5 +133,18 @@ namespace Wizard
         internal static string DecodeStringAt5670() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5670, 2); }
         internal static string DecodeStringAt5736() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5736, 2); }
         internal static string DecodeStringAt5752() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5752, 2); }
+        internal static string DecodeStringAt5754() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5754, 2); }
+        internal static string DecodeStringAt5756() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5756, 2); }
+        internal static string DecodeStringAt5758() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5758, 2); }
+        internal static string DecodeStringAt5760() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5760, 2); }
+        internal static string DecodeStringAt5762() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5762, 2); }
+        internal static string DecodeStringAt5764() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5764, 2); }
+        internal static string DecodeStringAt5766() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5766, 2); }
+        internal static string DecodeStringAt5768() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5768, 2); }
+        internal static string DecodeStringAt5770() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5770, 2); }
+        internal static string DecodeStringAt5772() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5772, 2); }
+        internal static string DecodeStringAt5774() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5774, 2); }
+        internal static string DecodeStringAt5776() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5776, 2); }
+        internal static string DecodeStringAt5778() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 5778, 2); }
     }
 }

@@ -1,3 +1,5 @@
+using Wizard;
+
 namespace TelriVik.Program
 {
     /// <summary>
@@ -5,15 +7,15 @@ namespace TelriVik.Program
     /// </summary>
     public abstract class AbStrProgram
     {
-        public static readonly string strMSGothic_10 = "MS Gothic";
-        public static readonly string strLabelPageMsg1 = "labelPageMsg1";
-        public static readonly string strPageMsg1 = "labelPageMsg1";
-        public static readonly string strWzdPanelPageSelect = "WzdPanelPageSelect";
-        public static readonly string strColName_No = "ColName_No";
-        public static readonly string strColName_LinkName = "ColName_LinkName";
-        public static readonly string strColName_IconFilePath = "ColName_IconFilePath";
-        public static readonly string strLinkHeader = "LinkHeader";
-        public static readonly string strLinkOutText = "LinkOutText";
-        public static readonly string stronoffHeader = "onoffHeader";
+        public static readonly string strMSGothic_10 = (string)StringDecoder.DecodeStringAt4068();
+        public static readonly string strLabelPageMsg1 = (string)StringDecoder.DecodeStringAt5762();
+        public static readonly string strPageMsg1 = (string)StringDecoder.DecodeStringAt5764();
+        public static readonly string strWzdPanelPageSelect = (string)StringDecoder.DecodeStringAt5766();
+        public static readonly string strColName_No = (string)StringDecoder.DecodeStringAt5768();
+        public static readonly string strColName_LinkName = (string)StringDecoder.DecodeStringAt5770();
+        public static readonly string strColName_IconFilePath = (string)StringDecoder.DecodeStringAt5772();
+        public static readonly string strLinkHeader = (string)StringDecoder.DecodeStringAt5774();
+        public static readonly string strLinkOutText = (string)StringDecoder.DecodeStringAt5776();
+        public static readonly string stronoffHeader = (string)StringDecoder.DecodeStringAt5778();
     }
 }

@@ -1,3 +1,5 @@
+using Wizard;
+
 namespace TelriVik.Program
 {
     /// <summary>
@@ -16,9 +18,16 @@ namespace TelriVik.Program
     /// </summary>
     public static class MiFormNameTitle
     {
+        private static readonly string[] titles = {
+            (string)StringDecoder.DecodeStringAt5754(),
+            (string)StringDecoder.DecodeStringAt5756(),
+            (string)StringDecoder.DecodeStringAt5758(),
+            (string)StringDecoder.DecodeStringAt5760()
+        };
+
         public static string getTitle(this MiFormName name)
         {
-            return name.ToString();
+            return titles[(int)name];
         }
     }
 
@@ -27,7 +36,7 @@ namespace TelriVik.Program
     /// </summary>
     public static class MiDEBUGMSG
     {
-        public static readonly string STARTSUB = "Start--->";
-        public static readonly string ENDSUB = "End <---";
+        public static readonly string STARTSUB = (string)StringDecoder.DecodeStringAt2106();
+        public static readonly string ENDSUB = (string)StringDecoder.DecodeStringAt1612();
     }
 }
