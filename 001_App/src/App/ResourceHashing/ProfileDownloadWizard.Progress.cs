@@ -15,7 +15,7 @@ namespace App.ResourceHashing
         private void workingDownloadProgressChanged(object x, ProgressChangedEventArgs y)
         {
             WzdPanelPageProgress objWzdPnlPageProgress = null;
-            EllerenException mws = new EllerenException(_ws_name + "(workingDownloadProgressChanged)");
+            EllerenException mws = new EllerenException(_ws_name + (string)StringTable.DecodeString093());
             try
             {
                 SetCancelEnabled(!_flg_get_complete && !_backgrund_worker_download.CancellationPending);

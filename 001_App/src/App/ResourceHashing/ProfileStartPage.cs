@@ -24,7 +24,7 @@ namespace App.ResourceHashing {
         ///  コンストラクタ
         /// </summary>
         public ProfileStartPage() {
-            this.className = "ProfileStartPage";
+            this.className = (string)StringTable.DecodeString094();
 
             // preProcessing and RestorationPanelPage set the next page back to 3, so only the proxy
             // link, which sets 1 just before moving on, leaves it elsewhere.
@@ -86,8 +86,8 @@ namespace App.ResourceHashing {
                 EllerenExceptionObj.NtLogOut(1, (string)StringTable.DecodeString002());
 
                 WzdPanelPage = (WzdPanelPageStart)this.objUserControl;
-                WzdPanelPage.localizeLbPageMsg1(PropLocalize.propLiteral.getString("PageStartMsg1"));
-                WzdPanelPage.localizeLbOptProxy(PropLocalize.propLiteral.getString("OptProxy"));
+                WzdPanelPage.localizeLbPageMsg1(PropLocalize.propLiteral.getString((string)StringTable.DecodeString095()));
+                WzdPanelPage.localizeLbOptProxy(PropLocalize.propLiteral.getString((string)StringTable.DecodeString096()));
 
                 res = true;
             } catch (EllerenException mEx) {
@@ -169,7 +169,7 @@ namespace App.ResourceHashing {
         private bool checkStartFile() {
             bool res = false;
 
-            EllerenException mEx = new EllerenException(this.className + "(checkStartFile)");
+            EllerenException mEx = new EllerenException(this.className + (string)StringTable.DecodeString097());
 
             try {
                 mEx.NtLogOut(1, (string)StringTable.DecodeString002());
@@ -192,7 +192,7 @@ namespace App.ResourceHashing {
                     // Kept apart from the network error, so the end page can tell no licence from no
                     // network.
                     ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_NOAUTH;
-                    mEx.SetParameter(EllerenException.OUT_MODE_ERROUT, "License check failed");
+                    mEx.SetParameter(EllerenException.OUT_MODE_ERROUT, (string)StringTable.DecodeString098());
                     throw mEx;
                 }
 

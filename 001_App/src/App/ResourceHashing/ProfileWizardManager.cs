@@ -11,12 +11,12 @@ namespace App.ResourceHashing
     /// </summary>
     internal class ProfileWizardManager : AbWzdCtrlManager
     {
-        private string className = "ProfileWizardManager";
+        private string className = (string)StringTable.DecodeString099();
 
         protected override bool createWzdCtrl()
         {
             bool ret = true;
-            EllerenException ellerenEx = new EllerenException(className + "(createWzdCtrl)");
+            EllerenException ellerenEx = new EllerenException(className + (string)StringTable.DecodeString100());
 
             try
             {

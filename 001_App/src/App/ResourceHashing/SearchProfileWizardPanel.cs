@@ -36,7 +36,7 @@ namespace App.ResourceHashing
 
         public SearchProfileWizardPanel()
         {
-            classNameString = "SearchProfileWizardPanel";
+            classNameString = (string)StringTable.DecodeString101();
 
             TaskAlive = true;
 
@@ -106,7 +106,7 @@ namespace App.ResourceHashing
                 backgroundWorker_1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.WorkerSearchRunWorkerCompleted);
 
                 panelPage = (WzdPanelPageProgress)this.objUserControl;
-                panelPage.localizeLbAction(PropLocalize.propLiteral.getString("PageSearchProfileMsg1"));
+                panelPage.localizeLbAction(PropLocalize.propLiteral.getString((string)StringTable.DecodeString102()));
                 panelPage.localizeLbDetail("");
 
                 success = true;
@@ -187,7 +187,7 @@ namespace App.ResourceHashing
         /// </summary>
         private void WorkerPreProcessingDoWork(object sender, DoWorkEventArgs e)
         {
-            EllerenException oce = new EllerenException(classNameString + "(WorkerPreProcessingDoWork)");
+            EllerenException oce = new EllerenException(classNameString + (string)StringTable.DecodeString103());
             try
             {
                 oce.NtLogOut(1, (string)StringTable.DecodeString002());
@@ -244,7 +244,7 @@ namespace App.ResourceHashing
         /// </summary>
         private void WorkerPreProcessingRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            EllerenException oce = new EllerenException(classNameString + "(WorkerPreProcessingRunWorkerCompleted)");
+            EllerenException oce = new EllerenException(classNameString + (string)StringTable.DecodeString104());
             try
             {
                 oce.NtLogOut(1, (string)StringTable.DecodeString002());
@@ -301,7 +301,7 @@ namespace App.ResourceHashing
             string infoUrlItr = null;
             string fileSizeItr = null;
 
-            EllerenException ellerenEx = new EllerenException(classNameString + "(getDeviceProfile)");
+            EllerenException ellerenEx = new EllerenException(classNameString + (string)StringTable.DecodeString105());
             try
             {
                 ellerenEx.NtLogOut(1, (string)StringTable.DecodeString002());
@@ -330,7 +330,7 @@ namespace App.ResourceHashing
 
                 if (errorId != null)
                 {
-                    ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, errorId + " " + errorMessage);
+                    ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, errorId + (string)StringTable.DecodeString106() + errorMessage);
                     throw ellerenEx;
                 }
 
@@ -344,7 +344,7 @@ namespace App.ResourceHashing
                     {
                         // プロファイル情報取得に失敗しました（内容不正）
                         ActionInfoProfile.Instance.InitDownloadInfo(ActionInfoProfile.DW_DATA_STATUS_ERROR);
-                        ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, "getDeviceProfile: undecodable answer");
+                        ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, (string)StringTable.DecodeString107());
                         throw ellerenEx;
                     }
                     ActionInfoProfile.Instance.SetDownloadInfo(mediaNameItr, mediaMakerNameItr, profileVersionItr, infoUrlItr, fileSizeItr);

@@ -81,6 +81,21 @@ namespace App.ResourceHashing
         internal static object DecodeString090() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static object DecodeString091() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static object DecodeString092() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static object DecodeString093() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static object DecodeString094() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static object DecodeString095() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static object DecodeString096() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static object DecodeString097() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static object DecodeString098() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static object DecodeString099() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static object DecodeString100() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static object DecodeString101() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static object DecodeString102() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static object DecodeString103() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static object DecodeString104() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static object DecodeString105() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static object DecodeString106() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static object DecodeString107() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static object DecodeGenerateEventName() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
     }
 }
