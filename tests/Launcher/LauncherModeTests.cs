@@ -94,7 +94,8 @@ namespace Tests.Launcher
             using (LauncherHome home = new LauncherHome())
             {
                 home.Launch("MODE=Nothing", "WEB=Elleren", "RLP=Rip");
-                Assert.Contains("Program.Main(0): No start mode matches \"Nothing\".", home.Read("NtWebClient.log"));
+                // The start's name for the log and the selector's message are hidden: runs of the filler '_'.
+                Assert.Contains(home.Read("NtWebClient.log").Split('\n'), line => line.Contains(" ERR ") && line.EndsWith("] ___(0): _"));
                 Assert.Null(home.Read("LicenseTool.args"));
             }
         }

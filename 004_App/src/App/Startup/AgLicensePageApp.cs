@@ -17,7 +17,7 @@ namespace App.Startup
         //
         /////////////////////////////////////////////////////////////////
 
-        private string className = "AppAgLic";
+        private string className = (string)StringDecoder.DecodeText3654Len2();
         private static string exeName = (string)StringDecoder.DecodeText2204Len36();
 
         /////////////////////////////////////////////////////////////////
@@ -35,7 +35,7 @@ namespace App.Startup
             string argStr;          // 引数文字列
             int    ret = 0;            // 戻り値
 
-            EllerenException   excep = new EllerenException(className + AbStatConst.SUB + "processStart");
+            EllerenException   excep = new EllerenException(className + AbStatConst.SUB + (string)StringDecoder.DecodeText3656Len2());
 
             try
             {

@@ -8,7 +8,7 @@ namespace App.Startup
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        public ProfileDownloadApp() : base("AppProfileDL", "ProfileDownload.exe")
+        public ProfileDownloadApp() : base((string)StringDecoder.DecodeText3664Len2(), "ProfileDownload.exe")
         {
         }
     }

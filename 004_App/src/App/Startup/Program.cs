@@ -28,7 +28,7 @@ namespace App.Startup
             AbAppExecute appExe = null;
             bool bMutex = false;
             ConsoleSetting consoleSetting;
-            EllerenException excep = new EllerenException("Program" + AbStatConst.SUB + "Main");
+            EllerenException excep = new EllerenException((string)StringDecoder.DecodeText3658Len2() + AbStatConst.SUB + (string)StringDecoder.DecodeText3660Len2());
 
             try
             {

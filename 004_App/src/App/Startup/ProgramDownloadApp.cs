@@ -23,7 +23,7 @@ namespace App.Startup
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        public ProgramDownloadApp() : this("AppProgramDL", "ProgramDownload.exe")
+        public ProgramDownloadApp() : this((string)StringDecoder.DecodeText3662Len2(), "ProgramDownload.exe")
         {
         }
 
@@ -51,7 +51,7 @@ namespace App.Startup
             string argStr;          // 引数文字列
             int    ret = 0;            // 戻り値
 
-            EllerenException   excep = new EllerenException(className + AbStatConst.SUB + "processStart");
+            EllerenException   excep = new EllerenException(className + AbStatConst.SUB + (string)StringDecoder.DecodeText3656Len2());
 
             try
             {

@@ -1,7 +1,7 @@
 /*
  * The block that these slices are read from is not in the repository (PLAN.md "Hidden strings").
  * Its stand-in is a blank block of one repeated filler code unit ('_' under Encoding.Unicode), as
- * long as the furthest slice needs (DecodeText3618Len30: 3618 + 30 = 3648 bytes), so every hidden
+ * long as the furthest slice needs (DecodeText3664Len2: 3664 + 2 = 3666 bytes), so every hidden
  * text comes out as a run of '_'. Each method takes its start offset and byte count from its name;
  * DecodeRlArgPrefix, whose name gives neither, reads the table's shortest count, 2 bytes.
  */
@@ -14,7 +14,7 @@ namespace App.Startup
     {
         internal static Object TextEncoding = Encoding.Unicode;
 
-        internal static Object EncodedBytes = Encoding.Unicode.GetBytes(new String('_', 3648 / 2));
+        internal static Object EncodedBytes = Encoding.Unicode.GetBytes(new String('_', 3666 / 2));
 
         internal static string DecodeText30Len2() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 30, 2); }
         internal static string DecodeText96Len2() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 96, 2); }
@@ -70,6 +70,15 @@ namespace App.Startup
         internal static string DecodeText3448Len56() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 3448, 56); }
         internal static string DecodeText3504Len114() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 3504, 114); }
         internal static string DecodeText3618Len30() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 3618, 30); }
+        internal static string DecodeText3648Len2() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 3648, 2); }
+        internal static string DecodeText3650Len2() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 3650, 2); }
+        internal static string DecodeText3652Len2() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 3652, 2); }
+        internal static string DecodeText3654Len2() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 3654, 2); }
+        internal static string DecodeText3656Len2() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 3656, 2); }
+        internal static string DecodeText3658Len2() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 3658, 2); }
+        internal static string DecodeText3660Len2() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 3660, 2); }
+        internal static string DecodeText3662Len2() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 3662, 2); }
+        internal static string DecodeText3664Len2() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 3664, 2); }
         internal static string DecodeRlArgPrefix() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
     }
 }
