@@ -433,10 +433,10 @@ namespace FirmwareUpdate
                     prmPath = ActionInfoFirmware.Instance.PrinterCondition.OldPRMFileFullPath;
                     if (prmPath == null)
                     {
-                        prmPath = Helper.ConcatAll1(new string[] { this.modelTempFolder, StringTable.DecodeSegment062(), ActionInfoFirmware.Instance.ModelName, "_V", base.BuildPrinterVersionString(), ".", Helper.GetPrmExtension1() });
+                        prmPath = Helper.ConcatAll1(new string[] { this.modelTempFolder, StringTable.DecodeSegment062(), ActionInfoFirmware.Instance.ModelName, StringTable.DecodeSegment105(), base.BuildPrinterVersionString(), StringTable.DecodeSegment064(), Helper.GetPrmExtension1() });
                     }
                     Helper.SetOldPrmPath(this.saveFiles, prmPath);
-                    Helper.SetOldParamPath(this.saveFiles, Helper.ConcatAll2(new string[] { this.modelTempFolder, StringTable.DecodeSegment062(), ActionInfoFirmware.Instance.PrinterSerialNo, "_", ActionInfoFirmware.Instance.PrinterModelName, "_", Helper.GetNow1().ToString("yyyyMMddHHmmss"), "_Ver", base.BuildPrinterVersionString(), ".", Helper.GetParameterExtension1() }));
+                    Helper.SetOldParamPath(this.saveFiles, Helper.ConcatAll2(new string[] { this.modelTempFolder, StringTable.DecodeSegment062(), ActionInfoFirmware.Instance.PrinterSerialNo, StringTable.DecodeSegment063(), ActionInfoFirmware.Instance.PrinterModelName, StringTable.DecodeSegment063(), Helper.GetNow1().ToString("yyyyMMddHHmmss"), StringTable.DecodeSegment268(), base.BuildPrinterVersionString(), StringTable.DecodeSegment064(), Helper.GetParameterExtension1() }));
                     if (base.WaitForPrinterReady()
                         && base.RunFirmwareUpdate(this.saveFiles.propOldPRMPath, this.saveFiles.propOldParamPath)
                         && base.SendRomToPrinter()

@@ -66,6 +66,7 @@ namespace FirmwareUpdate
         internal static string DecodeSegment067() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static string DecodeSegment086() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static string DecodeSegment092() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static string DecodeSegment105() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static string DecodeSegment170() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static string DecodeSegment171() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static string DecodeSegment172() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
@@ -111,6 +112,7 @@ namespace FirmwareUpdate
         internal static string DecodeSegment265() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static string DecodeSegment266() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static string DecodeSegment267() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
+        internal static string DecodeSegment268() { return ((Encoding)TextEncoding).GetString((byte[])EncodedBytes, 0, 2); }
         internal static string DecodeText0372() { return ((Encoding)TextEncoding).GetString((byte[])Blob, 0, 2); }
         internal static string DecodeText0382() { return ((Encoding)TextEncoding).GetString((byte[])Blob, 0, 2); }
         internal static string DecodeText0392() { return ((Encoding)TextEncoding).GetString((byte[])Blob, 0, 2); }
