@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using RenteLio.Code;
 using RenteLio.ComConst;
 using RenteLio.License.Confirm;
@@ -37,15 +40,46 @@ namespace Tests.Library
                 "Cut\t1630\t22860\t" + bin + "\t" + mac + "\tF\n");
             PropResourceIO io = new PropResourceIO();
             bool licensed = true;
+            string cancelKey = null;
 
-            LibraryHome.ClosingDialogs(delegate
+            OnNewRecords(delegate
             {
-                Assert.True(io.SetupPropCopyCat() && io.SetupPropRipPrn(rip) && io.SetupPropRipCut(rip));
-                licensed = new ConfirmLicense().IsLicense();
+                LibraryHome.ClosingDialogs(delegate
+                {
+                    Assert.True(io.SetupPropCopyCat() && io.SetupPropRipPrn(rip) && io.SetupPropRipCut(rip));
+                    licensed = new ConfirmLicense().IsLicense();
+                });
+                cancelKey = PropResource.propCopyCat.propCancelKey;
             });
 
-            Assert.Equal(mac, PropResource.propCopyCat.propCancelKey);
+            Assert.Equal(mac, cancelKey);
             Assert.False(licensed);
+        }
+
+        /// <summary>
+        /// Runs the action on the library's process-wide records as a new process has them, and gives the
+        /// process back the records it had, so that the hand-made values reach no later test.
+        /// </summary>
+        private static void OnNewRecords(Action action)
+        {
+            FieldInfo[] records = new Type[] { typeof(PropResource), typeof(PropCopyCat), typeof(PropRipPrn), typeof(PropRipCut) }
+                .SelectMany(type => type.GetFields(BindingFlags.Static | BindingFlags.NonPublic)).ToArray();
+            object[] found = records.Select(field => field.GetValue(null)).ToArray();
+            try
+            {
+                foreach (FieldInfo field in records)
+                {
+                    field.SetValue(null, null);
+                }
+                action();
+            }
+            finally
+            {
+                for (int i = 0; i < records.Length; i++)
+                {
+                    records[i].SetValue(null, found[i]);
+                }
+            }
         }
     }
 }
