@@ -1,8 +1,9 @@
 /*
  * Moves a wizard between the pages of its manager. The page shown is one of the manager's
- * controllers; moving to another one creates and initializes its page the first time, restores it
- * when the user comes back to it, and runs its preProcessing. Going forward records the page the
- * user came from (skipping pages with isDisplayBackCtrl false), so Back retraces the way taken.
+ * controllers; moving to another one creates and initializes its page the first time (again after a
+ * failed set-up), restores it when the user comes back to it, and runs its preProcessing. Going
+ * forward records the page the user came from (skipping pages with isDisplayBackCtrl false), so
+ * Back retraces the way taken.
  */
 using System;
 using RenteLio.EllerenExcept;
@@ -108,6 +109,8 @@ namespace SolmeBex
                 {
                     if (!wzdCtrl.createPanelPage() || !wzdCtrl.initPanelPage())
                     {
+                        // 初期化に失敗したページは次回も生成・初期化し直す
+                        wzdCtrl.objUserControl = null;
                         return false;
                     }
                     // 前処理の前にページのコントロールを生成する(表示中と同じく、一覧の現在行などが有効になる)

@@ -37,6 +37,21 @@ namespace Tests.Firmware
         }
 
         [Fact]
+        public void WithoutTheLicenceFileEachNextStaysOnTheStartPage()
+        {
+            using (FirmwareHome home = new FirmwareHome(Printer, "m1_110.lpb"))
+            {
+                File.Delete(FirmwareHome.PathOf(FileResourceCtrl.FILE_NAME_LICENSE));
+                using (FirmwareWizard wizard = new FirmwareWizard(0))
+                {
+                    wizard.doNextEvent();
+                    wizard.doNextEvent();
+                    Assert.IsType<WzdPanelPageStart>(wizard.ShownPage);
+                }
+            }
+        }
+
+        [Fact]
         public void TheNewerFirmwareIsDownloadedSentReadBackItsParametersSentAndTheUndoInformationWritten()
         {
             using (FirmwareHome home = new FirmwareHome(Printer, "m1_110.lpb"))

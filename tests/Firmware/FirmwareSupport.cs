@@ -109,7 +109,7 @@ namespace Tests.Firmware
         /// The file FileResourceCtrl gives for a resource key: the environment folder, the separator, the key
         /// and the extension (hidden strings, runs of '_' under the table's stand-in).
         /// </summary>
-        private static string PathOf(string key)
+        internal static string PathOf(string key)
         {
             Type table = typeof(WzdMainForm).Assembly.GetType("FirmwareUpdate.StringTable");
             string separator = (string)table.GetMethod("DecodeSegment062", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
