@@ -62,6 +62,26 @@ namespace Tests.Firmware
         }
 
         [Fact]
+        public void TheEntranceDialogsCancelAnsweredNoKeepsItOpenAndAnsweredYesEndsTheProgram()
+        {
+            using (FirmwareHome home = new FirmwareHome(Undo.Printer, "m1_110.lpb"))
+            {
+                DialogResult answer = DialogResult.No;
+                Assert.Equal("EntranceDialog MessageBoxForm EntranceDialog MessageBoxForm", Undo.Start(home, form =>
+                {
+                    if (form is EntranceDialog)
+                    {
+                        Button cancel = (Button)typeof(EntranceDialog).GetField("buttonCancel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                        form.BeginInvoke((MethodInvoker)cancel.PerformClick);
+                        return;
+                    }
+                    form.DialogResult = answer;
+                    answer = DialogResult.Yes;
+                }));
+            }
+        }
+
+        [Fact]
         public void TheUndoRestoresTheFirmwareAndParametersTheUpdateSavedAndDeletesTheUndoFile()
         {
             using (FirmwareHome home = new FirmwareHome(Undo.Printer, "m1_110.lpb"))

@@ -60,9 +60,6 @@ namespace TelriVik.Firmware {
             buttonOk.Text = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment002());
             buttonOk.DialogResult = DialogResult.OK;
             buttonCancel.Text = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment004());
-            // Abort stays the button's DialogResult, but buttonCancel_Click clears it again so
-            // that the close needs confirmation.
-            buttonCancel.DialogResult = DialogResult.Abort;
 
             this.labelSubTitle.Text = PropLocalize.propLiteral.getString((string)StringTable.TextAt20500Of30());
             this.linkLabelUndo.Text = PropLocalize.propLiteral.getString((string)StringTable.TextAt19848Of30());
@@ -146,12 +143,12 @@ namespace TelriVik.Firmware {
             DialogResult result = DialogResult.None;
             string caption = PropLocalize.propMessage.getString( (string)StringTable.TextAt20564Of14() );
             string message = PropLocalize.propLiteral.getString( (string)StringTable.TextAt8950Of30() );
-            // A Button sets the form's DialogResult to its own value (Abort) before Click fires.
-            // Resetting it to None keeps the dialog open unless the user confirms with Yes. No is
-            // the default button.
+            // The dialog stays open unless the user confirms with Yes, which ends it with Abort. No
+            // is the default button.
             this.DialogResult = DialogResult.None;
             result = MessageBox.Show( caption, message, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2 );
             if (result == DialogResult.Yes) {
+                this.DialogResult = DialogResult.Abort;
                 Close();
                 return;
             }
