@@ -103,7 +103,9 @@ namespace Tests.ProgramDownload
             {
                 Assert.True(Search());
                 wizard.Open(5);
-                GridOf(wizard).Rows[1].Cells[0].Value = true;
+                // the user sorts the list by its title column, newest first, and ticks the top row
+                GridOf(wizard).Sort(GridOf(wizard).Columns[1], System.ComponentModel.ListSortDirection.Descending);
+                GridOf(wizard).Rows[0].Cells[0].Value = true;
 
                 wizard.doNextEvent();
                 Assert.IsType<WzdPanelPageProgress>(wizard.ShownPage);

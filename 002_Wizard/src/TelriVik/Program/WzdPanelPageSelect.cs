@@ -82,6 +82,7 @@ namespace TelriVik.Program
       IfEllerenDataGridViewEvents evIf = this;
       this.gridViewSelectPage.SetupDataGridView(evIf, initColName.Length, initColName);
       this.Controls.Add(this.gridViewSelectPage);
+      ((System.ComponentModel.ISupportInitialize)(this.gridViewSelectPage)).EndInit();
       this.ResumeLayout(false);
     }
 
@@ -95,12 +96,13 @@ namespace TelriVik.Program
       {
         col.SortMode = DataGridViewColumnSortMode.Automatic;
       }
-      // Row i of the grid corresponds to download entry i, which SetSelectData and the link
-      // handler rely on.
+      // Each row keeps the index of its download entry, which SetSelectData and the link
+      // handler read, so a sorted grid still names the right entries.
       for (int i = 0; i < ActionInfoProgram.Instance.DownloadInfoRowCout; i++)
       {
         string[] dataString = ActionInfoProgram.Instance.GetDownloadInfo(i);
         gridViewSelectPage.AddData(dataString);
+        gridViewSelectPage.Rows[i].Tag = i;
       }
     }
 
@@ -159,7 +161,7 @@ namespace TelriVik.Program
         // EditedFormattedValue also picks up a tick still being edited and not yet committed.
         if ((bool)cell.EditedFormattedValue)
         {
-          ActionInfoProgram.Instance.SetSelectDownloadInfo( i);
+          ActionInfoProgram.Instance.SetSelectDownloadInfo( (int)gridViewSelectPage.Rows[i].Tag);
           selectcount++;
         }
       }
@@ -168,7 +170,7 @@ namespace TelriVik.Program
 
     void IfEllerenDataGridViewEvents.doLinkClickEvent(int index)
     {
-      string strUrl = ActionInfoProgram.Instance.GetLinkUrlInfo(index);
+      string strUrl = ActionInfoProgram.Instance.GetLinkUrlInfo((int)gridViewSelectPage.Rows[index].Tag);
       // Opens the URL with the shell's default handler for it.
       Process.Start(strUrl);
     }
