@@ -44,6 +44,7 @@ namespace Wizard
         #region タスク終了制御用メンバ
         private bool TaskAlive;                         //バックグラウンドタスクの生存可否
         private int progress;                           //バックグラウンドタスクのプログレスバー状態値
+        private readonly object progressLock = new object();
         #endregion
 
         #region サーバーの通信オブジェクト
@@ -364,14 +365,17 @@ namespace Wizard
                     // The bar creeps up by 1 per 100 ms pass and stops at 90, which it reaches
                     // after about 9 seconds. It then holds there until the check finishes and sets
                     // progress to 100. Values 91 to 99 are never reported.
-                    if (progress < 90)
+                    lock (progressLock)
                     {
-                        progress++;
-                        backgroundWorker_0.ReportProgress(progress);
-                    }
-                    else if (progress == 100)
-                    {
-                        backgroundWorker_0.ReportProgress(progress);
+                        if (progress < 90)
+                        {
+                            progress++;
+                            backgroundWorker_0.ReportProgress(progress);
+                        }
+                        else if (progress == 100)
+                        {
+                            backgroundWorker_0.ReportProgress(progress);
+                        }
                     }
                     System.Windows.Forms.Application.DoEvents();
                     System.Threading.Thread.Sleep(100);
@@ -518,7 +522,10 @@ namespace Wizard
                 oce.NtLogOut(1, (string)StringDecoder.DecodeStringAt2106());
 
                 //プログレスバーを100にセットし、
-                progress = 100;
+                lock (progressLock)
+                {
+                    progress = 100;
+                }
                 //1000ms経過でプログレスバー値を用心して設定する
                 System.Threading.Thread.Sleep(1000);
             }
