@@ -156,6 +156,7 @@ namespace App.Startup
                         mdogException.SetParameter(EllerenException.OUT_MODE_ERROUT, StringDecoder.DecodeText582Len52());
                         throw mdogException;
                     }
+                    lp_result = 1;
                 }
                 else
                 {
@@ -190,8 +191,8 @@ namespace App.Startup
                 }
                 mdogException.NtLogOut(1, StringDecoder.DecodeText3018Len16());
             }
-            // Only an execute result of 1 counts as success. The test-package path leaves
-            // lp_result at 0, so that path returns false even when it succeeds.
+            // Only a result of 1 counts as success. The test-package path sets lp_result to 1
+            // once its run has started.
             if (lp_result != 1)
             {
                 return false;
