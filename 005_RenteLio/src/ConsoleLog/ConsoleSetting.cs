@@ -17,6 +17,12 @@ namespace RenteLio.ConsoleLog
         /// </summary>
         private static String logFileName;
 
+        /// <summary>
+        /// Log file writer opened by the last successful call, and the Console output it replaced.
+        /// </summary>
+        private static StreamWriter currentWriter;
+        private static TextWriter originalOut;
+
         static ConsoleSetting()
         {
             logFileName = XmlParamReader.GetLogFileName();
@@ -49,6 +55,12 @@ namespace RenteLio.ConsoleLog
                 ls_logFile = String.Format(XmlParamReader.GetLogFileFullpath(), lo_moduleName, ls_appID);
 
                 //ログファイル生成
+                if (currentWriter != null)
+                {
+                    Console.SetOut(originalOut);
+                    currentWriter.Close();
+                    currentWriter = null;
+                }
                 StreamWriter  lo_writer = new StreamWriter(ls_logFile);
                 // AutoFlush keeps lines on disk even if the process ends without closing the
                 // writer.
@@ -58,13 +70,15 @@ namespace RenteLio.ConsoleLog
                 TextWriter lo_textWriter = TextWriter.Synchronized(lo_writer);
                 // From here on, every Console.WriteLine in the process goes to the file. A later
                 // call replaces the target again.
+                originalOut = Console.Out;
                 Console.SetOut(lo_textWriter);
+                currentWriter = lo_writer;
                 int_flg = true;
             }
             catch (Exception lo_e)
             {
-                // On failure the output target is unchanged, so this message goes to the previous
-                // Console output and false is returned.
+                // On failure this message goes to the current Console output, which is the original
+                // one if a previous log file was already closed, and false is returned.
                 Console.WriteLine(XmlParamReader.GetErrCatchMessage() + lo_e.Message + XmlParamReader.GetErrCatchMessage2());
             }
 
