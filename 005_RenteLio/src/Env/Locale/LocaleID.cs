@@ -284,6 +284,10 @@ namespace RenteLio.Env.Locale
 
                             // 行の要素をタグとデータに分ける
                             string[] strArr = dataBuf.Split(seps1, 2, StringSplitOptions.RemoveEmptyEntries);
+                            if (strArr.Length < 2)
+                            {
+                                continue;
+                            }
 
                             if (strArr[0] == XmlParams.getInstance().LOC_LOCALE)
                             {
