@@ -109,9 +109,9 @@ namespace RenteLio.Localize
         /// <summary>使用する文字セットファイルのフォルダパスを取得する</summary>
         public String getLocalizeFolderPath()
         {
-            // This uses the process working directory, not the executable's folder. Starting the
-            // tool from another directory changes where message files are looked for.
-            String currentDirPath = Directory.GetCurrentDirectory();
+            // This uses the executable's folder, not the process working directory. Starting the
+            // tool from another directory does not change where message files are looked for.
+            String currentDirPath = Application.StartupPath;
             return currentDirPath;
         }
 
