@@ -27,6 +27,14 @@ namespace Tests.Library
                 Assert.Equal("Error", literal.getString("CaptionError"));
                 Assert.Equal("_", literal.getString("NoSuchKey"));
                 Assert.StartsWith("The license has been cancelled.", new MsgLocalizer().getString("LICENSE:003"));
+
+                // a file that repeats a key keeps its first value and reads on ('_' is the hidden separator)
+                string more = Path.GetTempFileName();
+                File.WriteAllText(more, "CaptionError_Again\nLaterKey_Later\n");
+                Assert.True(literal.setLocalizeID(more));
+                File.Delete(more);
+                Assert.Equal("Error", literal.getString("CaptionError"));
+                Assert.Equal("Later", literal.getString("LaterKey"));
             }
             finally
             {

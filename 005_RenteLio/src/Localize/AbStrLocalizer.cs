@@ -123,13 +123,14 @@ namespace RenteLio.Localize
 					{
 
 						// Splits at the first separator only, so a value may contain it; a line
-						// with no value gives one element and the index below throws, ending the
-						// load.
+						// with no value gives one element and is skipped.
 						string[] Key_Name_value = readtext.Split(StringArr, 2, StringSplitOptions.RemoveEmptyEntries);
 					
-						// Hashtable.Add throws on a duplicate key, which stops loading at that
-						// line with the earlier pairs kept and false returned.
-						this.m_hash.Add(Key_Name_value[0], Key_Name_value[1]);
+						// A repeated key keeps its first value and loading continues.
+						if (Key_Name_value.Length == 2 && this.m_hash.ContainsKey(Key_Name_value[0]) == false)
+						{
+							this.m_hash.Add(Key_Name_value[0], Key_Name_value[1]);
+						}
 					}
 					
 				}
