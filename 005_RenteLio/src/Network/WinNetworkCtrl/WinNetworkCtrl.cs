@@ -190,10 +190,16 @@ namespace RenteLio.Network.WinNetworkCtrl
 
                 // The query text and the property read below come from XmlParam, so which WMI
                 // class and field are listed is set there.
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher((string)XmlParam.v.hv(), (string)XmlParam.v.hw());
-                foreach( ManagementObject item in searcher.Get() )
+                using( ManagementObjectSearcher searcher = new ManagementObjectSearcher((string)XmlParam.v.hv(), (string)XmlParam.v.hw()) )
+                using( ManagementObjectCollection items = searcher.Get() )
                 {
-                    result.Add(item[(string)XmlParam.v.hx()].ToString());
+                    foreach( ManagementObject item in items )
+                    {
+                        using( item )
+                        {
+                            result.Add(item[(string)XmlParam.v.hx()].ToString());
+                        }
+                    }
                 }
             }
             catch( ManagementException )
@@ -338,10 +344,9 @@ namespace RenteLio.Network.WinNetworkCtrl
 
                 logger.NtLogOut(1, (string)XmlParam.v.hb());
 
-                // Only a parse exception matters here; it is caught below and leaves result false,
-                // though it is also reported through the error dialog.
-                IPAddress.Parse(text);
-                result = true;
+                // Text that does not parse leaves result false without raising an exception.
+                IPAddress parsed;
+                result = IPAddress.TryParse(text, out parsed);
             }
             catch( EllerenException ellerenEx )
             {

@@ -283,8 +283,8 @@ namespace NorreRa.Network.WinNetworkCtrl
         }
 
         /// <summary>
-        /// Parses only to test the format. A parse failure also goes through the error dialog
-        /// before false is returned.
+        /// Parses only to test the format. Text that does not parse gives false without an error
+        /// dialog.
         /// </summary>
         private bool checkIpAddress(string checkAddress)
         {
@@ -296,9 +296,8 @@ namespace NorreRa.Network.WinNetworkCtrl
             {
                 ellerenException.NtLogOut((int)ComConst.AbComConst.ERORLOGID.I_DEFAULTLOG, g.lj());
 
-                Helper.ParseIpAddress(checkAddress);
-
-                result = true;
+                IPAddress parsed;
+                result = IPAddress.TryParse(checkAddress, out parsed);
             }
             catch (EllerenException ellerenError)
             {
