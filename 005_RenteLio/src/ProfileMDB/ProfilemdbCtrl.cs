@@ -529,7 +529,18 @@ namespace RenteLio.ProfileMDB
                     // The command is bound to the connection before the connection opens;
                     // IsInstalled only changes its CommandText.
                     this._command = (OleDbCommand)this._connection.CreateCommand();
-                    this._connection.Open();
+                    try
+                    {
+                        this._connection.Open();
+                    }
+                    catch
+                    {
+                        // 接続できなかった場合、次回の接続で再作成できるよう破棄する
+                        this._command = null;
+                        this._connection.Dispose();
+                        this._connection = null;
+                        throw;
+                    }
 
                 }
                 // 正常終了を設定
