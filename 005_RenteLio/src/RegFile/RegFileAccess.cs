@@ -38,9 +38,9 @@ namespace RenteLio.RegFile
 
         public bool IsAdmin()
         {
-            // Starts true, so if the principal check throws, the caller still gets true and takes
-            // the registry path.
-            bool bRes = true;
+            // Starts false, so if the principal check throws, the caller gets false and takes
+            // the file path.
+            bool bRes = false;
 
             // One exception object per call carries the method's name, so its log and error dialog
             // both name this method.
@@ -50,7 +50,7 @@ namespace RenteLio.RegFile
             {
                 // The cast throws InvalidCastException when the thread principal is not a
                 // WindowsPrincipal; that lands in the general catch, shows a dialog and leaves the
-                // result true.
+                // result false.
                 WindowsPrincipal oCleaPrinAgent = (WindowsPrincipal)Thread.CurrentPrincipal;
 
                 if (oCleaPrinAgent.IsInRole(WindowsBuiltInRole.Administrator))
@@ -416,8 +416,8 @@ namespace RenteLio.RegFile
         public bool IsExistEntry(int iCheck, int iKeyID,
                                  string wsKey, string wsEntry)
         {
-            // Starts true, so if the check throws, the entry is reported as existing.
-            bool bRes = true;
+            // Starts false, so if the check throws, the entry is reported as missing.
+            bool bRes = false;
             int iChk;
             EllerenException EBx =
                 new EllerenException(this.csNoMan + XmlParam.v.hg());
