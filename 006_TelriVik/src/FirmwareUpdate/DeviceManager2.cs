@@ -158,9 +158,9 @@ namespace FirmwareUpdate
 			}
 			finally
 			{
-				// Runs even after an exception; if the failure came before the assignment, the
-				// caller's incoming value decides the result.
-				ret = pr_propDev == null ? false : true ;
+				// Runs even after an exception; only a device matched by this call decides the
+				// result.
+				ret = tmpPrpDevice == null ? false : true ;
 				objEllerenEx.NtLogOut(1, "INFO");
 			}
 			return ret;
