@@ -473,6 +473,7 @@ namespace FirmwareUpdate
                         throw objEllerenLog;
                     }
                     ActionInfoFirmware.Instance.PrinterCondition.OldParameterFileFullPath = Get_ParameterFileFullPath();
+                    m_DLFirmware_DirName_PARAMETER = Path.GetDirectoryName(ActionInfoFirmware.Instance.PrinterCondition.OldParameterFileFullPath);
                     if (!Directory.Exists(m_DLFirmware_DirName_PARAMETER))
                     {
                         Directory.CreateDirectory(m_DLFirmware_DirName_PARAMETER);
@@ -1040,6 +1041,7 @@ namespace FirmwareUpdate
             }
             catch (Exception exc)
             {
+                intRet = -4;
                 objEllerenLog.SetParameter(exc.Message);
                 objEllerenLog.NtErrOutWithDialog();
             }
