@@ -111,11 +111,10 @@ namespace FirmwareUpdate {
 
                 ellerenException.NtLogOut(1, (string)StringTable.DecodeText005()); 
                 
-               // WorkerSupportsCancellation is left at its default of false, and CancelAsync
-               // throws InvalidOperationException in that case; that exception would be caught by
-               // the general catch below.
+               // WorkerSupportsCancellation is enabled so that CancelAsync can request a stop.
                this.bwExecFwUp = new BackgroundWorker();
                this.bwExecFwUp.WorkerReportsProgress = (bool)true;
+               this.bwExecFwUp.WorkerSupportsCancellation = (bool)true;
                this.bwExecFwUp.DoWork += new DoWorkEventHandler(this.bwExecFwUp_DoWork);
                this.bwExecFwUp.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.bwExecFwUp_RunWorkerCompleted);
                // ProgressChanged is raised on the thread that called RunWorkerAsync, so the UI
