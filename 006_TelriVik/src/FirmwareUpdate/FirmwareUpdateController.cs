@@ -714,7 +714,7 @@ internal partial class FirmwareUpdateController : AbWzdCtrl
         {
             ex.SetParameter(ex3.Message);
             ex.NtErrOutWithDialog();
-            return num;
+            return (num != 0) ? num : -9;
         }
     }
 
