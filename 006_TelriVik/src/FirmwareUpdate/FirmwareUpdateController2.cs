@@ -354,7 +354,9 @@ namespace FirmwareUpdate
 
                 // The software check starts only after the network test passes. On this path,
                 // threadFlg has just been set to true, so the loop waits for the check to finish.
-                backgroundThreadUI.RunWorkerAsync();
+                // A check left running by an earlier cancel is waited for before a new one starts.
+                while (backgroundThreadUI.IsBusy) System.Threading.Thread.Sleep(100);
+                if (threadFlg) backgroundThreadUI.RunWorkerAsync();
                 // Animation loop. With a 100 ms sleep per pass, the counter climbs from 1 to 90 in
                 // about 9 seconds and then holds at 90 while the software check is still running.
                 // Once runWorkerUI sets the counter to 100, each pass reports 100 until threadFlg
@@ -534,7 +536,14 @@ namespace FirmwareUpdate
                     ellerenExp.NtLogOut(1, (String)StringTable.DecodeText005());
 
                     //ソフトウェア情報の確認
-                    if (!_webI.getSoftware())
+                    Boolean found = _webI.getSoftware();
+                    // A check cancelled while running leaves the status set by the cancel.
+                    if (backgroundThreadUI.CancellationPending)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
+                    if (!found)
                     {
                         // A maintenance status already in place is left as it is, so the completed
                         // handler takes the maintenance branch instead of reporting an error.
@@ -590,6 +599,9 @@ namespace FirmwareUpdate
                 {
                     ellerenExp.NtLogOut(1, (String)StringTable.DecodeText005());
 
+                    // A cancelled check leaves the progress state to the cancel and to any new run.
+                    if (e.Cancelled) return;
+
                     // Setting 100 here lets the progress loop report a full bar on its next
                     // passes.
                     _intCounter = 100;
@@ -612,7 +624,7 @@ namespace FirmwareUpdate
                     // Set in finally so that the progress loop always ends, even if this handler
                     // fails. Once the loop ends, the progress worker completes and doWorkUpdateUI
                     // picks the next step.
-                    threadFlg = false;
+                    if (!e.Cancelled) threadFlg = false;
                 }
 
             }
