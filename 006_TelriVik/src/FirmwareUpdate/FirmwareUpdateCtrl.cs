@@ -709,6 +709,7 @@ namespace FirmwareUpdate
             }
             catch (Exception except)
             {
+                result = -10;
                 ellerenExce.SetParameter(except.Message);
                 ellerenExce.NtErrOutWithDialog();
             }
