@@ -398,10 +398,13 @@ namespace FirmwareUpdate
 				while (bThread)
 				{
 					// パーセントカウントを0%～90%で、プログレスバーを動かす
-					if (iPercent < 90)
+					int iCurrent = iPercent;
+					if (iCurrent < 90)
 					{
-						iPercent++;
-						backGroundParamDrumUp.ReportProgress(iPercent);
+						if (System.Threading.Interlocked.CompareExchange(ref iPercent, iCurrent + 1, iCurrent) == iCurrent)
+						{
+							backGroundParamDrumUp.ReportProgress(iCurrent + 1);
+						}
 					}
 					else if (iPercent == 100)
 					{
@@ -623,8 +626,8 @@ namespace FirmwareUpdate
 					//アンドゥ情報確認のバックグラウンドワーカーに終了を通知
 					backGroundMethodStartMessageGet.CancelAsync();
 					// The UI thread blocks for one second after asking the check worker to stop.
-					// CancelAsync only sets CancellationPending, and DoMethodStartWork never reads
-					// it, so the check itself runs on to the end.
+					// CancelAsync only sets CancellationPending, which DoMethodStartWork and
+					// CheckPresentFirmwareVersionInfo read before they write any shared status or paths.
 					System.Threading.Thread.Sleep(1 * 1000);
 				}
 			}
@@ -687,6 +690,11 @@ namespace FirmwareUpdate
 				// アンドゥ情報の読込み
 				if (!CheckUndoInfo())
 				{
+					if (backGroundMethodStartMessageGet.CancellationPending)
+					{
+						e.Cancel = true;
+						return;
+					}
 					TelriVik.Firmware.ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UNDOINFO_GET_NG;
 					EllerenExceptObject.SetParameter(EllerenException.OUT_MODE_ERROUT, (string)StringTable.DecodeText159());
 					// Throwing the method's own EllerenException sends control to the EllerenException
@@ -698,6 +706,11 @@ namespace FirmwareUpdate
 				// 旧ファームウェア情報の確認
 				if (!CheckPresentFirmwareVersionInfo())
 				{
+					if (backGroundMethodStartMessageGet.CancellationPending)
+					{
+						e.Cancel = true;
+						return;
+					}
 					// Failure here is also reported as NG, so missing files and a version mismatch
 					// lead to the same next page as an unreadable undo record.
 					TelriVik.Firmware.ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UNDOINFO_GET_NG;
@@ -951,6 +964,11 @@ namespace FirmwareUpdate
 					Message = String.Format((string)StringTable.DecodeText151(), NewVersion, TelriVik.Firmware.ActionInfoFirmware.Instance.PrinterFWVersion);
 					EllerenExceptObject.NtLogOut(EllerenException.OUT_MODE_ERROUT, Message);
 					throw EllerenExceptObject;
+				}
+
+				if (backGroundMethodStartMessageGet.CancellationPending)
+				{
+					return (RetValue);
 				}
 
 				// 更新に使用するファイルと情報を設定
