@@ -15,6 +15,7 @@ using RenteLio.EllerenExcept;
 using RenteLio.NtComDll;
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -451,11 +452,11 @@ namespace FirmwareUpdate
 				// Switches to the update phase, and progress restarts at 0 for a timed countdown.
 				this.isUpdating = true;
 				this.progressValue = 0;
-				// The expected update time is parsed with the current culture and multiplied by 10
+				// The expected update time is parsed with the invariant culture and multiplied by 10
 				// to give milliseconds per step. There are 100 steps, so "90" gives 900 ms each,
 				// about 90 s in total. Text that does not parse throws FormatException, which the
 				// general catch reports.
-				double num4 = (double)double.Parse(ActionInfoFirmware.Instance.New_firmwareUpdateTime) * 10.0;
+				double num4 = (double)double.Parse(ActionInfoFirmware.Instance.New_firmwareUpdateTime, CultureInfo.InvariantCulture) * 10.0;
 				while (this.progressValue < 100)
 				{
 					// The cast truncates: "1.2345" gives 12.345, which sleeps for 12 ms.
