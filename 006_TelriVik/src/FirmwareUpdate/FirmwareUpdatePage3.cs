@@ -156,6 +156,7 @@ namespace FirmwareUpdate
                 // Must be enabled before the worker starts, or a ReportProgress call from the work
                 // handler throws InvalidOperationException.
                 _background_worker.WorkerReportsProgress = true;
+                _background_worker.WorkerSupportsCancellation = true;
                 // DoWork runs on a pool thread, while ProgressChanged and RunWorkerCompleted are
                 // raised through the synchronization context captured when the worker starts; this
                 // is what lets those two handlers touch the panel and show dialogs.
