@@ -298,7 +298,7 @@ namespace FirmwareUpdate
                             }
                             if (!Helper.FileExists1(fileName))
                             {
-                                message = Helper.FormatText7(StringTable.DecodeSegment209(), ActionInfoFirmware.Instance.PrinterCondition.NewROMFileFullPath);
+                                message = Helper.FormatText7(StringTable.DecodeSegment209(), fileName);
                                 Helper.SetErrorParameter15(exception, Helper.GetOutModeErrOut14(), message);
                                 throw exception;
                             }
@@ -322,7 +322,7 @@ namespace FirmwareUpdate
             }
             catch (EllerenException exception2)
             {
-                if (ActionInfoFirmware.Instance.FirmwareUpdateInforStatus == ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL)
+                if (ActionInfoFirmware.Instance.FirmwareUpdateInforStatus != ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL)
                 {
                     Helper.GetOutWithMode6(exception2);
                 }
