@@ -211,11 +211,11 @@ namespace FirmwareUpdate
 					// The gauge climbs one step per 100 ms tick up to 90, so about 9 seconds to
 					// reach 90 percent. It then holds there until the download completion handler
 					// sets GageValue to 100, which is reported on the following ticks.
-					if (GageValue < 90)
+					int currentGage = GageValue;
+					if (currentGage < 90 && Interlocked.CompareExchange(ref GageValue, currentGage + 1, currentGage) == currentGage)
 					{
 						// 長めに時間かかるように
-						GageValue++;
-						BackgroundWorkerTimeOut.ReportProgress(GageValue);
+						BackgroundWorkerTimeOut.ReportProgress(currentGage + 1);
 					}
 					else
 					{
