@@ -451,7 +451,14 @@ namespace FirmwareUpdate
                 _inFirst = true;
                 mResult.NtLogOut(1, StringTable.DecodeText005());
 
-                if (!_webMethodInstance.getSoftware())
+                bool fetched = _webMethodInstance.getSoftware();
+                if (_bgwRead.CancellationPending)
+                {
+                    e.Cancel = true;
+                    ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL;
+                    return;
+                }
+                if (!fetched)
                 {
                     // A failed fetch that has already set MAINTENANC keeps that status, so the
                     // wizard continues to the maintenance path instead of being marked as an
