@@ -140,6 +140,7 @@ namespace FirmwareUpdate
                 // Progress reporting has to be on, or ReportProgress in the worker throws and the
                 // bar never moves.
                 bwUpdateFirmWareWorker.WorkerReportsProgress = true;
+                bwUpdateFirmWareWorker.WorkerSupportsCancellation = true;
                 // The handlers are attached to a new worker each time this page is set up, so an
                 // earlier worker's handlers are not kept.
                 bwUpdateFirmWareWorker.DoWork += new DoWorkEventHandler(bwUpdateFirmWareWorker_DoWork);
