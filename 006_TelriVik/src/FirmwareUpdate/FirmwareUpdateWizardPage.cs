@@ -56,6 +56,7 @@ namespace FirmwareUpdate
             {
                 ex.NtLogOut(1, (string) StringTable.DecodeText005());
                 this.m_i_ProgressPercentage = 0;
+                this.m_updateError = 0;
                 NtComDllCtrl.callback cb = new NtComDllCtrl.callback(this.HandleDeviceCallback);
                 num = this.DevicePort();
                 switch (num)
@@ -76,6 +77,7 @@ namespace FirmwareUpdate
                 // only a status already set to PORTGETOK lets such a value pass this check.
                 if (ActionInfoFirmware.Instance.FirmwareUpdateInforStatus != ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_PORTGETOK)
                 {
+                    this.m_updateError = num;
                     str2 = string.Format((string) StringTable.DecodeText192(), num);
                     ex.SetParameter(EllerenException.OUT_MODE_ERROUT, str2);
                     throw ex;
@@ -217,9 +219,9 @@ namespace FirmwareUpdate
                         break;
 
                     default:
-                        // m_updateError is set only by the ngdisp method, so for failures that
-                        // skip it (an unexpected port result or an exception) the message shows 0
-                        // or a code left from an earlier run.
+                        // m_updateError is cleared when each run starts and set by the ngdisp
+                        // method or an unexpected port result, so after an exception the message
+                        // shows 0.
                         str = string.Format(PropLocalize.propMessage.getString((string) StringTable.StringAt14548Length14()), this.m_updateError);
                         MessageBox.Show(str, PropLocalize.propLiteral.getString((string) StringTable.DecodeText071()), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         SolmeBex.InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
