@@ -258,14 +258,15 @@ namespace FirmwareUpdate
                 // 実行ファイル起動
                 Process ext = new Process();
                 // UseShellExecute must be false for RedirectStandardOutput to be allowed. The
-                // redirected output is never read here.
+                // output is not redirected, since nothing here reads it.
                 ext.StartInfo.UseShellExecute = false;
-                ext.StartInfo.RedirectStandardOutput = true; 
+                ext.StartInfo.RedirectStandardOutput = false; 
                 ext.StartInfo.FileName = filename;
                 ext.StartInfo.Arguments = settingpath;
                 ext.StartInfo.WorkingDirectory = null;
                 ext.StartInfo.CreateNoWindow = false;
                 ext.Start();
+                ext.Dispose();
                 #endregion
 
                 me.NtLogOut(LOG_LEVEL, 
