@@ -178,13 +178,14 @@ namespace FirmwareUpdate
 
                 System.Diagnostics.Process p = new System.Diagnostics.Process();
                 p.StartInfo.UseShellExecute = false;
-                p.StartInfo.RedirectStandardOutput = true;
+                p.StartInfo.RedirectStandardOutput = false;
                 p.StartInfo.FileName = updaterExeFilePath;
                 p.StartInfo.Arguments = argument;
                 p.StartInfo.WorkingDirectory = null;
 
                 p.StartInfo.CreateNoWindow = false;
                 p.Start();
+                p.Dispose();
 
                 //プロセスの開始確認
                 excErr.NtLogOut(1, (string)FirmwareUpdate.StringTable.GetText171());
