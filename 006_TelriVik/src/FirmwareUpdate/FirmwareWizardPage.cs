@@ -395,14 +395,17 @@ namespace FirmwareUpdate
                         // The image is shown modally, centred on the parent, with a label
                         // formatted from a localized template and a fixed argument; ShowDialog
                         // blocks until the user closes it.
-                        pictureDialog =
-                            new PictureDialog(new Bitmap(imgFilePath));
-                        pictureDialog.localizelbl1(String.Format(((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment047()), StringTable.DecodeSegment048()));
+                        using (Bitmap bitmap = new Bitmap(imgFilePath))
+                        using (pictureDialog =
+                            new PictureDialog(bitmap))
+                        {
+                            pictureDialog.localizelbl1(String.Format(((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment047()), StringTable.DecodeSegment048()));
 
-                        //スタート位置で親は画面中央に表示
-                        pictureDialog.StartPosition = FormStartPosition.CenterParent;
+                            //スタート位置で親は画面中央に表示
+                            pictureDialog.StartPosition = FormStartPosition.CenterParent;
 
-                        pictureDialog.ShowDialog();
+                            pictureDialog.ShowDialog();
+                        }
                     }
                     else
                     {
