@@ -286,9 +286,15 @@ namespace FirmwareUpdate
 						{
 							if (IsSilentProcess(PWPPN))
 							{
-								vOtherProcess = Process.GetProcessById(ProssIDWMI);
-								vOtherProcess.Kill();
-								Thread.Sleep(5000);
+								try
+								{
+									vOtherProcess = Process.GetProcessById(ProssIDWMI);
+									vOtherProcess.Kill();
+									Thread.Sleep(5000);
+								}
+								catch (Exception)
+								{
+								}
 							}
 						}
 					}
@@ -297,6 +303,17 @@ namespace FirmwareUpdate
 			catch (Exception)
 			{
 
+			}
+			finally
+			{
+				if (collection != null)
+				{
+					collection.Dispose();
+				}
+				if (vWMIProcess != null)
+				{
+					vWMIProcess.Dispose();
+				}
 			}
 
         }
