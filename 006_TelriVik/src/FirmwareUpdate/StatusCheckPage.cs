@@ -176,12 +176,14 @@ namespace FirmwareUpdate
 					// existence check makes the Bitmap constructor run only on a path that exists.
 					fileName = FileResourceCtrl.Instance.GetResFileNamePath(ActionInfoFirmware.Instance.PrinterCondition.InitializeOperation);
 					if (System.IO.File.Exists(fileName)) {
-						this.pictureDialog = new PictureDialog(new System.Drawing.Bitmap(fileName));
-						this.pictureDialog.localizelbl1(String.Format(PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment047()), (string)StringTable.DecodeSegment048()));
-						this.pictureDialog.StartPosition = FormStartPosition.CenterParent;
-						// ShowDialog is modal, so the code below runs only after the dialog has
-						// been closed.
-						this.pictureDialog.ShowDialog();
+						using (var picture = new System.Drawing.Bitmap(fileName))
+						using (this.pictureDialog = new PictureDialog(picture)) {
+							this.pictureDialog.localizelbl1(String.Format(PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment047()), (string)StringTable.DecodeSegment048()));
+							this.pictureDialog.StartPosition = FormStartPosition.CenterParent;
+							// ShowDialog is modal, so the code below runs only after the dialog has
+							// been closed.
+							this.pictureDialog.ShowDialog();
+						}
 					}
 					else {
 						// The error text includes InitializeOperation. OUT_MODE_ERRDIALG is set on
