@@ -157,6 +157,7 @@ namespace TelriVik.Firmware {
 
             VersionDialog clsCheckLocalVersion = new VersionDialog();
             clsCheckLocalVersion.ShowDialog();
+            clsCheckLocalVersion.Dispose();
         }
         void SolmeBex.IfEllerenDataGridViewEvents.doLinkClickEvent( int index ){
         }
@@ -221,6 +222,7 @@ namespace TelriVik.Firmware {
                 DeviceManager devmgr = null;
                 devmgr = new DeviceManager();
                 devmgr.ShowDialog(this);
+                devmgr.Dispose();
             } catch (EllerenException me) {
                 me.NtOutwithMode();
             } catch (Exception e) {
