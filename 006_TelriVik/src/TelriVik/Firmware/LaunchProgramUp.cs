@@ -164,7 +164,7 @@ namespace TelriVik.Firmware
                 //Updateプログラム起動（*.exe）
                 Process p = new Process();
                 p.StartInfo.UseShellExecute = false;
-                p.StartInfo.RedirectStandardOutput = true;
+                p.StartInfo.RedirectStandardOutput = false;
 
                 //ModuleFilePath
                 p.StartInfo.FileName = abPath;
@@ -179,6 +179,7 @@ namespace TelriVik.Firmware
                 p.StartInfo.CreateNoWindow = false;
 
                 p.Start();
+                p.Dispose();
                 m.NtLogOut(1, "Update.exe start ok");
 
                 ret = 1;
