@@ -538,10 +538,13 @@ namespace TelriVik.Firmware.Step3
                 szFilePath = FileResourceCtrl.Instance.GetResFileNamePath(i_szBflFileToUpdatePropertyList);
                 if (File.Exists(szFilePath))
                 {
-                    cDialog = new PictureDialogYESNO(new Bitmap(szFilePath));
-                    cDialog.localizelbl1(message);
-                    cDialog.StartPosition = FormStartPosition.CenterParent;
-                    cDialog.ShowDialog();
+                    using (Bitmap cImage = new Bitmap(szFilePath))
+                    {
+                        cDialog = new PictureDialogYESNO(cImage);
+                        cDialog.localizelbl1(message);
+                        cDialog.StartPosition = FormStartPosition.CenterParent;
+                        cDialog.ShowDialog();
+                    }
                 }
                 else
                 {
@@ -562,7 +565,12 @@ namespace TelriVik.Firmware.Step3
 
             // cDialog stays null when the image is missing or construction throws, which gives
             // None. Callers treat None the same as declining.
-            return (cDialog != null) ? cDialog.DialogResult : DialogResult.None;
+            DialogResult cResult = (cDialog != null) ? cDialog.DialogResult : DialogResult.None;
+            if (cDialog != null)
+            {
+                cDialog.Dispose();
+            }
+            return cResult;
 
         }
         
@@ -700,6 +708,7 @@ namespace TelriVik.Firmware.Step3
                             {
 
                                 bLoopFlag = false;
+                                break;
 
                             }
                         }
@@ -727,8 +736,8 @@ namespace TelriVik.Firmware.Step3
                             ellerenEx.SetParameter(EllerenException.OUT_MODE_ERROUT, szErrW);
                             throw ellerenEx;
                         }
-                        propDetecttime = Convert.ToDouble(ActionInfoFirmware.Instance.New_romVersion);
-                        printerFwVersion = Convert.ToDouble(cPropDevice.propFWInfo.propFWVer);
+                        propDetecttime = Convert.ToDouble(ActionInfoFirmware.Instance.New_romVersion, System.Globalization.CultureInfo.InvariantCulture);
+                        printerFwVersion = Convert.ToDouble(cPropDevice.propFWInfo.propFWVer, System.Globalization.CultureInfo.InvariantCulture);
                         // A printer already at the new version still counts as a ROM error at
                         // timeout, but only in log mode.
                         if (propDetecttime == printerFwVersion)
