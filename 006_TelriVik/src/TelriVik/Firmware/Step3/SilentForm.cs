@@ -3,8 +3,8 @@
  * server about newer firmware for each connected device in turn. Load reads the device list and
  * either starts the timer or closes the form with Cancel. Each timer tick, once system uptime
  * passes two minutes, queries the device at repeatCount and advances it, closing with Cancel after
- * the last one. A successful query fills and shows the balloon, and clicking it stores the most
- * recently queried device in ActionInfoFirmware and closes with OK. The tray menu opens the device
+ * the last one. A successful query fills and shows the balloon, and clicking it stores the device
+ * of the latest successful query in ActionInfoFirmware and closes with OK. The tray menu opens the device
  * manager or closes with Cancel.
  */
 using System;
@@ -41,7 +41,7 @@ namespace TelriVik.Firmware.Step3
         /// </summary>
         private WebMethodInstance webMethod;
         /// <summary>
-        /// Device most recently passed to queryNewFWVerToServer; a balloon click hands it on as the
+        /// Device of the most recent successful query; a balloon click hands it on as the
         /// selected device.
         /// </summary>
         private PropFW preFW;
@@ -70,6 +70,7 @@ namespace TelriVik.Firmware.Step3
             #endregion
             // コンテキストメニューを初期化
             ContextMenuStrip ctx = new ContextMenuStrip();
+            this.components.Add(ctx);
             // This menu replaces the designer's contextMenuStrip, so its localized items and
             // handlers are the ones shown; the locals share names with the designer fields ctxMI1
             // and ctxMI2 but are separate items.
@@ -84,6 +85,7 @@ namespace TelriVik.Firmware.Step3
                             });
             // 作成したContextMenuStripを保持（右クリック時にNotifyIconにセット）
             this.contextMenuStrip = ctx;
+            this.notifyIcon.ContextMenuStrip = null;
             // プロパティを初期化
             this.preFW = null;
             // タイマー間隔を30秒に設定
@@ -121,10 +123,14 @@ namespace TelriVik.Firmware.Step3
                 // repeatCount below Count.
                 if ((firmwarelst != null) && (firmwarelst.Count != 0))
                 {
-                    // Set before the query and regardless of its result, so preFW always names the
-                    // device asked about most recently.
-                    this.preFW = (PropFW)firmwarelst[repeatCount];
-                    blnRetValue = this.queryNewFWVerToServer((PropFW)firmwarelst[repeatCount]);
+                    // Set only after a successful query, so preFW always names the device the
+                    // latest balloon describes.
+                    PropFW propFW = (PropFW)firmwarelst[repeatCount];
+                    blnRetValue = this.queryNewFWVerToServer(propFW);
+                    if (blnRetValue)
+                    {
+                        this.preFW = propFW;
+                    }
                 }
             }
             catch (EllerenException me1)
@@ -589,7 +595,7 @@ namespace TelriVik.Firmware.Step3
             {
                 // メインルーチン
                 // システム起動から2分以上経過している場合だけ処理実施
-                if (Environment.TickCount > 2 * 60 * 1000)
+                if (unchecked((uint)Environment.TickCount) > 2 * 60 * 1000)
                 {
                     // With three devices, qualifying ticks query indexes 0, 1 and 2, one per 30
                     // seconds, and the fourth closes the form with Cancel; each device is asked
