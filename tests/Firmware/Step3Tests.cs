@@ -54,7 +54,6 @@ namespace Tests.Firmware
                 Directory.CreateDirectory(saved);
                 File.WriteAllText(Path.Combine(saved, "old.lpb"), "firmware=1.00\n");
                 File.WriteAllText(Path.Combine(saved, "old.prm"), "PRM=100\n");
-                File.WriteAllText(Path.Combine(saved, "old.param"), "PARAM=saved\n");
                 ActionInfoFirmware.Instance.PrinterCondition.NewROMFileFullPath = Path.Combine(saved, "old.lpb");
                 ActionInfoFirmware.Instance.PrinterCondition.NewPRMFileFullPath = Path.Combine(saved, "old.prm");
                 ActionInfoFirmware.Instance.PrinterCondition.NewParameterFileFullPath = Path.Combine(saved, "old.param");
@@ -63,8 +62,27 @@ namespace Tests.Firmware
                 Directory.CreateDirectory(Path.GetDirectoryName(UndoFile(home)));
                 File.WriteAllText(UndoFile(home), "");
 
-                wizard.Open(22);
-                Assert.True(wizard.WaitFor<WzdPanelPageEnd>());
+                // the first send of the parameters fails (their file is not there yet); the user answers
+                // the retry prompt with Yes once it is, and they are sent again
+                Dialogs.Answer = form =>
+                {
+                    if (form.GetType().Name != "MessageBoxForm")
+                    {
+                        return false;
+                    }
+                    File.WriteAllText(Path.Combine(saved, "old.param"), "PARAM=saved\n");
+                    form.DialogResult = System.Windows.Forms.DialogResult.Yes;
+                    return true;
+                };
+                try
+                {
+                    wizard.Open(22);
+                    Assert.True(wizard.WaitFor<WzdPanelPageEnd>());
+                }
+                finally
+                {
+                    Dialogs.Answer = null;
+                }
 
                 Assert.Equal(23, wizard.Now.wzdPnlPageNo);
                 Assert.Equal(ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UNDO_OK, ActionInfoFirmware.Instance.FirmwareUpdateInforStatus);

@@ -105,6 +105,9 @@ namespace Tests.Framework
     {
         public static int Closed;
 
+        /// <summary>When set, a dialog it answers (returns true for) is left to that answer instead of closed.</summary>
+        public static Func<Form, bool> Answer;
+
         private static System.Windows.Forms.Timer timer;
 
         private static readonly System.Collections.Generic.List<Form> seen = new System.Collections.Generic.List<Form>();
@@ -130,7 +133,10 @@ namespace Tests.Framework
                                 seen.Add(form);
                                 Closed++;
                             }
-                            form.Close();
+                            if (Answer == null || !Answer(form))
+                            {
+                                form.Close();
+                            }
                         }
                     }
                 };

@@ -287,9 +287,9 @@ namespace TelriVik.Firmware.Step3
                     // Polls every five seconds; this sleep runs even in the pass that saw idle, so
                     // success comes back at least five seconds after idle was seen.
                     Thread.Sleep(5000); //Sleep処理
-                    // The limit check follows the idle test in the same pass, so an idle reading
-                    // seen after the limit has passed still ends in the error branch.
-                    if (sw.ElapsedMilliseconds > cnt_fwmaxtimeout * 1000)
+                    // The limit check is skipped in the pass that saw idle, so the sleep after an
+                    // idle reading cannot turn it into a timeout.
+                    if (bTimeroutLoop && sw.ElapsedMilliseconds > cnt_fwmaxtimeout * 1000)
                     {
                         if (propDevice == null)
                         {
@@ -301,8 +301,8 @@ namespace TelriVik.Firmware.Step3
                         }
 
                         //現在ROMと最新ROMが一致
-                        dbn_newrom = Convert.ToDouble(ActionInfoFirmware.Instance.New_romVersion);
-                        dbn_oldrom = Convert.ToDouble(propDevice.propFWInfo.propFWVer);
+                        dbn_newrom = Convert.ToDouble(ActionInfoFirmware.Instance.New_romVersion, System.Globalization.CultureInfo.InvariantCulture);
+                        dbn_oldrom = Convert.ToDouble(propDevice.propFWInfo.propFWVer, System.Globalization.CultureInfo.InvariantCulture);
                         if (dbn_newrom == dbn_oldrom)
                         {
                             ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_ERROR_ROM;
@@ -585,6 +585,7 @@ namespace TelriVik.Firmware.Step3
                                         , MessageBoxIcon.Hand) == DialogResult.Yes)
                         {
                             logout.NtLogOut(1, (string)StringTable.DecodeSegment240());
+                            bTimeRoutLoop = true;
                         }
                         else
                         {
