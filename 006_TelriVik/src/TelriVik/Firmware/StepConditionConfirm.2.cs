@@ -64,9 +64,9 @@ namespace TelriVik.Firmware
         {
             bool bSamePRMFile = false;
 
-            // Throws when New_prmUrl is null; a null Old_prmUrl with a non-null New_prmUrl gives
+            // A null New_prmUrl gives false; a null Old_prmUrl with a non-null New_prmUrl gives
             // false.
-            if (ActionInfoFirmware.Instance.New_prmUrl.Equals(ActionInfoFirmware.Instance.Old_prmUrl))
+            if (ActionInfoFirmware.Instance.New_prmUrl != null && ActionInfoFirmware.Instance.New_prmUrl.Equals(ActionInfoFirmware.Instance.Old_prmUrl))
             {
                 bSamePRMFile = true;
             }
@@ -108,10 +108,10 @@ namespace TelriVik.Firmware
             // must parse as a number.
             if (!ActionInfoFirmware.Instance.New_converterReqMaxVersion.Equals(StringTable.DecodeText120()))
             {
-                // double.Parse uses the current culture, so a version such as "1.10" reads as 1.1
+                // double.Parse uses the invariant culture, so a version such as "1.10" reads as 1.1
                 // and sorts below 1.9; both strings must parse or this throws.
-                double nowVersion = double.Parse(ActionInfoFirmware.Instance.PrinterFWVersion);
-                double newVersion = double.Parse(ActionInfoFirmware.Instance.New_converterReqMaxVersion);
+                double nowVersion = double.Parse(ActionInfoFirmware.Instance.PrinterFWVersion, System.Globalization.CultureInfo.InvariantCulture);
+                double newVersion = double.Parse(ActionInfoFirmware.Instance.New_converterReqMaxVersion, System.Globalization.CultureInfo.InvariantCulture);
 
                 if (nowVersion <= newVersion)
                 {
@@ -128,8 +128,8 @@ namespace TelriVik.Firmware
             double actVer = 0.0;
             double reqVer = 0.0;
 
-            actVer = double.Parse(ActionInfoFirmware.Instance.PrinterFWVersion);
-            reqVer = double.Parse(ActionInfoFirmware.Instance.New_DownReqVersion);
+            actVer = double.Parse(ActionInfoFirmware.Instance.PrinterFWVersion, System.Globalization.CultureInfo.InvariantCulture);
+            reqVer = double.Parse(ActionInfoFirmware.Instance.New_DownReqVersion, System.Globalization.CultureInfo.InvariantCulture);
 
             // True when the printer is at or above the required version, e.g. 2.0 against 1.5.
             if (actVer >= reqVer)
