@@ -35,6 +35,7 @@ namespace Tests.Firmware
         [InlineData("1.10", "1.00", true)]
         [InlineData("1.00", "1.00", true)]
         [InlineData("0.90", "1.00", false)]
+        [InlineData("10.00", "9.00", true)]
         public void AnUpdateCanBeUndoneOnlyFromTheFirmwareTheCatalogueAllowsToGoDownFrom(string printer, string downRequired, bool undoable)
         {
             ActionInfoFirmware.Instance.PrinterFWVersion = printer;

@@ -7,6 +7,7 @@
  * compare those fields directly and throw if they are missing.
  */
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using RenteLio.Localize;
 using FirmwareUpdate;
@@ -176,11 +177,11 @@ namespace TelriVik.Firmware
 			// skipped and the result is false.
 			if(!(ActionInfoFirmware.Instance.New_converterReqMaxVersion == StringTable.DecodeSegment064()))
 			{
-				// double.Parse uses the current culture and throws on null or non-numeric text;
+				// double.Parse uses the invariant culture and throws on null or non-numeric text;
 				// for example, printer "1.2" against maximum "1.3" gives 1.2 <= 1.3, so the result
 				// is true.
-				double dPrintVersion = double.Parse(ActionInfoFirmware.Instance.PrinterFWVersion);
-				double dConverterVersion = double.Parse(ActionInfoFirmware.Instance.New_converterReqMaxVersion);
+				double dPrintVersion = double.Parse(ActionInfoFirmware.Instance.PrinterFWVersion, CultureInfo.InvariantCulture);
+				double dConverterVersion = double.Parse(ActionInfoFirmware.Instance.New_converterReqMaxVersion, CultureInfo.InvariantCulture);
 				if(dPrintVersion <= dConverterVersion)
 				{
 					retFlag = true;
@@ -207,10 +208,10 @@ namespace TelriVik.Firmware
 			konicVersion = ActionInfoFirmware.Instance.New_DownReqVersion;
 			//Compare print version and current version
 			//printVersion >= konicVersion
-            if ((printVersion).CompareTo(konicVersion) >= 0)
+            if (konicVersion == null || double.Parse(printVersion, CultureInfo.InvariantCulture) >= double.Parse(konicVersion, CultureInfo.InvariantCulture))
 			{
-				// Reached when String.CompareTo, a culture-aware text comparison and not a numeric
-				// one, is zero or positive: "1.9" against "1.10" is positive, so true; a null
+				// Reached when the printer version, read as a number like the other version
+				// checks, is at or above the target: "10.0" against "9.0" gives true; a null
 				// target also gives true, while a null printer version throws.
 				retFlag = true;
 			}
