@@ -68,6 +68,7 @@ namespace TelriVik.Firmware
             this.ellerenDataGridView1.AllowUserToOrderColumns = false;
             this.ellerenDataGridView1.AlternatingRowsDefaultCellStyle.BackColor = Color.White;
             this.Controls.Add(this.ellerenDataGridView1);
+            ((System.ComponentModel.ISupportInitialize)(this.ellerenDataGridView1)).EndInit();
             this.ResumeLayout(false);
 
 
