@@ -1031,9 +1031,10 @@ namespace TelriVik.Firmware
             }
             catch (Exception mWsExcept)
             {
-                // The message is copied into outExp, but no dialog method is called in this catch,
-                // so the failure shows only as the false return.
+                // The message is copied into outExp and shown as an error dialog, so the failure
+                // is told apart from the false return of no newer firmware.
                 outExp.SetParameter(mWsExcept.Message);
+                outExp.NtErrOutWithDialog();
             }
             finally
             {
