@@ -676,7 +676,7 @@ namespace TelriVik.Firmware
         private int BackupParamertersStep()
         {
             // Returns 0 on success, otherwise the native code, which SetResult maps to a status.
-            // If a non-native exception occurs, the last value in ret is returned.
+            // If a non-native exception occurs while ret is 0, the system error code is returned.
             string text = null;
             int ret = 0;
             bool isgetPRM = false;
@@ -777,6 +777,7 @@ namespace TelriVik.Firmware
             {
                 objPrmEx.SetParameter(objPrvEx.Message);
                 objPrmEx.NtErrOutWithDialog();
+                if (ret == 0) { ret = -4; }
             }
             return ret;
         }          
@@ -1200,6 +1201,7 @@ namespace TelriVik.Firmware
                         || ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name != sbstatus_UsbPlotportx.ToString())
                     {
                         strMsg = string.Format("StatPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, sbstatus_UsbStatportx.ToString());
+                        objPrmEx.NtLogOut(1, strMsg);
                         strMsg = string.Format("PlotPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, sbstatus_UsbPlotportx.ToString());
                         objPrmEx.NtLogOut(1, strMsg);
 
@@ -1221,6 +1223,7 @@ namespace TelriVik.Firmware
                         || ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name != strrsv2s.ToString())
                     {
                         strMsg = string.Format("StatPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, strrsv1s.ToString());
+                        objPrmEx.NtLogOut(1, strMsg);
                         strMsg = string.Format("PlotPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, strrsv2s.ToString());
                         objPrmEx.NtLogOut(1, strMsg);
 
