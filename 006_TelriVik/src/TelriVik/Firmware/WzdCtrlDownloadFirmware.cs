@@ -409,7 +409,7 @@ namespace TelriVik.Firmware
 
                                 if (!File.Exists(uncompfilename))
                                 {
-                                    excepMsg = string.Format("Can not find download file.({0})", ActionInfoFirmware.Instance.PrinterCondition.NewROMFileFullPath);
+                                    excepMsg = string.Format("Can not find download file.({0})", uncompfilename);
                                     excep.SetParameter(EllerenException.OUT_MODE_ERROUT, excepMsg);
                                     throw excep;
                                 }
@@ -967,6 +967,7 @@ namespace TelriVik.Firmware
             }
             catch (Exception ex)
             {
+                retcode = -4;
                 excep.SetParameter(ex.Message);
                 excep.NtErrOutWithDialog();
             }
