@@ -137,7 +137,7 @@ namespace TelriVik.Firmware
                 objWzdPnlProgress.localizeLbPageMsg2("");
 
                 objWzdPnlProgress.cancelbtnVisible(true);
-                objWzdPnlProgress.cancelbtnEnabled(true);
+                objWzdPnlProgress.cancelbtnEnabled(false);
 
                 objWzdPnlProgress.setWzdCtrlInstance(this);
 
@@ -301,17 +301,22 @@ namespace TelriVik.Firmware
                 // The waiter loop runs until the executer's completion handler or a cancel click
                 // clears i_IsbkWkExcuterRun, so the flag must be set true before the executer
                 // starts or a fast finish could be overwritten and the loop never end.
-                this.i_BkWkExcuter.RunWorkerAsync();
+                // A check left running by an earlier cancel is waited for before a new one starts.
+                while (i_BkWkExcuter.IsBusy) System.Threading.Thread.Sleep(100);
+                if (i_IsbkWkExcuterRun) this.i_BkWkExcuter.RunWorkerAsync();
                 while (i_IsbkWkExcuterRun)
                 {
                     // The bar climbs one step per 100 ms and stops at 90, which takes about 9
                     // seconds; it only reaches 100 once the executer's completion handler sets the
                     // count to exactly 100, so any value from 91 to 99 leaves the bar standing
                     // still.
-                    if (i_progressCount < 90)
+                    int current = i_progressCount;
+                    if (current < 90)
                     {
-                        i_progressCount++;
-                        i_BkWkWaitter.ReportProgress(i_progressCount);
+                        if (System.Threading.Interlocked.CompareExchange(ref i_progressCount, current + 1, current) == current)
+                        {
+                            i_BkWkWaitter.ReportProgress(current + 1);
+                        }
                     }
                     else if (i_progressCount == 100)
                     {
@@ -442,7 +447,15 @@ namespace TelriVik.Firmware
 
                 ellerenEx.NtLogOut(1, "Start--->");
 
-                if (!i_WebSeviceCtrl.getSoftware())
+                bool found = i_WebSeviceCtrl.getSoftware();
+                // A check cancelled while running keeps the cancel status.
+                if (i_BkWkExcuter.CancellationPending)
+                {
+                    e.Cancel = true;
+                    ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL;
+                    return;
+                }
+                if (!found)
                 {
                     // When the service reports maintenance, the status is left as it is so the
                     // completion handler can show the maintenance notice; the exception thrown
@@ -488,6 +501,9 @@ namespace TelriVik.Firmware
             {
                 ellerenEx.NtLogOut(1, "Start--->");
 
+                // A cancelled check leaves the progress state to the cancel and to any new run.
+                if (e.Cancelled) return;
+
                 // Setting the count to exactly 100 is what makes the waiter loop report a full bar
                 // on its next pass.
                 i_progressCount = 100;
@@ -510,7 +526,7 @@ namespace TelriVik.Firmware
                 ellerenEx.NtLogOut(1, "End <---");
                 // This is done in finally so the waiter loop always stops, even if something in
                 // this handler throws.
-                i_IsbkWkExcuterRun = false;
+                if (!e.Cancelled) i_IsbkWkExcuterRun = false;
             }
         }
         #endregion
@@ -553,8 +569,8 @@ namespace TelriVik.Firmware
                     // The button is disabled first so a second click cannot arrive during the wait
                     // below.
                     _CancelbtnCtrl(false);
-                    // CancelAsync only raises a request flag; the executer never checks it, so the
-                    // service call may still finish on its own.
+                    // CancelAsync only raises a request flag; the executer reads it once the service
+                    // call returns, so a late result keeps the cancel status.
                     i_BkWkExcuter.CancelAsync();
                     System.Threading.Thread.Sleep(1000);
                 }
