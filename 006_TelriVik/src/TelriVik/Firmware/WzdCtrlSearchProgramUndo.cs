@@ -163,7 +163,7 @@ namespace TelriVik.Firmware
                 innerObjUserControl.localizeLbPageMsg2("");
 
                 innerObjUserControl.cancelbtnVisible (true);
-                innerObjUserControl.cancelbtnEnabled(true);
+                innerObjUserControl.cancelbtnEnabled(false);
                 // Gives the panel a way back to this class, so a cancel click reaches
                 // GenerateEvent.
                 innerObjUserControl.setWzdCtrlInstance(this);
@@ -344,7 +344,9 @@ namespace TelriVik.Firmware
                 // プログレスバーを0クリア
                 i_progressCount = 0;
                 // プログラムチェックを実行
-                i_BkWkExcuter.RunWorkerAsync();
+                // A check left running by an earlier cancel is waited for before a new one starts.
+                while (i_BkWkExcuter.IsBusy) Thread.Sleep(100);
+                if (i_IsbkWkExcuterRun) i_BkWkExcuter.RunWorkerAsync();
 
                 // About one step every 100 ms. The bar climbs to 90 in about 9 s and then holds
                 // until the executor sets 100.
@@ -352,10 +354,13 @@ namespace TelriVik.Firmware
                 {
                     // プログレスバー進捗率が90以下の場合
                     // BackGroundWorker単位でプログレスバー進捗率を更新
-                    if (i_progressCount < 90)
+                    int current = i_progressCount;
+                    if (current < 90)
                     {
-                        i_progressCount++;
-                        i_BkWkWaitter.ReportProgress(i_progressCount);
+                        if (System.Threading.Interlocked.CompareExchange(ref i_progressCount, current + 1, current) == current)
+                        {
+                            i_BkWkWaitter.ReportProgress(current + 1);
+                        }
                     }
                     // プログレスバー進捗率が100の場合
                     // 描画用にもう一度進捗率を連携
@@ -515,7 +520,15 @@ namespace TelriVik.Firmware
 
                 // getSoftware is expected to set the status itself. A false result keeps a
                 // maintenance status and turns every other status into an error.
-                if (!i_WebSeviceCtrl.getSoftware())
+                bool found = i_WebSeviceCtrl.getSoftware();
+                // A check cancelled while running keeps the cancel status.
+                if (i_BkWkExcuter.CancellationPending)
+                {
+                    e.Cancel = true;
+                    ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL;
+                    return;
+                }
+                if (!found)
                 {
                     if (ActionInfoFirmware.Instance.FirmwareUpdateInforStatus == ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_MAINTENANC)
                     {
@@ -567,6 +580,9 @@ namespace TelriVik.Firmware
             {
                 logout.NtLogOut(1, "Start--->");
 
+                // A cancelled check leaves the progress state to the cancel and to any new run.
+                if (e.Cancelled) return;
+
                 // プログレスバー進捗率を終了値へ
                 i_progressCount = 100;
 
@@ -587,7 +603,7 @@ namespace TelriVik.Firmware
             {
                 logout.NtLogOut(1, "End <---");
                 // Cleared in finally so the waiter loop always ends, even if this handler throws.
-                i_IsbkWkExcuterRun = false;
+                if (!e.Cancelled) i_IsbkWkExcuterRun = false;
             }
         }
 
@@ -649,8 +665,8 @@ namespace TelriVik.Firmware
 
                         // Disabled at once so a second click cannot send a second cancel.
                         _CancelbtnCtrl(false);
-                        // CancelAsync only raises the request flag; the executor's DoWork never
-                        // checks it, so the web call runs on to its end.
+                        // CancelAsync only raises the request flag; the executor's DoWork reads it
+                        // once the web call returns, so a late result keeps the cancel status.
                         i_BkWkExcuter.CancelAsync();
                         // This 1 s sleep blocks the UI thread.
                         System.Threading.Thread.Sleep(1000);
@@ -677,8 +693,8 @@ namespace TelriVik.Firmware
                 // Runs for every event ID, not only cancel: the waiter loop is stopped and the
                 // status forced to cancel, so postProcessing goes to page 21.
                 i_IsbkWkExcuterRun = false;
-                // A later executor completion does not change the status, but a failed lookup can
-                // still overwrite it with error or maintenance.
+                // A later executor completion does not change the status, and a lookup still
+                // running keeps it when it returns.
                 ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL;
             }
         }
