@@ -169,7 +169,7 @@ namespace TelriVik.Firmware
                 downParent.localizeLbPageMsg1("");
                 downParent.localizeLbPageMsg2("");
                 downParent.cancelbtnVisible(true);
-                downParent.cancelbtnEnabled(true);
+                downParent.cancelbtnEnabled(false);
                 // Gives the panel a reference back to this class so that its Cancel click reaches
                 // GenerateEvent.
                 downParent.setWzdCtrlInstance(this);
@@ -325,10 +325,13 @@ namespace TelriVik.Firmware
                 
                 while (i_IsbkWkExcuterRun)
                 {
-                    if (i_progressCount < 90)
+                    int current = i_progressCount;
+                    if (current < 90)
                     {
-                        i_progressCount++;
-                        i_BkWkWaitter.ReportProgress(i_progressCount);
+                        if (System.Threading.Interlocked.CompareExchange(ref i_progressCount, current + 1, current) == current)
+                        {
+                            i_BkWkWaitter.ReportProgress(current + 1);
+                        }
                     }
                     else if (i_progressCount == 100)
                     {
@@ -471,6 +474,12 @@ namespace TelriVik.Firmware
                 // Allows the Cancel button to be enabled on the waiter's next report.
                 i_CancelReady = true; // キャンセルボタン使用可フラグ
 
+                if (i_BkWkExcuter.CancellationPending)
+                {
+                    e.Cancel = true;
+                    return;
+                }
+
                 // アンドウファイルからファームアップグレード前の状態の取得
                 if (!ReadeUndoFile())
                 {
@@ -480,6 +489,12 @@ namespace TelriVik.Firmware
                     // NG
                     nEllerenException.SetParameter(EllerenException.OUT_MODE_ERROUT, "UndoInfo File reade error");
                     throw nEllerenException;
+                }
+
+                if (i_BkWkExcuter.CancellationPending)
+                {
+                    e.Cancel = true;
+                    return;
                 }
 
                 // アンドウ情報の設定
@@ -507,6 +522,13 @@ namespace TelriVik.Firmware
             {
                 // ログ出力
                 nEllerenException.NtLogOut(1, "End <---");
+
+                // A cancel request keeps the CANCEL status even if the lookup wrote OK or NG.
+                if (i_BkWkExcuter.CancellationPending)
+                {
+                    e.Cancel = true;
+                    ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL;
+                }
             }
         }
 
