@@ -140,9 +140,9 @@ namespace TelriVik.Firmware
                 this.i_progressCount = 0;
                 // The update wait is split into 100 sleeps so the bar fills once over the expected
                 // time; each step lasts the parsed time × 10 ms, so "60" gives 600 ms per step and
-                // 60 s in all. The text is parsed with the current culture and a bad value throws
+                // 60 s in all. The text is parsed with the invariant culture and a bad value throws
                 // into the general catch.
-                num2 = double.Parse(ActionInfoFirmware.Instance.New_firmwareUpdateTime) * 10.0;
+                num2 = double.Parse(ActionInfoFirmware.Instance.New_firmwareUpdateTime, System.Globalization.CultureInfo.InvariantCulture) * 10.0;
                 // This loop writes the counter without the lock; the waiter only reads it, so at
                 // worst one 100 ms report shows a stale step.
                 while (this.i_progressCount < 100)
@@ -394,7 +394,7 @@ namespace TelriVik.Firmware
         /// <summary>
         /// Counts USB 2.0 and IEEE 1394 printers and stores the status and plot paths of the single
         /// one found. Returns 0 for exactly one, 1 for two or more, 2 for none. If an exception is
-        /// caught, 0 is returned even though the paths may not have been updated.
+        /// caught, the system error status is set and -1 is returned.
         /// </summary>
         private int GetRefreshedDeviceport()
         {
@@ -452,8 +452,7 @@ namespace TelriVik.Firmware
                     if ((ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name != builder.ToString()) || (ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name != builder2.ToString()))
                     {
                         msg = string.Format("StatPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, builder.ToString());
-                        // This overwrites the StatPath text, so only the PlotPath change reaches
-                        // the log.
+                        exception.NtLogOut(1, msg);
                         msg = string.Format("PlotPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, builder2.ToString());
                         exception.NtLogOut(1, msg);
                         ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name = builder.ToString();
@@ -471,6 +470,7 @@ namespace TelriVik.Firmware
                 if ((ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name != str.ToString()) || (ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name != str2.ToString()))
                 {
                     msg = string.Format("StatPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, str.ToString());
+                    exception.NtLogOut(1, msg);
                     msg = string.Format("PlotPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, str2.ToString());
                     exception.NtLogOut(1, msg);
                     ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name = str.ToString();
@@ -480,11 +480,15 @@ namespace TelriVik.Firmware
             catch (EllerenException exception2)
             {
                 exception2.NtOutwithMode();
+                ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_SYSTEM;
+                num = -1;
             }
             catch (Exception exception3)
             {
                 exception.SetParameter(exception3.Message);
                 exception.NtErrOutWithDialog();
+                ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_SYSTEM;
+                num = -1;
             }
             return num;
         }
