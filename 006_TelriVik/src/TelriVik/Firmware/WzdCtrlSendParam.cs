@@ -288,6 +288,7 @@ namespace TelriVik.Firmware
                 phasedexp.NtLogOut(1, "Start--->");
                 // Resets progress so a repeated run does not start from the previous bar value.
                 this.i_progressCount = 0;
+                this.i_Errorcode = 0;
 
                 // コールバック関数のデリゲートを作成
                 NtComDllCtrl.callback csCallback =
@@ -313,6 +314,7 @@ namespace TelriVik.Firmware
                 if (ActionInfoFirmware.Instance.FirmwareUpdateInforStatus != ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_PORTGETOK)
                 {
                     strOutText = string.Format("Error Get Refreshed Device port.[{0}]", rtn);
+                    i_Errorcode = rtn;
                     phasedexp.SetParameter(EllerenException.OUT_MODE_ERROUT, strOutText);
                     // Throwing here goes to the EllerenException catch below, which logs it.
                     // DoWork then ends without an exception, so RunWorkerCompleted decides the
@@ -525,7 +527,7 @@ namespace TelriVik.Firmware
                         break;
                     default:
                         // Any status other than the three above is treated as a send error. The
-                        // dialog shows the code last stored by SetResult.
+                        // dialog shows the code stored by SetResult or the port lookup in this run.
                         strOutText = string.Format(PropLocalize.propMessage.getString("EFW:018"), i_Errorcode);
 
                         MessageBox.Show(strOutText,
@@ -719,6 +721,7 @@ namespace TelriVik.Firmware
                         strOutText2 = string.Format("StatPath: {0}-->{1}",
                         ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name,
                         PStatusPath.ToString());
+                        phasedexp.NtLogOut(2, strOutText2);
                         strOutText2 = string.Format("PlotPath: {0}-->{1}",
                         ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name,
                         PPlotPath.ToString());
@@ -742,6 +745,7 @@ namespace TelriVik.Firmware
                         strOutText2 = string.Format("StatPath: {0}-->{1}",
                         ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name,
                         aStatusPath.ToString());
+                        phasedexp.NtLogOut(2, strOutText2);
                         strOutText2 = string.Format("PlotPath: {0}-->{1}",
                         ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name,
                         aPlotPath.ToString());
