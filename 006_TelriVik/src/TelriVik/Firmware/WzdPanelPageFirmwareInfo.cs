@@ -51,6 +51,7 @@ namespace TelriVik.Firmware
             m_ellerenDataGridView.SetupDataGridView(ellerenDataGridViewEventsHandler, addColumn.Length, addColumn);
             // the data grid view
             this.Controls.Add(m_ellerenDataGridView);
+            ((System.ComponentModel.ISupportInitialize)(this.m_ellerenDataGridView)).EndInit();
 
             this.ResumeLayout(false);
         }
