@@ -204,7 +204,10 @@ namespace TelriVik.Firmware
 
 		private void tbxModelNo_Enter(object sender, System.EventArgs e)
 		{
-			this.lbModelNo.Focus();
+			if (this.tbxModelNo.ReadOnly)
+			{
+				this.lbModelNo.Focus();
+			}
 		}
 
 		
