@@ -133,7 +133,8 @@ namespace RenteLio.Code
 					{
 						// MemoryStream のオブジェクトを暗号化データの書き込み用にして
 						// CryptoStream と組み合わせて暗号化
-						using (CryptoStream csEncypt = new CryptoStream(msDecrypt , myRijndael.CreateEncryptor() , CryptoStreamMode.Write))
+						using (ICryptoTransform encryptor = myRijndael.CreateEncryptor())
+						using (CryptoStream csEncypt = new CryptoStream(msDecrypt , encryptor , CryptoStreamMode.Write))
 						{
 							// 暗号化
 							csEncypt.Write(codeBin , 0, codeBin.Length);
@@ -147,7 +148,8 @@ namespace RenteLio.Code
 					{
 						// MemoryStream のオブジェクトを復号化データの書き込み用にして
 						// CryptoStream と組み合わせて復号化
-						using (CryptoStream csEncypt = new CryptoStream(msDecrypt , myRijndael.CreateDecryptor() , CryptoStreamMode.Write))
+						using (ICryptoTransform decryptor = myRijndael.CreateDecryptor())
+						using (CryptoStream csEncypt = new CryptoStream(msDecrypt , decryptor , CryptoStreamMode.Write))
 						{
 							// 復号化
 							csEncypt.Write(codeBin , 0, codeBin.Length);
@@ -161,6 +163,7 @@ namespace RenteLio.Code
 				finally
 				{
 					msDecrypt.Dispose();
+					myRijndael.Clear();
 				}
 
 				if (IsEncrypt)
