@@ -31,8 +31,8 @@ namespace NorreRa.Env.Locale
 		private LocaleID()
 		{
 			this.logPrefix = (string)g.su();
-			this.localeName = "";
-			this.languageName = "";
+			this.localeName = null;
+			this.languageName = null;
 			this.defaultLocale = (string)g.sv();
 		}
 
@@ -121,7 +121,7 @@ namespace NorreRa.Env.Locale
 				}
 				firmwareDir = installDir.ToString() + (string)g.sl();
 				iniPath = firmwareDir + (string)g.sm();
-				var reader = new StreamReader(iniPath, Encoding.UTF8);
+				var reader = File.Exists(iniPath) ? new StreamReader(iniPath, Encoding.UTF8) : null;
 				try {
 					if (File.Exists(iniPath)) {
 						while ((line = reader.ReadLine()) != null) {
@@ -131,6 +131,9 @@ namespace NorreRa.Env.Locale
 							if (!line.StartsWith((string)g.lc())
 							    && line != "") {
 								var parts = line.Split(keySeparator, 2, StringSplitOptions.RemoveEmptyEntries);
+								if (parts.Length < 2) {
+									continue;
+								}
 								if (parts[0] == (string)g.sn()) {
 									// Empty entries are dropped, so doubled or trailing separators
 									// add nothing. Duplicate IDs are kept as they appear.
@@ -170,7 +173,9 @@ namespace NorreRa.Env.Locale
 					log.SetParameter(ex.Message);
 					log.NtErrOutWithDialog();
 				} finally {
-					reader.Close();
+					if (reader != null) {
+						reader.Close();
+					}
 				}
 			} catch (EllerenException mex) {
 				mex.NtOutwithMode();
