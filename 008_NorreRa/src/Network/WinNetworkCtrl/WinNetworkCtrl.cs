@@ -169,15 +169,20 @@ namespace NorreRa.Network.WinNetworkCtrl
             {
                 ellerenException.NtLogOut((int)ComConst.AbComConst.ERORLOGID.I_DEFAULTLOG, g.lj());
 
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(g.lr(), g.lt());
-
-                foreach (ManagementObject managementObject in (ManagementObjectCollection)Helper.GetManagementObjects((object)searcher))
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(g.lr(), g.lt()))
+                using (ManagementObjectCollection collection = (ManagementObjectCollection)Helper.GetManagementObjects((object)searcher))
                 {
-                    // PropertyToString throws on a null property value. That is caught by the
-                    // general handler, which keeps the values added so far.
-                    values.Add(
-                        Helper.PropertyToString(Helper.GetManagementProperty((object)managementObject, g.lu()))
-                    );
+                    foreach (ManagementObject managementObject in collection)
+                    {
+                        using (managementObject)
+                        {
+                            // PropertyToString throws on a null property value. That is caught by the
+                            // general handler, which keeps the values added so far.
+                            values.Add(
+                                Helper.PropertyToString(Helper.GetManagementProperty((object)managementObject, g.lu()))
+                            );
+                        }
+                    }
                 }
             }
             catch (ManagementException)
