@@ -608,13 +608,14 @@ namespace NorreRa.ProfileMDB
 					}
 
 					// 接続オブジェクトの生成
-					this.m_dbConnection = new OleDbConnection(this.m_dbCon);
+					OleDbConnection dbConnection = new OleDbConnection(this.m_dbCon);
+
+					// プロファイルMDBデータベースを開く
+					dbConnection.Open();
+					this.m_dbConnection = dbConnection;
 
 					//コマンドオブジェクトの作成
 					this.m_dbCommand = (OleDbCommand) this.m_dbConnection.CreateCommand();
-
-					// プロファイルMDBデータベースを開く
-					this.m_dbConnection.Open();
 				}
 
 				// 正常終了時
