@@ -24,7 +24,7 @@ namespace NorreRa.RegFile
 
 		public bool IsAdmin()
 		{
-			bool blRet = true;
+			bool blRet = false;
 
 			EllerenException ellerenException;
 
@@ -36,15 +36,15 @@ namespace NorreRa.RegFile
 			try
 			{
 				// The cast throws when CurrentPrincipal is not a WindowsPrincipal. That exception
-				// is caught below, but blRet has already been set to true, so the caller is
-				// treated as an administrator.
+				// is caught below, and blRet stays false, so the caller is not treated as an
+				// administrator.
 				WindowsPrincipal wp =
 					(WindowsPrincipal) System.Threading.Thread.CurrentPrincipal;
 
-				if ( !wp.IsInRole(WindowsBuiltInRole.Administrator))
+				if ( wp.IsInRole(WindowsBuiltInRole.Administrator))
 				{
-					// 管理者権限がありません。
-					blRet = false;
+					// 管理者権限があります。
+					blRet = true;
 				}
 			}
 			catch (EllerenException mExcept)
