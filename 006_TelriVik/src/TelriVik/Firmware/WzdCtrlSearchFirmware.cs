@@ -128,7 +128,7 @@ namespace TelriVik.Firmware
 				pnlPage1.localizeLbPageMsg2("");								// ページMSG2
 				// ダイアログボタン
 				pnlPage1.cancelbtnVisible(true);
-				pnlPage1.cancelbtnEnabled(true);
+				pnlPage1.cancelbtnEnabled(false);
 				// 画面が制御用ｲﾝｽﾀﾝｽをセットする
 				pnlPage1.setWzdCtrlInstance(this) ;	// 自分自信のインスタンス
 				ret        = true ;
@@ -346,14 +346,18 @@ namespace TelriVik.Firmware
 				// -------------------------
 				i_IsbkWkExcuterRun	  = true ;
 				i_progressCount 	  = 0 ;
-				i_BkWkExcuter.RunWorkerAsync();	// バックグランド処理
+				// A query left running by an earlier cancel is waited for before a new one starts.
+				while ( i_BkWkExcuter.IsBusy ) System.Threading.Thread.Sleep( 100 ) ;
+				if ( i_IsbkWkExcuterRun ) i_BkWkExcuter.RunWorkerAsync();	// バックグランド処理
 				// Progress climbs by 1 every 100 ms up to 90, taking about 9 seconds, then holds
 				// at 90 until the executer sets the count to 100; a value of 100 is reported again
 				// on each pass until the loop ends.
 				while ( i_IsbkWkExcuterRun ) {
-					if ( i_progressCount < 90 )	{
-						i_progressCount++ ;
-						i_BkWkWaitter.ReportProgress( i_progressCount );
+					int current = i_progressCount ;
+					if ( current < 90 )	{
+						if ( System.Threading.Interlocked.CompareExchange( ref i_progressCount, current + 1, current ) == current ) {
+							i_BkWkWaitter.ReportProgress( current + 1 );
+						}
 					} else if ( i_progressCount == 100 ) {
 						i_BkWkWaitter.ReportProgress( i_progressCount );
 					}
@@ -505,6 +509,11 @@ namespace TelriVik.Firmware
 			}
 			finally {
 				ex.NtLogOut(1,"End <---");
+				// A cancel request keeps the CANCEL status whatever the queries wrote.
+				if ( i_BkWkExcuter.CancellationPending ) {
+					e.Cancel = true ;
+					ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_CANCEL;
+				}
 			}
 		}
 		
@@ -530,6 +539,8 @@ namespace TelriVik.Firmware
 			try {
 				// ----------------------------------------------
 				ex.NtLogOut(1,"Start--->");
+				// A cancelled query leaves the progress state to the cancel and to any new run.
+				if ( e.Cancelled ) return ;
 				// Setting 100 makes the waiter report a full bar. The 1-second sleep gives it
 				// time, at 100 ms a pass, to show the full bar before the flag below ends its
 				// loop.
@@ -545,7 +556,7 @@ namespace TelriVik.Firmware
 				ex.NtLogOut(1,"End <---");
 				// This is cleared in finally so the waiter loop always ends, even if the lines
 				// above throw.
-				i_IsbkWkExcuterRun		  = false  ;
+				if ( !e.Cancelled ) i_IsbkWkExcuterRun		  = false  ;
 			}
 		}
 		
@@ -595,8 +606,8 @@ namespace TelriVik.Firmware
 				// キャンセルボタン押下
 				if ( eventID == WzdPanelPageProgress.EVENTID_CANCEL_CLICK ) {
 					// The button is disabled first so a second click cannot cancel again. The
-					// sleep gives the executer a moment, but its DoWork does not check for
-					// cancellation, so a running web query can still finish.
+					// sleep gives the executer a moment; a web query still running finishes, and its
+					// DoWork then keeps the CANCEL status.
 					_CancelbtnCtrl( false ) ;
 					//------- キャンセルボタン
 					i_BkWkExcuter.CancelAsync() ;
