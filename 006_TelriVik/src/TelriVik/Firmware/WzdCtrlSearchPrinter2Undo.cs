@@ -707,8 +707,7 @@ namespace TelriVik.Firmware
                 if(ActionInfoFirmware.Instance.PrinterCondition.Now_Device_Flag == 0)   // USB2.0
                 {
                     wkstrRtn = string.Format("StatPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, strbufStat.ToString());
-                    // This overwrites the StatPath text just built, so only the PlotPath line
-                    // reaches the log.
+                    exp.NtLogOut(1, wkstrRtn);
                     wkstrRtn = string.Format("PlotPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, strbufPlot.ToString());
                     exp.NtLogOut(1, wkstrRtn);
 
@@ -732,7 +731,7 @@ namespace TelriVik.Firmware
                         || ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name != IEEE1394_Plot.ToString())
                     {
                         wkstrRtn = string.Format("StatPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, IEEE1394_Stat.ToString());
-                        // As in the USB branch, only the PlotPath text is logged.
+                        exp.NtLogOut(1, wkstrRtn );
                         wkstrRtn = string.Format("PlotPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, IEEE1394_Plot.ToString());
                         exp.NtLogOut(1, wkstrRtn );
 
