@@ -988,6 +988,7 @@ namespace TelriVik.Firmware
 						ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name != USB_Plot_Path.ToString()){
 						
 						ErrCode = string.Format("StatPath: {0}-->{1}",ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, USB_Stat_Path.ToString());
+						mwse.NtLogOut(1, ErrCode);
 						ErrCode = string.Format("PlotPath: {0}-->{1}",ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, USB_Plot_Path.ToString());
 						mwse.NtLogOut(1, ErrCode);
 
@@ -1009,6 +1010,7 @@ namespace TelriVik.Firmware
 						ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name != hc1394_plot.ToString()){
 
 						ErrCode = string.Format("StatPath: {0}-->{1}",ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, hc1394_stat.ToString());
+						mwse.NtLogOut(1, ErrCode);
 						ErrCode = string.Format("PlotPath: {0}-->{1}",ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, hc1394_plot.ToString());
 						mwse.NtLogOut(1, ErrCode);
 
