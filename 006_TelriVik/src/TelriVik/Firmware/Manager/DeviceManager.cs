@@ -117,6 +117,7 @@ namespace TelriVik.Firmware.Manager
 			m_dgvFWManager.SetupDataGridView(ifDataGridEvent, strTitles.Length, strTitles);
 
 			this.Controls.Add(this.m_dgvFWManager);
+			((System.ComponentModel.ISupportInitialize)(m_dgvFWManager)).EndInit();
 			this.ResumeLayout(false);
 
 			// デバイス情報
@@ -134,6 +135,7 @@ namespace TelriVik.Firmware.Manager
 			m_dgvDeviceMg.SetupDataGridView(ifDataGridEvent, strTitles.Length, strTitles);
 
 			this.Controls.Add(this.m_dgvDeviceMg);
+			((System.ComponentModel.ISupportInitialize)(m_dgvDeviceMg)).EndInit();
 			this.ResumeLayout(false);
 
 			// 更新ボタン画像
