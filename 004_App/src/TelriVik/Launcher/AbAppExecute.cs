@@ -88,6 +88,7 @@ namespace TelriVik.Launcher
                     {
                         proc.WaitForExit();
                     }
+                    proc.Dispose();
                     ret = 1;
                 }
             }
