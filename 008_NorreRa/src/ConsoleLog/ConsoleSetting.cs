@@ -17,6 +17,10 @@ namespace NorreRa.ConsoleLog
         // ファイル名の書式
         private static string wCsLogAppDir = NorreRa.Properties.Settings.Default.ConsoleSetting_0000;
 
+        // Log file writer opened by the last successful call, and the Console output it replaced.
+        private static StreamWriter currentWriter;
+        private static TextWriter originalOut;
+
 
         /// <summary>
         /// There is no state per instance; the file name format comes from the static setting.
@@ -62,6 +66,12 @@ namespace NorreRa.ConsoleLog
                 string logFile = string.Format(NorreRa.Properties.Settings.Default.ConsoleSetting_0001, execLogFolder, proId);
 
                 // ファイルをオープンする。既存の場合は上書きする
+                if (currentWriter != null)
+                {
+                    Console.SetOut(originalOut);
+                    currentWriter.Close();
+                    currentWriter = null;
+                }
                 StreamWriter sw = new StreamWriter(logFile);
 
                 // AutoFlush makes each line reach the file at once, so the log survives if the
@@ -71,16 +81,17 @@ namespace NorreRa.ConsoleLog
                 // コンソールクラスのバッファをオリジナルへ変更する
                 TextWriter tw = TextWriter.Synchronized(sw);
 
-                // The writer is never closed here; from this point it belongs to Console and stays
-                // open for the life of the process.
+                // The writer stays open until a later call replaces it.
+                originalOut = Console.Out;
                 Console.SetOut(tw);
+                currentWriter = sw;
 
                 ret = true;
             }
             catch (Exception ex)
             {
-                // On failure Console still points to its earlier target, so this message goes
-                // there rather than to a log file.
+                // On failure this message goes to the current Console output, which is the original
+                // one if a previous log file was already closed.
                 Console.WriteLine(Properties.Resources.str_SetLogFile + ex.Message + Properties.Resources.Ko_SetLogFile);
             }
 
