@@ -369,11 +369,13 @@ namespace App.ResourceHashing
 
                     while (_do_downlaod_flg)
                     {
-                        if (_percent < 90)
+                        int current = _percent;
+                        if (current < 90)
                         {
-                            _percent = _percent + 1;
-
-                            _backgrund_worker_download.ReportProgress(_percent);
+                            if (Interlocked.CompareExchange(ref _percent, current + 1, current) == current)
+                            {
+                                _backgrund_worker_download.ReportProgress(current + 1);
+                            }
                         }
                         else if (_percent == 100)
                         {
