@@ -207,10 +207,13 @@ namespace App.ResourceHashing
                 // loop.
                 while (TaskAlive)
                 {
-                    if (progress < 90)
+                    int current = progress;
+                    if (current < 90)
                     {
-                        progress++;
-                        backgroundWorker_0.ReportProgress(progress);
+                        if (System.Threading.Interlocked.CompareExchange(ref progress, current + 1, current) == current)
+                        {
+                            backgroundWorker_0.ReportProgress(current + 1);
+                        }
                     }
                     else if (progress == 100)
                     {
