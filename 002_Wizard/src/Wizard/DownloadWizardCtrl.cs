@@ -349,10 +349,13 @@ namespace Wizard
                     actionBackgroundWorkerMain.RunWorkerAsync();
                     while (waitFlg)
                     {
-                        if (nowProgress < 90)
+                        int current = nowProgress;
+                        if (current < 90)
                         {
-                            nowProgress++;
-                            actionBackgroundWorkerCheck.ReportProgress(nowProgress);
+                            if (System.Threading.Interlocked.CompareExchange(ref nowProgress, current + 1, current) == current)
+                            {
+                                actionBackgroundWorkerCheck.ReportProgress(current + 1);
+                            }
                         }
                         else if (nowProgress == 100)
                         {
