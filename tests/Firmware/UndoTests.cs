@@ -31,7 +31,7 @@ namespace Tests.Firmware
 
                 Undo.Update();
                 // The start lists the undo files that its hidden search pattern names (the string table's
-                // filler under PLAN.md "Hidden strings"): the update's undo file is given that name.
+                // filler): the update's undo file is given that name.
                 string undoFile = Undo.FileOf(home);
                 File.Move(undoFile, Path.Combine(Path.GetDirectoryName(undoFile), (string)typeof(WzdMainForm).Assembly
                     .GetType("FirmwareUpdate.StringTable").GetMethod("GetText113", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null)

@@ -113,7 +113,7 @@ namespace Tests.ProgramDownload
 
                 Assert.Equal(ActionInfoProgram.DW_DATA_STATUS_GETOK, ActionInfoProgram.Instance.DownloadInforStatus);
                 Assert.Equal(1, ActionInfoProgram.Instance.CompleteCount);
-                // the copy lands where the job puts it (its path separator is a hidden string, see PLAN.md)
+                // the copy lands where the job puts it (its path separator is a hidden string)
                 string home = Path.GetDirectoryName(ProgramWizard.InstallDir);
                 byte[] program = server.FileOf("1.0.0.2");
                 Assert.Single(Directory.GetFiles(home, "*.zip", SearchOption.AllDirectories),

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the program's hidden-string table (PLAN.md "Hidden strings"): the byte block that
+ * Stand-in for the program's hidden-string table: the byte block that
  * holds the texts is not in the repository, so EncodedBytes is a blank block of the filler code
  * unit '_' (0x5F 0x00 under Encoding.Unicode), as long as the furthest slice needs. Each method
  * returns its slice of that block, at the offset its name gives (and the length where the name gives

@@ -1,5 +1,5 @@
 /*
- * The block that the table's slices are read from is not in the repository (PLAN.md "Hidden strings").
+ * The block that the table's slices are read from is not in the repository.
  * Its stand-in is a blank block of one repeated filler code unit ('_' under Encoding.Unicode), as long as
  * the furthest slice needs (24404 bytes, GetText and StringAt slices included), so every hidden text comes
  * out as a run of '_'. EncodedBytes is the name StringTable.cs reads the same block under. The accessors

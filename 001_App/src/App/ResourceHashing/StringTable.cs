@@ -1,5 +1,5 @@
 /*
- * Stand-in for the program's hidden-string table (PLAN.md "Hidden strings"). The byte block that holds
+ * Stand-in for the program's hidden-string table. The byte block that holds
  * the texts is not in the repository, so EncodedBytes is a blank block of one repeated filler code unit
  * ('_', bytes 0x5F 0x00 under Encoding.Unicode), as long as the furthest slice needs. The names give no
  * offset or length, so each method returns the slice at offset 0 of the shortest length the tables use,

@@ -1,5 +1,5 @@
 /*
- * The block that these slices are read from is not in the repository (PLAN.md "Hidden strings").
+ * The block that these slices are read from is not in the repository.
  * Its stand-in is a blank block of one repeated filler code unit ('_' under Encoding.Unicode), as
  * long as the furthest slice needs (DecodeText3664Len2: 3664 + 2 = 3666 bytes), so every hidden
  * text comes out as a run of '_'. Each method takes its start offset and byte count from its name;

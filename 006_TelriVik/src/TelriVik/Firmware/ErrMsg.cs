@@ -1,5 +1,5 @@
 /*
- * The texts of the restart page of the undo wizard. They are hidden like the StringTable's (PLAN.md "Hidden strings"): each is its
+ * The texts of the restart page of the undo wizard. They are hidden like the StringTable's: each is its
  * slice of the table's blank block, the table's shortest count long.
  */
 using System.Text;

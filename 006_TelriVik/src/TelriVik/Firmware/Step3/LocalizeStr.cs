@@ -1,6 +1,6 @@
 /*
  * The texts of the Step3 end page (WzdCtrlSTEP3EndUndo): literal keys and log texts. They are hidden like the
- * StringTable's (PLAN.md "Hidden strings"): each is its slice of the table's blank block, the table's shortest
+ * StringTable's: each is its slice of the table's blank block, the table's shortest
  * count long.
  */
 using System.Text;
