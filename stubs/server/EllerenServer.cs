@@ -1,6 +1,6 @@
 /*
  * Stand-in for the suite's web service and file host: the SOAP service behind the `elleren`
- * proxies (002 TelriVik.Program.elleren, 006 TelriVik.Firmware.elleren) and the HTTP host the
+ * proxies (TelriVik.Program.elleren and TelriVik.Firmware.elleren) and the HTTP host the
  * wizards download programs, firmware and profiles from with WebClient and basic auth. It is not
  * that service: it answers only the operations the suite calls, from a catalogue folder that the
  * caller prepares, on 127.0.0.1.
