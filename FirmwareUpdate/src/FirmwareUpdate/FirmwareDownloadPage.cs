@@ -67,9 +67,9 @@ namespace FirmwareUpdate
             __ndfd7d29c05086126e73ea61d = false;
             __n9649ab416e87a58af2d1df7b = false;
 
-            __n3804750dd9dabb8f909b2f7a = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText017());
-            __nbb0cd9a692cca395308cff9a = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText018());
-            __nbd8140fadb68551617b361fe = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText019());
+            __n3804750dd9dabb8f909b2f7a = PropLocalize.propLiteral.getString((string)StringTable.DecodeText017());
+            __nbb0cd9a692cca395308cff9a = PropLocalize.propLiteral.getString((string)StringTable.DecodeText018());
+            __nbd8140fadb68551617b361fe = PropLocalize.propLiteral.getString((string)StringTable.DecodeText019());
             __nbfe45deaec55893893ba27fa = false;
         }
 
@@ -132,8 +132,8 @@ namespace FirmwareUpdate
 
                 objProgressPanel = (WzdPanelPageProgress)(this.__n63c094373a4b57e1d7c51a7a);
 
-                objProgressPanel.localizebtnCancel(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText019()));
-                objProgressPanel.localizeLbAction(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText0032()));
+                objProgressPanel.localizebtnCancel(PropLocalize.propLiteral.getString((string)StringTable.DecodeText019()));
+                objProgressPanel.localizeLbAction(PropLocalize.propLiteral.getString((string)StringTable.DecodeText0032()));
                 objProgressPanel.localizeLbDetail("");
                 objProgressPanel.localizeLbPageMsg1("");
                 objProgressPanel.localizeLbPageMsg2("");
@@ -262,8 +262,8 @@ namespace FirmwareUpdate
                     }
 
                     this.propNextPanelPageNo = 10;
-                    System.Windows.Forms.MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText1342()),
-                                                         ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText248()),
+                    System.Windows.Forms.MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeText1342()),
+                                                         PropLocalize.propLiteral.getString((string)StringTable.DecodeText248()),
                                                          System.Windows.Forms.MessageBoxButtons.OK,
                                                          System.Windows.Forms.MessageBoxIcon.Information);
                 }
@@ -332,7 +332,7 @@ namespace FirmwareUpdate
                 if (!WinNetworkCtrl.IsNetworkAvailable())
                 {
                     objEllerenLog.SetParameter(EllerenException.OUT_MODE_WARNDIALG,
-                                            ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText025()));
+                                            PropLocalize.propMessage.getString((string)StringTable.DecodeText025()));
                     throw objEllerenLog;
                 }
 
@@ -488,9 +488,9 @@ namespace FirmwareUpdate
                         }
                         if (resultParameter != 0)
                         {
-                            strConfirmMes = string.Format(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText0062()), '\n');
+                            strConfirmMes = string.Format(PropLocalize.propMessage.getString((string)StringTable.DecodeText0062()), '\n');
                             if (MessageBox.Show(strConfirmMes,
-                                                ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()),
+                                                PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()),
                                                 MessageBoxButtons.YesNo,
                                                 MessageBoxIcon.Error) == DialogResult.Yes)
                             {
@@ -578,18 +578,18 @@ namespace FirmwareUpdate
 
                 if (m_DecompFlag == true)
                 {
-                    strAction = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.StringAt17436Length60());
+                    strAction = PropLocalize.propLiteral.getString((string)StringTable.StringAt17436Length60());
                 }
                 if (this._fleParameterConvertFile == true)
                 {
-                    strAction = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText001());
-                    m_DLFirmware_FileName = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText0022()) +
-                                            string.Format(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText074()),
+                    strAction = PropLocalize.propLiteral.getString((string)StringTable.DecodeText001());
+                    m_DLFirmware_FileName = PropLocalize.propLiteral.getString((string)StringTable.DecodeText0022()) +
+                                            string.Format(PropLocalize.propLiteral.getString((string)StringTable.DecodeText074()),
                                                           ActionInfoFirmware.Instance.GetOldFWBackupTime());
                 }
                 if (this._fleMovePRMFile == true)
                 {
-                    strAction = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText001());
+                    strAction = PropLocalize.propLiteral.getString((string)StringTable.DecodeText001());
                     m_DLFirmware_FileName = null;
                 }
                 else
@@ -597,16 +597,16 @@ namespace FirmwareUpdate
                     switch (m_DLROM_IndexNo)
                     {
                         case 0:
-                            strfileName = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText0032());
+                            strfileName = PropLocalize.propLiteral.getString((string)StringTable.DecodeText0032());
                             break;
                         case 1:
-                            strfileName = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText0032());
+                            strfileName = PropLocalize.propLiteral.getString((string)StringTable.DecodeText0032());
                             break;
                         case 2:
-                            strfileName = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText0042());
+                            strfileName = PropLocalize.propLiteral.getString((string)StringTable.DecodeText0042());
                             break;
                         case 3:
-                            strfileName = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText0052());
+                            strfileName = PropLocalize.propLiteral.getString((string)StringTable.DecodeText0052());
                             break;
                         default:
                             break;
@@ -682,94 +682,94 @@ namespace FirmwareUpdate
                         AbWzdFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_FIRMWARE_SEND_NG:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText249()),
-                                        ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()),
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeText249()),
+                                        PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()),
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         AbWzdFormInterrupt.doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PROTOPENNG:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText179()),
-                                        ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()),
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeText179()),
+                                        PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()),
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         AbWzdFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_NATIVE_FILEIO:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText180()),
-                                        ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()),
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeText180()),
+                                        PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()),
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         AbWzdFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_TRANSFER:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText181()),
-                                        ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()),
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeText181()),
+                                        PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()),
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         AbWzdFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_SYSTEM:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText182()),
-                                        ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()),
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeText182()),
+                                        PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()),
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         AbWzdFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_CONVERT_NG:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.StringAt12432Length14()),
-                                        ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()),
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.StringAt12432Length14()),
+                                        PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()),
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         AbWzdFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PRMFILE_BADDATA:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText183()),
-                                        ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()),
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeText183()),
+                                        PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()),
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         AbWzdFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_RECEIVE_NG:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText184()),
-                                        ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()),
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeText184()),
+                                        PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()),
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         AbWzdFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_HASH:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText185()),
-                                        ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()),
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeText185()),
+                                        PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()),
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         AbWzdFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_RECEIVEDATA_NG:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText186()),
-                                        ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()),
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeText186()),
+                                        PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()),
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         AbWzdFormInterrupt.doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_PLURAL:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText187()),
-                                        ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText188()),
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeText187()),
+                                        PropLocalize.propLiteral.getString((string)StringTable.DecodeText188()),
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Warning);
                         AbWzdFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_NOPRINTER:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText189()),
-                                        ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText188()),
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeText189()),
+                                        PropLocalize.propLiteral.getString((string)StringTable.DecodeText188()),
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Warning);
                         AbWzdFormInterrupt.doBackEvent();
                         break;
                     default:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.StringAt5180Length14()),
-                                        ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()),
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.StringAt5180Length14()),
+                                        PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()),
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         AbWzdFormInterrupt.doBackEvent();
@@ -846,7 +846,7 @@ namespace FirmwareUpdate
                 if (!WinNetworkCtrl.IsNetworkAvailable())
                 {
                     objEllerenLog.SetParameter(EllerenException.OUT_MODE_WARNDIALG,
-                                            ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText025()));
+                                            PropLocalize.propMessage.getString((string)StringTable.DecodeText025()));
                     throw objEllerenLog;
                 }
 

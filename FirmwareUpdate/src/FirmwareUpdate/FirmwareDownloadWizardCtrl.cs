@@ -60,11 +60,11 @@ namespace FirmwareUpdate {
             this.__n9649ab416e87a58af2d1df7b = false;
 
             // 次の画面×→Backボタンの文字列。
-            this.__n3804750dd9dabb8f909b2f7a = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText017());
+            this.__n3804750dd9dabb8f909b2f7a = PropLocalize.propLiteral.getString((string)StringTable.DecodeText017());
             // Cancelボタンの文字列。
-            this.__nbb0cd9a692cca395308cff9a = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText018());
+            this.__nbb0cd9a692cca395308cff9a = PropLocalize.propLiteral.getString((string)StringTable.DecodeText018());
             // Helpボタンの文字列。
-            this.__nbd8140fadb68551617b361fe = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText019());
+            this.__nbd8140fadb68551617b361fe = PropLocalize.propLiteral.getString((string)StringTable.DecodeText019());
             //↓使用しないボタンを制御。
             this.__nbfe45deaec55893893ba27fa = false;
         }
@@ -133,14 +133,14 @@ namespace FirmwareUpdate {
                     = (WzdPanelPageProgress)this.__n63c094373a4b57e1d7c51a7a;
 
                 wzdPageProgress.localizebtnCancel(
-                        ((AbStrLocalizer)PropLocalize.propLiteral).getString(
+                        PropLocalize.propLiteral.getString(
                                                 (string)StringTable.DecodeText019()));
                 wzdPageProgress.localizeLbAction(
-                        ((AbStrLocalizer)PropLocalize.propLiteral).getString(
+                        PropLocalize.propLiteral.getString(
                                                 (string)StringTable.StringAt11848Length48()));
-                wzdPageProgress.localizeLbDetail((string)"");
-                wzdPageProgress.localizeLbPageMsg1((string)"");
-                wzdPageProgress.localizeLbPageMsg2((string)"");
+                wzdPageProgress.localizeLbDetail("");
+                wzdPageProgress.localizeLbPageMsg1("");
+                wzdPageProgress.localizeLbPageMsg2("");
                 wzdPageProgress.cancelbtnVisible(true);
                 wzdPageProgress.cancelbtnEnabled(false);
                 wzdPageProgress.setWzdCtrlInstance(this);
@@ -266,7 +266,7 @@ namespace FirmwareUpdate {
                 if (false == WinNetworkCtrl.IsNetworkAvailable())
                 {
                     me.SetParameter(EllerenException.OUT_MODE_WARNDIALG,
-                                ((AbStrLocalizer)PropLocalize.propMessage).getString(
+                                PropLocalize.propMessage.getString(
                                             (string)StringTable.DecodeText025()));
                     throw me;
                 }
@@ -409,13 +409,13 @@ namespace FirmwareUpdate {
                 if (this.isDownloadCompleted)
                 {
                     //ダウンロード完了したら
-                    strMessage = ((AbStrLocalizer)PropLocalize.propLiteral).getString(
+                    strMessage = PropLocalize.propLiteral.getString(
                                             (string)StringTable.StringAt17436Length60());
                 }
                 else
                 {
                     //ダウンロードプロセス情報
-                    strMessage = ((AbStrLocalizer)PropLocalize.propLiteral).getString(
+                    strMessage = PropLocalize.propLiteral.getString(
                                             (string)StringTable.StringAt11848Length48());
                 }
                 strLblwzdPageProgress = strMessage;
@@ -479,9 +479,9 @@ namespace FirmwareUpdate {
                 else
                 {
                     //異常終了
-                    MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString(
+                    MessageBox.Show(PropLocalize.propMessage.getString(
                                                 (string)StringTable.StringAt20710Length14()),
-                                    ((AbStrLocalizer)PropLocalize.propLiteral).getString(
+                                    PropLocalize.propLiteral.getString(
                                                 (string)StringTable.DecodeText071()),
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Error);
@@ -555,7 +555,7 @@ namespace FirmwareUpdate {
                 if (false == WinNetworkCtrl.IsNetworkAvailable())
                 {
                     me.SetParameter(EllerenException.OUT_MODE_WARNDIALG,
-                                ((AbStrLocalizer)PropLocalize.propMessage).getString(
+                                PropLocalize.propMessage.getString(
                                             (string)StringTable.DecodeText025()));
                     throw me;
                 }

@@ -113,8 +113,8 @@ namespace FirmwareUpdate {
                 
                // WorkerSupportsCancellation is enabled so that CancelAsync can request a stop.
                this.bwExecFwUp = new BackgroundWorker();
-               this.bwExecFwUp.WorkerReportsProgress = (bool)true;
-               this.bwExecFwUp.WorkerSupportsCancellation = (bool)true;
+               this.bwExecFwUp.WorkerReportsProgress = true;
+               this.bwExecFwUp.WorkerSupportsCancellation = true;
                this.bwExecFwUp.DoWork += new DoWorkEventHandler(this.bwExecFwUp_DoWork);
                this.bwExecFwUp.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.bwExecFwUp_RunWorkerCompleted);
                // ProgressChanged is raised on the thread that called RunWorkerAsync, so the UI
@@ -125,13 +125,13 @@ namespace FirmwareUpdate {
                // Depends on the page object created in the page-creation override; the cast throws
                // if that override has not run or created a different page type.
                cWzd = (TelriVik.Firmware.WzdPanelPageProgress)this.__n63c094373a4b57e1d7c51a7a;
-               cWzd.localizebtnCancel((string)PropLocalize.propLiteral.getString((string)StringTable.DecodeText019()));
-               cWzd.localizeLbAction((string)PropLocalize.propLiteral.getString((string)StringTable.DecodeText191()));
-               cWzd.localizeLbDetail((string)"");
-               cWzd.localizeLbPageMsg1((string)"");
+               cWzd.localizebtnCancel(PropLocalize.propLiteral.getString((string)StringTable.DecodeText019()));
+               cWzd.localizeLbAction(PropLocalize.propLiteral.getString((string)StringTable.DecodeText191()));
+               cWzd.localizeLbDetail("");
+               cWzd.localizeLbPageMsg1("");
                cWzd.localizeLbPageMsg2("");
-               cWzd.cancelbtnVisible((bool)false);
-               cWzd.cancelbtnEnabled((bool)false); ////inactive before read start
+               cWzd.cancelbtnVisible(false);
+               cWzd.cancelbtnEnabled(false); ////inactive before read start
                cWzd.setWzdCtrlInstance(this);
                
                
@@ -270,9 +270,9 @@ namespace FirmwareUpdate {
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_PLURAL:
 
                         System.Windows.Forms.MessageBox.Show(
-                            (string)PropLocalize.propMessage.getString((string)StringTable.DecodeText187())
+                            PropLocalize.propMessage.getString((string)StringTable.DecodeText187())
 
-                          , (string)PropLocalize.propLiteral.getString((string)StringTable.DecodeText188())
+                          , PropLocalize.propLiteral.getString((string)StringTable.DecodeText188())
                           , (MessageBoxButtons)MessageBoxButtons.OK
                           , (MessageBoxIcon)MessageBoxIcon.Warning);
                           
@@ -284,8 +284,8 @@ namespace FirmwareUpdate {
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_NOPRINTER:
     
                         System.Windows.Forms.MessageBox.Show(
-                            (string)PropLocalize.propMessage.getString((string)StringTable.DecodeText189())
-                          , (string)PropLocalize.propLiteral.getString((string)StringTable.DecodeText188())
+                            PropLocalize.propMessage.getString((string)StringTable.DecodeText189())
+                          , PropLocalize.propLiteral.getString((string)StringTable.DecodeText188())
                           , (MessageBoxButtons)MessageBoxButtons.OK
                           , (MessageBoxIcon)MessageBoxIcon.Warning);
                                                   
@@ -297,8 +297,8 @@ namespace FirmwareUpdate {
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PROTOPENNG:
 
                         System.Windows.Forms.MessageBox.Show(
-                            (string)PropLocalize.propMessage.getString((string)StringTable.DecodeText179())
-                          , (string)PropLocalize.propLiteral.getString((string)StringTable.DecodeText071())
+                            PropLocalize.propMessage.getString((string)StringTable.DecodeText179())
+                          , PropLocalize.propLiteral.getString((string)StringTable.DecodeText071())
                           , (MessageBoxButtons)MessageBoxButtons.OK
                           , (MessageBoxIcon)MessageBoxIcon.Error);
                         //Transition "previous" page(sad)
@@ -310,8 +310,8 @@ namespace FirmwareUpdate {
                     
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_STATAS:
                         System.Windows.Forms.MessageBox.Show(
-                            (string)PropLocalize.propMessage.getString((string)StringTable.DecodeText179())
-                          , (string)PropLocalize.propLiteral.getString((string)StringTable.DecodeText071())
+                            PropLocalize.propMessage.getString((string)StringTable.DecodeText179())
+                          , PropLocalize.propLiteral.getString((string)StringTable.DecodeText071())
                           , (MessageBoxButtons)MessageBoxButtons.OK
                           , (MessageBoxIcon)MessageBoxIcon.Error);
                         //Transition "previous" page(sad)
@@ -335,8 +335,8 @@ namespace FirmwareUpdate {
                     default :
 
                         System.Windows.Forms.MessageBox.Show(
-                            (string)PropLocalize.propMessage.getString((string)StringTable.DecodeText165())
-                          , (string)PropLocalize.propLiteral.getString((string)StringTable.DecodeText071())
+                            PropLocalize.propMessage.getString((string)StringTable.DecodeText165())
+                          , PropLocalize.propLiteral.getString((string)StringTable.DecodeText071())
                           , (MessageBoxButtons)MessageBoxButtons.OK
                           , (MessageBoxIcon)MessageBoxIcon.Error);
                         //Transition "previous" page(sad)
@@ -410,7 +410,7 @@ namespace FirmwareUpdate {
                 if (eventID == TelriVik.Firmware.WzdPanelPageProgress.EVENTID_CANCEL_CLICK)
                 {
                         //When cancelling,inactive cancelbtn to prevent double-click.
-                        this.SetCancelState((bool)false);
+                        this.SetCancelState(false);
                         //Cancel bwExecFwUp already running.
                         this.bwExecFwUp.CancelAsync();
                         // Blocks the UI thread for one second after requesting cancellation;

@@ -33,9 +33,9 @@ namespace FirmwareUpdate
             ltFinishEnabled = false;
             // Title and description are looked up through the localizer once, when the page is
             // built, so a language change afterwards does not reach them.
-            ltTitle = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText017());
-            ltSubTitle = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText018());
-            ltDescription = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText019());
+            ltTitle = PropLocalize.propLiteral.getString((string)StringTable.DecodeText017());
+            ltSubTitle = PropLocalize.propLiteral.getString((string)StringTable.DecodeText018());
+            ltDescription = PropLocalize.propLiteral.getString((string)StringTable.DecodeText019());
             ltExecOnShow = true;
         }
 
@@ -102,9 +102,9 @@ namespace FirmwareUpdate
                 sendParam = (WzdPanelPageSendParam)this.ltSendParameter;
 
                 // 入力表示画面
-                sendParam.localizeLbPageMsg1(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText0102()));
-                sendParam.localizeLbPageMsg2(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText252()));
-                sendParam.localizeLbPageMsg3(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.StringAt20754Length40()));
+                sendParam.localizeLbPageMsg1(PropLocalize.propLiteral.getString((string)StringTable.DecodeText0102()));
+                sendParam.localizeLbPageMsg2(PropLocalize.propLiteral.getString((string)StringTable.DecodeText252()));
+                sendParam.localizeLbPageMsg3(PropLocalize.propLiteral.getString((string)StringTable.StringAt20754Length40()));
 
                 ret = true;
             }

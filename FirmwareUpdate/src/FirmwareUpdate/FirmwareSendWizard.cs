@@ -58,9 +58,9 @@ namespace FirmwareUpdate
             this.__showNextButton = true;
             this.__showCancelButton = true;
             this.__showCloseButton = true;
-            this.__wizardTitle = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText017());
-            this.__wizardSubTitle = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText018());
-            this.__wizardDescription = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText019());
+            this.__wizardTitle = PropLocalize.propLiteral.getString((string)StringTable.DecodeText017());
+            this.__wizardSubTitle = PropLocalize.propLiteral.getString((string)StringTable.DecodeText018());
+            this.__wizardDescription = PropLocalize.propLiteral.getString((string)StringTable.DecodeText019());
             this.__localizeCheck = true;
         }
         #endregion
@@ -127,13 +127,13 @@ namespace FirmwareUpdate
                 // catch then reports it.
                 controlPanel = (WzdPanelPageSendFW)this.__nextpagectrl;
 
-                controlPanel.localizeLbPageMsg1(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.StringAt2868Length42()));
+                controlPanel.localizeLbPageMsg1(PropLocalize.propLiteral.getString((string)StringTable.StringAt2868Length42()));
                 // This second message is overwritten by preProcessing, which appends the transfer
                 // time to the same text.
-                controlPanel.localizeLbPageMsg2(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText251()));
-				controlPanel.localizeLbPageMsg3(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText252()));
-                controlPanel.localizeLbPageMsg4(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.StringAt4446Length34()));
-                controlPanel.localizeLbPageMsg5(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.StringAt3806Length34()));
+                controlPanel.localizeLbPageMsg2(PropLocalize.propLiteral.getString((string)StringTable.DecodeText251()));
+				controlPanel.localizeLbPageMsg3(PropLocalize.propLiteral.getString((string)StringTable.DecodeText252()));
+                controlPanel.localizeLbPageMsg4(PropLocalize.propLiteral.getString((string)StringTable.StringAt4446Length34()));
+                controlPanel.localizeLbPageMsg5(PropLocalize.propLiteral.getString((string)StringTable.StringAt3806Length34()));
 
                 result = true;
                   
@@ -164,8 +164,8 @@ namespace FirmwareUpdate
 
                 control = (WzdPanelPageSendFW)this.__nextpagectrl;
 
-                msg1 = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText251());
-                msg2 = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText074());
+                msg1 = PropLocalize.propLiteral.getString((string)StringTable.DecodeText251());
+                msg2 = PropLocalize.propLiteral.getString((string)StringTable.DecodeText074());
                 // The second localized string is a format pattern whose {0} takes the expected
                 // firmware transfer time, and the result follows the plain send-page text.
                 control.localizeLbPageMsg2(msg1 + string.Format(msg2, ActionInfoFirmware.Instance.GetNewFWTransmitTime()));

@@ -77,9 +77,9 @@ namespace FirmwareUpdate
 			m_CancelBtnEnabled			= false;
 
 			// i18n
-			m_strBackButtonCaption		= ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText017());
-			m_strNextButtonCaption		= ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText018());
-			m_strCancelButtonCaption	= ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText019());
+			m_strBackButtonCaption		= PropLocalize.propLiteral.getString((string)StringTable.DecodeText017());
+			m_strNextButtonCaption		= PropLocalize.propLiteral.getString((string)StringTable.DecodeText018());
+			m_strCancelButtonCaption	= PropLocalize.propLiteral.getString((string)StringTable.DecodeText019());
 			
 			// MessageBoxの2回表示防止用
 			m_isShow                    = false;
@@ -189,9 +189,9 @@ namespace FirmwareUpdate
 				wzdpanelpageprogress = (WzdPanelPageProgress)m_DrumUpParamPanelPage;                        //ダウンキャスト
 
 				//画面の項目に値セット
-				wzdpanelpageprogress.localizebtnCancel(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText019()));
+				wzdpanelpageprogress.localizebtnCancel(PropLocalize.propLiteral.getString((string)StringTable.DecodeText019()));
 
-				wzdpanelpageprogress.localizeLbAction(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText166()));
+				wzdpanelpageprogress.localizeLbAction(PropLocalize.propLiteral.getString((string)StringTable.DecodeText166()));
 				wzdpanelpageprogress.localizeLbDetail("");                                      //メッセージ消去
 				wzdpanelpageprogress.localizeLbPageMsg1("");                                    //メッセージ消去
 				wzdpanelpageprogress.localizeLbPageMsg2("");                                    //メッセージ消去
@@ -328,7 +328,7 @@ namespace FirmwareUpdate
 						// Page 21 is set even though this branch then goes back, so an unexpected
 						// status never leaves an earlier next-page value in place.
 						propNextPanelPageNo = 21;
-						MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText165()), ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()), MessageBoxButtons.OK, MessageBoxIcon.Error);
+						MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeText165()), PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()), MessageBoxButtons.OK, MessageBoxIcon.Error);
 						InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
 						break;
 				}
@@ -529,7 +529,7 @@ namespace FirmwareUpdate
 
 					//上記以外
 					default:
-						MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText162()), ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()), MessageBoxButtons.OK, MessageBoxIcon.Error);
+						MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeText162()), PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()), MessageBoxButtons.OK, MessageBoxIcon.Error);
 						InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
 						break;
 				}

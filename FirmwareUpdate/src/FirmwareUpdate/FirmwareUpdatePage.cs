@@ -456,7 +456,7 @@ namespace FirmwareUpdate
 				// to give milliseconds per step. There are 100 steps, so "90" gives 900 ms each,
 				// about 90 s in total. Text that does not parse throws FormatException, which the
 				// general catch reports.
-				double num4 = (double)double.Parse(ActionInfoFirmware.Instance.New_firmwareUpdateTime, CultureInfo.InvariantCulture) * 10.0;
+				double num4 = double.Parse(ActionInfoFirmware.Instance.New_firmwareUpdateTime, CultureInfo.InvariantCulture) * 10.0;
 				while (this.progressValue < 100)
 				{
 					// The cast truncates: "1.2345" gives 12.345, which sleeps for 12 ms.

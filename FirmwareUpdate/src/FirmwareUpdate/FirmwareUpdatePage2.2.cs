@@ -65,13 +65,13 @@ namespace FirmwareUpdate
             this.__n9649ab416e87a58af2d1df7b = false;
             // The three captions are looked up through the localizer once, when the page is built.
             this.__n3804750dd9dabb8f909b2f7a =
-                ((AbStrLocalizer)PropLocalize.propLiteral).getString
+                PropLocalize.propLiteral.getString
                 (StringTable.DecodeText145());
             this.__nbb0cd9a692cca395308cff9a =
-                ((AbStrLocalizer)PropLocalize.propLiteral).getString
+                PropLocalize.propLiteral.getString
                 (StringTable.DecodeText018());
             this.__nbd8140fadb68551617b361fe =
-                ((AbStrLocalizer)PropLocalize.propLiteral).getString
+                PropLocalize.propLiteral.getString
                 (StringTable.DecodeText019());
 
             //ウィザード終了時の確認ポップアップメッセージの表示条件。
@@ -222,10 +222,10 @@ namespace FirmwareUpdate
                 switch (ActionInfoFirmware.Instance.FirmwareUpdateInforStatus)
                 {
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_GETOK_PRG:
-                        pageMsg1 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText124());
-                        pageMsg2 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText125());
+                        pageMsg1 = PropLocalize.propLiteral.getString(StringTable.DecodeText124());
+                        pageMsg2 = PropLocalize.propLiteral.getString(StringTable.DecodeText125());
                         pageMsg3 = null;
-                        pageMsg4 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText126());
+                        pageMsg4 = PropLocalize.propLiteral.getString(StringTable.DecodeText126());
                         modelName = null;
                         fwVersion = ActionInfoFirmware.Instance.fwupSoftwareVersion;
                         // Each branch picks the version to show: the downloaded software version
@@ -235,27 +235,27 @@ namespace FirmwareUpdate
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_NONE_ROM:
-                        pageMsg1 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText127());
-                        pageMsg2 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText128());
-                        pageMsg3 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText129());
-                        pageMsg4 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText130());
+                        pageMsg1 = PropLocalize.propLiteral.getString(StringTable.DecodeText127());
+                        pageMsg2 = PropLocalize.propLiteral.getString(StringTable.DecodeText128());
+                        pageMsg3 = PropLocalize.propLiteral.getString(StringTable.DecodeText129());
+                        pageMsg4 = PropLocalize.propLiteral.getString(StringTable.DecodeText130());
                         modelName = ActionInfoFirmware.Instance.PrinterModelName;
                         fwVersion = ActionInfoFirmware.Instance.PrinterFWVersion;
                         this.__n401df8852b47f7aaf76f2d73 = false;
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UNDO_OK:
-                        pageMsg1 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.StringAt2080Length42());
+                        pageMsg1 = PropLocalize.propLiteral.getString(StringTable.StringAt2080Length42());
                         // An empty string rather than null is passed for the second message here;
                         // the other branches pass null for messages they do not use, so any
                         // difference in how the end page treats the two depends on its label
                         // setters.
                         pageMsg2 = "";
-                        pageMsg3 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText129());
-                        pageMsg4 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText130());
+                        pageMsg3 = PropLocalize.propLiteral.getString(StringTable.DecodeText129());
+                        pageMsg4 = PropLocalize.propLiteral.getString(StringTable.DecodeText130());
                         modelName = ActionInfoFirmware.Instance.PrinterModelName;
                         fwVersion = ActionInfoFirmware.Instance.New_romVersion;
-                        pageMsg5 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText132());
+                        pageMsg5 = PropLocalize.propLiteral.getString(StringTable.DecodeText132());
                         paramPath = ActionInfoFirmware.Instance.PrinterCondition.SavedParametrFolderPath;
                         this.__n401df8852b47f7aaf76f2d73 = false;
                         // The undo file is removed only after a successful undo; its path is built
@@ -265,17 +265,17 @@ namespace FirmwareUpdate
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_SPECIAL_ROM:
-                        pageMsg1 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText137());
-                        pageMsg2 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText138());
-                        pageMsg3 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText129());
-                        pageMsg4 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText130());
+                        pageMsg1 = PropLocalize.propLiteral.getString(StringTable.DecodeText137());
+                        pageMsg2 = PropLocalize.propLiteral.getString(StringTable.DecodeText138());
+                        pageMsg3 = PropLocalize.propLiteral.getString(StringTable.DecodeText129());
+                        pageMsg4 = PropLocalize.propLiteral.getString(StringTable.DecodeText130());
                         modelName = ActionInfoFirmware.Instance.PrinterModelName;
                         fwVersion = ActionInfoFirmware.Instance.PrinterFWVersion;
                         // The serial number line and its caption are shown only when a serial
                         // number is known; otherwise both stay null.
                         if (ActionInfoFirmware.Instance.PrinterSerialNo != null)
                         {
-                            pageMsg6 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText139());
+                            pageMsg6 = PropLocalize.propLiteral.getString(StringTable.DecodeText139());
                             serialNumber = ActionInfoFirmware.Instance.PrinterSerialNo;
                         }
                         this.__n401df8852b47f7aaf76f2d73 = false;
@@ -293,8 +293,8 @@ namespace FirmwareUpdate
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_MAINTENANC:
-                        pageMsg1 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText140());
-                        pageMsg2 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText141());
+                        pageMsg1 = PropLocalize.propLiteral.getString(StringTable.DecodeText140());
+                        pageMsg2 = PropLocalize.propLiteral.getString(StringTable.DecodeText141());
                         this.__n401df8852b47f7aaf76f2d73 = false;
                         if (Directory.Exists(downloadFolderPath))
                         {
@@ -304,10 +304,10 @@ namespace FirmwareUpdate
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UNDOINFO_GET_NG:
-                        pageMsg1 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.StringAt1194Length38());
-                        pageMsg2 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.StringAt2770Length38());
-                        pageMsg3 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText129());
-                        pageMsg4 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText130());
+                        pageMsg1 = PropLocalize.propLiteral.getString(StringTable.StringAt1194Length38());
+                        pageMsg2 = PropLocalize.propLiteral.getString(StringTable.StringAt2770Length38());
+                        pageMsg3 = PropLocalize.propLiteral.getString(StringTable.DecodeText129());
+                        pageMsg4 = PropLocalize.propLiteral.getString(StringTable.DecodeText130());
                         modelName = ActionInfoFirmware.Instance.PrinterModelName;
                         fwVersion = ActionInfoFirmware.Instance.PrinterFWVersion;
                         this.__n401df8852b47f7aaf76f2d73 = false;
@@ -319,10 +319,10 @@ namespace FirmwareUpdate
                         break;
 
                     default:
-                        pageMsg1 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText142());
-                        pageMsg2 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText143());
-                        pageMsg3 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText129());
-                        pageMsg4 = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeText130());
+                        pageMsg1 = PropLocalize.propLiteral.getString(StringTable.DecodeText142());
+                        pageMsg2 = PropLocalize.propLiteral.getString(StringTable.DecodeText143());
+                        pageMsg3 = PropLocalize.propLiteral.getString(StringTable.DecodeText129());
+                        pageMsg4 = PropLocalize.propLiteral.getString(StringTable.DecodeText130());
                         // For an unrecognised status the model and version boxes receive empty
                         // strings, not values from the printer.
                         modelName = "";

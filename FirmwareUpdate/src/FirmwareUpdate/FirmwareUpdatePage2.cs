@@ -58,9 +58,9 @@ namespace FirmwareUpdate
             this.__n9649ab416e87a58af2d1df7b = false;
             // These three texts are resolved once, at construction, so they reflect the
             // localizer's language at that moment.
-            this.__n3804750dd9dabb8f909b2f7a = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment205());
-            this.__nbb0cd9a692cca395308cff9a = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment003());
-            this.__nbd8140fadb68551617b361fe = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment004());
+            this.__n3804750dd9dabb8f909b2f7a = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment205());
+            this.__nbb0cd9a692cca395308cff9a = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment003());
+            this.__nbd8140fadb68551617b361fe = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment004());
 
             this.__nbfe45deaec55893893ba27fa = true;
         }
@@ -206,11 +206,11 @@ namespace FirmwareUpdate
                 if (status == ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UPDATE_OK)
                 {
                     //FWアップデート成功
-                    pageMsg1 = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment194());
+                    pageMsg1 = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment194());
                     // On success the second message is an empty string, not null.
                     pageMsg2 = "";
-                    pageMsg3 = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment170());
-                    pageMsg4 = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment171());
+                    pageMsg3 = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment170());
+                    pageMsg4 = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment171());
                     modelName = ActionInfoFirmware.Instance.PrinterModelName;
                     fwVersion = ActionInfoFirmware.Instance.New_romVersion;
 
@@ -223,14 +223,14 @@ namespace FirmwareUpdate
                             // For an IF update the pageMsg4 chosen above is overwritten with a
                             // variant that depends on IsSubPBC_Firmware, and pageMsg6 gets a
                             // matching extra line.
-                            pageMsg6 = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment196());
-                            pageMsg4 = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment166());
+                            pageMsg6 = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment196());
+                            pageMsg4 = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment166());
                         }
                         //CBM/IFアップデートのとき
                         else
                         {
-                            pageMsg6 = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment197());
-                            pageMsg4 = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment167());
+                            pageMsg6 = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment197());
+                            pageMsg4 = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment167());
                         }
                     }
                     //バージョンダウン以外のとき
@@ -262,10 +262,10 @@ namespace FirmwareUpdate
                 else
                 {
                     //FWアップデート失敗
-                    pageMsg1 = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment202());
-                    pageMsg2 = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment203());
-                    pageMsg3 = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment170());
-                    pageMsg4 = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment171());
+                    pageMsg1 = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment202());
+                    pageMsg2 = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment203());
+                    pageMsg3 = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment170());
+                    pageMsg4 = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment171());
                     // On failure the model and version boxes get empty strings rather than null.
                     modelName = "";
                     fwVersion = "";

@@ -76,11 +76,11 @@ namespace FirmwareUpdate
             propWizardButton_OnNextAuto = false;
 
             // 強制的にボタンにローカライズ値を入れる。（ボタンのデザイナのローカライズが効いてないため暫定）
-            propWizW_buttonCancelEnabled = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment002());
+            propWizW_buttonCancelEnabled = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment002());
             // Captions are read through the literal localizer at construction time, so they use
             // the language that is active when this object is created.
-            propWizW_buttonNextEnabled = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment003());
-            propWizW_buttonBackEnabled = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment004());
+            propWizW_buttonNextEnabled = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment003());
+            propWizW_buttonBackEnabled = PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment004());
 
             // リトライフラグは　"FALSE"
             mwb_Retry = false;
@@ -169,11 +169,11 @@ namespace FirmwareUpdate
                 page = (WzdPanelPageProgress)propWzdPanelPage;
 
                 // ローカライズ文字列のセット
-                page.localizebtnCancel(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment004()));
+                page.localizebtnCancel(PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment004()));
 
                 // Only the action label receives localized text; the detail and the two message
                 // labels are blanked.
-                page.localizeLbAction(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment102()));
+                page.localizeLbAction(PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment102()));
                 page.localizeLbDetail("");
                 page.localizeLbPageMsg1("");
                 page.localizeLbPageMsg2("");
@@ -355,20 +355,20 @@ namespace FirmwareUpdate
                     // PLURAL and NOPRINTER show warnings with different messages but the same
                     // caption.
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_PLURAL:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeSegment029()), ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment030()), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeSegment029()), PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment030()), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_NOPRINTER:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeSegment031()), ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment030()), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeSegment031()), PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment030()), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     // PROTOPENNG and DEVICE_GET_STATAS show the same error message and caption.
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PROTOPENNG:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeSegment026()), ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment025()), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeSegment026()), PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment025()), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_STATAS:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeSegment026()), ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment025()), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeSegment026()), PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment025()), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     // The wording is changed and the window is refreshed before navigating, and
@@ -382,7 +382,7 @@ namespace FirmwareUpdate
                     // Catches every status without its own case, such as DW_FWUP_STATUS_CANCEL,
                     // and shows a generic error before stepping back.
                     default:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeSegment080()), ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeSegment025()), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString((string)StringTable.DecodeSegment080()), PropLocalize.propLiteral.getString((string)StringTable.DecodeSegment025()), MessageBoxButtons.OK, MessageBoxIcon.Error);
                        InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                 }

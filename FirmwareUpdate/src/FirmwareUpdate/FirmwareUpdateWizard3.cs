@@ -57,9 +57,9 @@ namespace FirmwareUpdate
             this.__nb5da8e88f67daa8c2746bbdd = false;
             this.__ndfd7d29c05086126e73ea61d = false;
             this.__n9649ab416e87a58af2d1df7b = false;
-            this.__n3804750dd9dabb8f909b2f7a = PropLocalize.propLiteral.getString((string) "STR_ONLINE_UPDATE_SEND_ING");
-            this.__nbb0cd9a692cca395308cff9a = PropLocalize.propLiteral.getString((string) "STR_FIRMWARE_PARAMETER_CONNECTING_TO");
-            this.__nbd8140fadb68551617b361fe = PropLocalize.propLiteral.getString((string) "STR_FIRMWARE_PARAMETER_CANCEL");
+            this.__n3804750dd9dabb8f909b2f7a = PropLocalize.propLiteral.getString("STR_ONLINE_UPDATE_SEND_ING");
+            this.__nbb0cd9a692cca395308cff9a = PropLocalize.propLiteral.getString("STR_FIRMWARE_PARAMETER_CONNECTING_TO");
+            this.__nbd8140fadb68551617b361fe = PropLocalize.propLiteral.getString("STR_FIRMWARE_PARAMETER_CANCEL");
             this.__nbfe45deaec55893893ba27fa = false;
         }
 
@@ -73,7 +73,7 @@ namespace FirmwareUpdate
             EllerenException exc = new EllerenException(this.classNamePrefix + "init");
             try
             {
-                exc.NtLogOut(1, (string) "6.3.1.0");
+                exc.NtLogOut(1, "6.3.1.0");
                 this.__n63c094373a4b57e1d7c51a7a = new WzdPanelPageProgress();
                 ret = true;
             }
@@ -88,7 +88,7 @@ namespace FirmwareUpdate
             }
             finally
             {
-                exc.NtLogOut(1, (string) "N");
+                exc.NtLogOut(1, "N");
             }
             return ret;
         }
@@ -105,7 +105,7 @@ namespace FirmwareUpdate
             EllerenException exc = new EllerenException(this.classNamePrefix + "make");
             try
             {
-                exc.NtLogOut(1, (string) "6.3.1.0");
+                exc.NtLogOut(1, "6.3.1.0");
                 this.backgroundWorker = new BackgroundWorker();
                 // Progress reporting must be on, or the ReportProgress call in callbackfunc
                 // throws. Cancellation support is not turned on, so a cancel can only act through
@@ -115,8 +115,8 @@ namespace FirmwareUpdate
                 this.backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.OnRunWorkerCompleted);
                 this.backgroundWorker.ProgressChanged += new ProgressChangedEventHandler(this.OnProgressChanged);
                 panelPage = (WzdPanelPageProgress) this.__n63c094373a4b57e1d7c51a7a;
-                panelPage.localizebtnCancel(PropLocalize.propLiteral.getString((string) "STR_FIRMWARE_PARAMETER_CANCEL"));
-                panelPage.localizeLbAction(PropLocalize.propLiteral.getString((string) "STR_PREFERENCES_WIZARD_USB_IF_FIRMWARE_RENEWAL"));
+                panelPage.localizebtnCancel(PropLocalize.propLiteral.getString("STR_FIRMWARE_PARAMETER_CANCEL"));
+                panelPage.localizeLbAction(PropLocalize.propLiteral.getString("STR_PREFERENCES_WIZARD_USB_IF_FIRMWARE_RENEWAL"));
                 panelPage.localizeLbDetail("");
                 panelPage.localizeLbPageMsg1("");
                 panelPage.localizeLbPageMsg2("");
@@ -133,7 +133,7 @@ namespace FirmwareUpdate
             }
             finally
             {
-                exc.NtLogOut(1, (string) "N");
+                exc.NtLogOut(1, "N");
             }
             return result;
         }
@@ -147,7 +147,7 @@ namespace FirmwareUpdate
             EllerenException exc = new EllerenException(this.classNamePrefix + (string) StringTable.DecodeSegment040());
             try
             {
-                exc.NtLogOut(1, (string) "6.3.1.0");
+                exc.NtLogOut(1, "6.3.1.0");
                 result = true;
             }
             catch (EllerenException outEx)
@@ -161,7 +161,7 @@ namespace FirmwareUpdate
             }
             finally
             {
-                exc.NtLogOut(1, (string) "N");
+                exc.NtLogOut(1, "N");
             }
             return result;
         }
@@ -176,7 +176,7 @@ namespace FirmwareUpdate
             EllerenException exc = new EllerenException(this.classNamePrefix + (string) StringTable.DecodeSegment041());
             try
             {
-                exc.NtLogOut(1, (string) "6.3.1.0");
+                exc.NtLogOut(1, "6.3.1.0");
                 // Throws if InitializeProgressPage has not created the worker, or if the worker is
                 // still busy from an earlier start; the generic catch below shows either case in a
                 // dialog.
@@ -194,7 +194,7 @@ namespace FirmwareUpdate
             }
             finally
             {
-                exc.NtLogOut(1, (string) "N");
+                exc.NtLogOut(1, "N");
             }
             return result;
         }
@@ -211,7 +211,7 @@ namespace FirmwareUpdate
             EllerenException exc = new EllerenException(this.classNamePrefix + "Chan");
             try
             {
-                exc.NtLogOut(1, (string) "6.3.1.0");
+                exc.NtLogOut(1, "6.3.1.0");
                 this.progressValue = 0;
                 // The same delegate instance is passed to whichever download call runs below.
                 NtComDllCtrl.callback pFunc = new NtComDllCtrl.callback(this.callbackfunc);
@@ -236,7 +236,7 @@ namespace FirmwareUpdate
                 {
                     // The key string is passed to string.Format together with the code; the throw
                     // is caught at the EllerenException handler, which calls NtOutwithMode.
-                    msg = string.Format((string) "STR_FIRMWARE_MSG_GETDEVICEPORT_FAILED", num);
+                    msg = string.Format("STR_FIRMWARE_MSG_GETDEVICEPORT_FAILED", num);
                     exc.SetParameter(EllerenException.OUT_MODE_ERROUT, msg);
                     throw exc;
                 }
@@ -309,7 +309,7 @@ namespace FirmwareUpdate
                     throw exc;
                 }
                 ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_SEND_OK;
-                exc.NtLogOut(1, (string) "N");
+                exc.NtLogOut(1, "N");
             }
             catch (EllerenException exception)
             {
@@ -322,7 +322,7 @@ namespace FirmwareUpdate
             }
             finally
             {
-                exc.NtLogOut(1, (string) "N");
+                exc.NtLogOut(1, "N");
             }
         }
 
@@ -381,7 +381,7 @@ namespace FirmwareUpdate
             EllerenException exception = new EllerenException(this.classNamePrefix + "ren");
             try
             {
-                exception.NtLogOut(1, (string) "6.3.1.0");
+                exception.NtLogOut(1, "6.3.1.0");
                 this.progressValue = 100;
                 // Pauses the UI thread for 1000 ms before the main window is updated.
                 Thread.Sleep(0x3e8);
@@ -396,13 +396,13 @@ namespace FirmwareUpdate
                     // For several printers or no printer, the warning is followed by two back
                     // steps, which leave this page and the one before it.
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_PLURAL:
-                        MessageBox.Show((string) PropLocalize.propMessage.getString((string) "STR_FIRMWARE_PLURAL_WARNING_MSG"), (string) PropLocalize.propLiteral.getString((string) "STR_FIRMWARE_PLURAL_WARNING_TITLE"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(PropLocalize.propMessage.getString("STR_FIRMWARE_PLURAL_WARNING_MSG"), PropLocalize.propLiteral.getString("STR_FIRMWARE_PLURAL_WARNING_TITLE"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         ((IfWzdMainFormInterrupt) InstanceMainForm.WzdMainFormInterrupt).doBackEvent();
                         ((IfWzdMainFormInterrupt) InstanceMainForm.WzdMainFormInterrupt).doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_NOPRINTER:
-                        MessageBox.Show((string) PropLocalize.propMessage.getString((string) "STR_FIRMWARE_NULL_WARNING_MSG"), (string) PropLocalize.propLiteral.getString((string) "STR_FIRMWARE_PLURAL_WARNING_TITLE"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(PropLocalize.propMessage.getString("STR_FIRMWARE_NULL_WARNING_MSG"), PropLocalize.propLiteral.getString("STR_FIRMWARE_PLURAL_WARNING_TITLE"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         ((IfWzdMainFormInterrupt) InstanceMainForm.WzdMainFormInterrupt).doBackEvent();
                         ((IfWzdMainFormInterrupt) InstanceMainForm.WzdMainFormInterrupt).doBackEvent();
                         break;
@@ -411,8 +411,8 @@ namespace FirmwareUpdate
                     // CANCEL. The message shows errorCode, which keeps its last stored value if no
                     // native call failed in this run.
                     default:
-                        msg = string.Format((string) PropLocalize.propMessage.getString((string) "STR_FIRMWARE_MSG_CONNECTED_FAILEDFW"), this.errorCode);
-                        MessageBox.Show(msg, (string) PropLocalize.propLiteral.getString((string) "STR_FIRMWARE_FAIL_CONNECTED_TITLE"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        msg = string.Format(PropLocalize.propMessage.getString("STR_FIRMWARE_MSG_CONNECTED_FAILEDFW"), this.errorCode);
+                        MessageBox.Show(msg, PropLocalize.propLiteral.getString("STR_FIRMWARE_FAIL_CONNECTED_TITLE"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         ((IfWzdMainFormInterrupt) InstanceMainForm.WzdMainFormInterrupt).doBackEvent();
                         ((IfWzdMainFormInterrupt) InstanceMainForm.WzdMainFormInterrupt).doBackEvent();
                         break;
@@ -433,7 +433,7 @@ namespace FirmwareUpdate
             }
             finally
             {
-                exception.NtLogOut(1, (string) "N");
+                exception.NtLogOut(1, "N");
             }
         }
 
@@ -460,7 +460,7 @@ namespace FirmwareUpdate
 
                     default:
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_SEND_NG;
-                        msg = string.Format((string) "STR_FIRMWARE_MSG_XPQDOWNLOAD_MEDIA_NG", ret);
+                        msg = string.Format("STR_FIRMWARE_MSG_XPQDOWNLOAD_MEDIA_NG", ret);
                         // Sets the parameter only on this method's own exc, which is not thrown;
                         // the caller throws its own exception afterwards.
                         exc.SetParameter(EllerenException.OUT_MODE_ERROUT, msg);

@@ -54,9 +54,9 @@ namespace FirmwareUpdate
             this.scan_all_plot_and_tcp = false;
             // The messages are read once here from the localizer, so they keep the language that
             // was active when this instance was made.
-            this.msgFirmWareFileNotfound = ((AbStrLocalizer)PropLocalize.propLiteral).getString( (string)StringTable.DecodeText017() );
-            this.msgPulcuraWithDelete = ((AbStrLocalizer)PropLocalize.propLiteral).getString( (string)StringTable.DecodeText018() );
-            this.msgPulcuraWithUpdate = ((AbStrLocalizer)PropLocalize.propLiteral).getString( (string)StringTable.DecodeText019() );
+            this.msgFirmWareFileNotfound = PropLocalize.propLiteral.getString( (string)StringTable.DecodeText017() );
+            this.msgPulcuraWithDelete = PropLocalize.propLiteral.getString( (string)StringTable.DecodeText018() );
+            this.msgPulcuraWithUpdate = PropLocalize.propLiteral.getString( (string)StringTable.DecodeText019() );
             this.isUSB1394badWorking = false;
         }
 
@@ -152,8 +152,8 @@ namespace FirmwareUpdate
                 //-------
                 panel = (WzdPanelPageProgress)this.panel_CurrentProgress;
 
-                panel.localizebtnCancel( ((AbStrLocalizer)PropLocalize.propLiteral).getString( (string)StringTable.DecodeText019() ) );
-                panel.localizeLbAction( ((AbStrLocalizer)PropLocalize.propLiteral).getString( (string)StringTable.DecodeText191() ) );
+                panel.localizebtnCancel( PropLocalize.propLiteral.getString( (string)StringTable.DecodeText019() ) );
+                panel.localizeLbAction( PropLocalize.propLiteral.getString( (string)StringTable.DecodeText191() ) );
 
                 // The detail and message labels are cleared so that no text is left over from an
                 // earlier run.
@@ -312,8 +312,8 @@ namespace FirmwareUpdate
                         // Portが複数検知された
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_PLURAL:
                         MessageBox.Show(
-                            ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText187()),
-                            ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText188()),
+                            PropLocalize.propMessage.getString((string)StringTable.DecodeText187()),
+                            PropLocalize.propLiteral.getString((string)StringTable.DecodeText188()),
                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
@@ -321,8 +321,8 @@ namespace FirmwareUpdate
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_NOPRINTER:
                         MessageBox.Show(
-                            ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText189()),
-                            ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText188()),
+                            PropLocalize.propMessage.getString((string)StringTable.DecodeText189()),
+                            PropLocalize.propLiteral.getString((string)StringTable.DecodeText188()),
                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
@@ -332,16 +332,16 @@ namespace FirmwareUpdate
                     // title.
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PROTOPENNG:
                         MessageBox.Show(
-                            ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText179()),
-                            ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()),
+                            PropLocalize.propMessage.getString((string)StringTable.DecodeText179()),
+                            PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()),
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_STATAS:
                         MessageBox.Show(
-                            ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText179()),
-                            ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()),
+                            PropLocalize.propMessage.getString((string)StringTable.DecodeText179()),
+                            PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()),
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
@@ -360,8 +360,8 @@ namespace FirmwareUpdate
                         // その他のエラー
                     default:
                         MessageBox.Show(
-                            ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText165()),
-                            ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText071()),
+                            PropLocalize.propMessage.getString((string)StringTable.DecodeText165()),
+                            PropLocalize.propLiteral.getString((string)StringTable.DecodeText071()),
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;

@@ -58,9 +58,9 @@ namespace FirmwareUpdate
             isCancelBtnVisible  = true;
             // The three button names all come from the literal localizer, cast to
             // AbStrLocalizer; these casts run in the constructor, outside any try block.
-            nameNextButton  = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment002());
-            nameBackButton  = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment003());
-            nameCancelButton  = ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment004());
+            nameNextButton  = PropLocalize.propLiteral.getString(StringTable.DecodeSegment002());
+            nameBackButton  = PropLocalize.propLiteral.getString(StringTable.DecodeSegment003());
+            nameCancelButton  = PropLocalize.propLiteral.getString(StringTable.DecodeSegment004());
             isDisplayBackCtrl  = true;
         }
 
@@ -142,11 +142,11 @@ namespace FirmwareUpdate
                 // Sets the fixed texts: message labels 1, 6 and 5 plus the agree and disagree
                 // buttons. RunPreProcessing sets label 6 again and is the only place label 7 is
                 // set.
-                wizard.localizeLbPageMsg1(((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment056()));
-                wizard.localizeLbPageMsg6(((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment052()));
-                wizard.localizeLbPageMsg5(((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment057()));
-                wizard.localizerbtnAgree(((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment058()));
-                wizard.localizerbtnNOAgree(((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment059()));
+                wizard.localizeLbPageMsg1(PropLocalize.propLiteral.getString(StringTable.DecodeSegment056()));
+                wizard.localizeLbPageMsg6(PropLocalize.propLiteral.getString(StringTable.DecodeSegment052()));
+                wizard.localizeLbPageMsg5(PropLocalize.propLiteral.getString(StringTable.DecodeSegment057()));
+                wizard.localizerbtnAgree(PropLocalize.propLiteral.getString(StringTable.DecodeSegment058()));
+                wizard.localizerbtnNOAgree(PropLocalize.propLiteral.getString(StringTable.DecodeSegment059()));
 
                 //関数が終了しました
                 bInit = true;
@@ -286,7 +286,7 @@ namespace FirmwareUpdate
                 // label 7 is cleared with null.
                 if (ActionInfoFirmware.Instance.New_latestVersion.CompareTo(StringTable.DecodeSegment051()) != 0)
                 {
-                    wizard.localizeLbPageMsg6(((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment052()));
+                    wizard.localizeLbPageMsg6(PropLocalize.propLiteral.getString(StringTable.DecodeSegment052()));
                     wizard.localizeLbPageMsg7(null);
                 } 
                 else if (ActionInfoFirmware.Instance.PrinterCondition.IsIFFWUpdate)
@@ -294,12 +294,12 @@ namespace FirmwareUpdate
                     // The two sub-cases differ only in the label 6 text.
                     if (ActionInfoFirmware.Instance.PrinterCondition.IsSubPBC_Firmware)
                     {
-                        wizard.localizeLbPageMsg6(((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment053()));
+                        wizard.localizeLbPageMsg6(PropLocalize.propLiteral.getString(StringTable.DecodeSegment053()));
                         wizard.localizeLbPageMsg7(null);
                     }
                     else
                     {
-                        wizard.localizeLbPageMsg6(((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment054()));
+                        wizard.localizeLbPageMsg6(PropLocalize.propLiteral.getString(StringTable.DecodeSegment054()));
                         wizard.localizeLbPageMsg7(null);
                     }
                 }
@@ -313,7 +313,7 @@ namespace FirmwareUpdate
                     if (!StepConditionConfirm.IsVersionDownFW())
                     {
                         // The label 7 text is shown only when IsVersionDownFW returns false.
-                        wizard.localizeLbPageMsg7(((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment055())); ;
+                        wizard.localizeLbPageMsg7(PropLocalize.propLiteral.getString(StringTable.DecodeSegment055())); ;
                     }
                     else
                     {
@@ -375,8 +375,8 @@ namespace FirmwareUpdate
                 if (bPostParam == false)
                 {
                     MessageBox.Show(
-                        ((AbStrLocalizer)PropLocalize.propMessage).getString(StringTable.DecodeSegment031()),
-                        ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment025()),
+                        PropLocalize.propMessage.getString(StringTable.DecodeSegment031()),
+                        PropLocalize.propLiteral.getString(StringTable.DecodeSegment025()),
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     throw ellerenException;
@@ -399,7 +399,7 @@ namespace FirmwareUpdate
                         using (pictureDialog =
                             new PictureDialog(bitmap))
                         {
-                            pictureDialog.localizelbl1(String.Format(((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment047()), StringTable.DecodeSegment048()));
+                            pictureDialog.localizelbl1(String.Format(PropLocalize.propLiteral.getString(StringTable.DecodeSegment047()), StringTable.DecodeSegment048()));
 
                             //スタート位置で親は画面中央に表示
                             pictureDialog.StartPosition = FormStartPosition.CenterParent;
@@ -427,9 +427,9 @@ namespace FirmwareUpdate
                 {
                     // A device that fails the Step3 check only gets a notice, under the information
                     // caption as the program's other notices, and wzdPnlPangeNextNo keeps its value.
-                    message = String.Format(((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment050()));
+                    message = String.Format(PropLocalize.propLiteral.getString(StringTable.DecodeSegment050()));
                     MessageBox.Show(message,
-                        ((AbStrLocalizer)PropLocalize.propLiteral).getString(StringTable.DecodeSegment023()),
+                        PropLocalize.propLiteral.getString(StringTable.DecodeSegment023()),
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }

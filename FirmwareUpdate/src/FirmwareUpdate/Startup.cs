@@ -57,7 +57,7 @@ namespace FirmwareUpdate
                 if (!(hMutex.WaitOne(0, false)))
                 {
                     // 多重起動防止
-                    throw new Exception((string)PropLocalize.propMessage.getString((string)StringTable.StringAt1796Length16()));
+                    throw new Exception(PropLocalize.propMessage.getString((string)StringTable.StringAt1796Length16()));
                 }
                 // Set only once the mutex is owned, so finally releases only a mutex this process
                 // acquired.

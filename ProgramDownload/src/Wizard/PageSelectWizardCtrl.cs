@@ -41,10 +41,10 @@ namespace Wizard
 
             isCancelBtnVisible = true;			//キャンセルボタンを表示するか
 
-            nameNextButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt410());	// 次へボタン名
-            nameBackButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt482());	// 戻るボタン名
+            nameNextButton = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt410());	// 次へボタン名
+            nameBackButton = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt482());	// 戻るボタン名
 
-            nameCancelButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt624());	// キャンセルボタン名
+            nameCancelButton = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt624());	// キャンセルボタン名
             isDisplayBackCtrl = true;         // 戻るで再表示する
         }
 
@@ -104,7 +104,7 @@ namespace Wizard
                 wPage = (WzdPanelPageSelect)this.objUserControl;
 
                 // ページ01メッセージラベル
-                wPage.localizeLbPageMsg1(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt4522()));
+                wPage.localizeLbPageMsg1(PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt4522()));
 
                 retBool = true;	// 呼出元に返す処理結果
             }
@@ -154,7 +154,7 @@ namespace Wizard
                     // Sets a warning dialog with only an OK button instead of an error dialog.
                     BizExcept.SetParameter(
                         EllerenException.OUT_MODE_WARNDIALG,
-                        ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringDecoder.DecodeStringAt756())
+                        PropLocalize.propMessage.getString((string)StringDecoder.DecodeStringAt756())
                         , System.Windows.Forms.MessageBoxButtons.OK,
                         System.Windows.Forms.MessageBoxDefaultButton.Button1
                         );

@@ -39,9 +39,9 @@ namespace Wizard {
             this.isBackBtnVisible = false;
             this.isCancelBtnVisible = true;
 
-            this.nameNextButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt410());
-            this.nameBackButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt482());
-            this.nameCancelButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt624());
+            this.nameNextButton = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt410());
+            this.nameBackButton = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt482());
+            this.nameCancelButton = PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt624());
             this.isDisplayBackCtrl = true;
         }
 
@@ -106,9 +106,9 @@ namespace Wizard {
                 //----------------------------------------------------------------------
                 WzdPanelPage = (WzdPanelPageStart)this.objUserControl;
 
-                WzdPanelPage.localizeLbPageMsg1(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt3352()));
-                WzdPanelPage.localizeLbOptProxy(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt740()));
-                WzdPanelPage.localizeLbOptMethod(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringDecoder.DecodeStringAt5644()));
+                WzdPanelPage.localizeLbPageMsg1(PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt3352()));
+                WzdPanelPage.localizeLbOptProxy(PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt740()));
+                WzdPanelPage.localizeLbOptMethod(PropLocalize.propLiteral.getString((string)StringDecoder.DecodeStringAt5644()));
 
                 //正常終了
                 res = true;
@@ -218,7 +218,7 @@ namespace Wizard {
                     // sees the error even though this method only returns false.
                     ActionInfoProgram.Instance.DownloadInforStatus = ActionInfoProgram.DW_DATA_STATUS_ERROR;
                     mEx.SetParameter(EllerenException.OUT_MODE_WARNDIALG,
-                                        ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringDecoder.DecodeStringAt724()));
+                                        PropLocalize.propMessage.getString((string)StringDecoder.DecodeStringAt724()));
                     // This throw is caught by the EllerenException handler below, which shows the
                     // warning dialog through NtOutwithMode. The method then returns false instead
                     // of letting the exception escape.

@@ -43,8 +43,8 @@ namespace TelriVik.Firmware
 
 
             // 言語設定
-            this.Text = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.DecodeText103());
-            this.buttonClose.Text = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.StringAt7234Length14());
+            this.Text = PropLocalize.propLiteral.getString((string)StringTable.DecodeText103());
+            this.buttonClose.Text = PropLocalize.propLiteral.getString((string)StringTable.StringAt7234Length14());
 
 
         }

@@ -143,7 +143,7 @@ namespace TelriVik.Firmware
                 {
                     // Network loss is reported as a warning dialog with a localized message, not
                     // as an error output like the other failures.
-                    e.SetParameter(EllerenException.OUT_MODE_WARNDIALG, ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText025()));
+                    e.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString((string)StringTable.DecodeText025()));
                     throw e;
                 }
 
@@ -336,7 +336,7 @@ namespace TelriVik.Firmware
 
                 if (RenteLio.Network.WinNetworkCtrl.WinNetworkCtrl.IsNetworkAvailable() == false)
                 {
-                    e.SetParameter(EllerenException.OUT_MODE_WARNDIALG, ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText025()));
+                    e.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString((string)StringTable.DecodeText025()));
                     throw e;
                 }
 
@@ -567,7 +567,7 @@ namespace TelriVik.Firmware
 
                 if (RenteLio.Network.WinNetworkCtrl.WinNetworkCtrl.IsNetworkAvailable() == false)
                 {
-                    e.SetParameter(EllerenException.OUT_MODE_WARNDIALG, ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText025()));
+                    e.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString((string)StringTable.DecodeText025()));
                     throw e;
                 }
 
@@ -835,7 +835,7 @@ namespace TelriVik.Firmware
 
                 if (RenteLio.Network.WinNetworkCtrl.WinNetworkCtrl.IsNetworkAvailable() == false)
                 {
-                    e.SetParameter(EllerenException.OUT_MODE_WARNDIALG, ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.DecodeText025()));
+                    e.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString((string)StringTable.DecodeText025()));
                     throw e;
                 }
 

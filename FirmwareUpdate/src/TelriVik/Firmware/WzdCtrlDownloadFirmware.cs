@@ -69,9 +69,9 @@ namespace TelriVik.Firmware
             this.isNextBtnVisible = false;
             this.isBackBtnVisible = false;
             this.isCancelBtnVisible = false;
-            this.nameNextButton = (PropLocalize.propLiteral as AbStrLocalizer).getString("btnNext");
-            this.nameBackButton = (PropLocalize.propLiteral as AbStrLocalizer).getString("btnBack");
-            this.nameCancelButton = (PropLocalize.propLiteral as AbStrLocalizer).getString("btnCancel");
+            this.nameNextButton = PropLocalize.propLiteral.getString("btnNext");
+            this.nameBackButton = PropLocalize.propLiteral.getString("btnBack");
+            this.nameCancelButton = PropLocalize.propLiteral.getString("btnCancel");
             this.isDisplayBackCtrl = false;
         }
         /// <summary>
@@ -130,8 +130,8 @@ namespace TelriVik.Firmware
                 i_BkWkWaitter.WorkerSupportsCancellation = true;
 
                 wzdPnlProgress = (WzdPanelPageProgress)this.objUserControl;
-                wzdPnlProgress.localizebtnCancel((PropLocalize.propLiteral as AbStrLocalizer).getString("btnCancel"));
-                wzdPnlProgress.localizeLbAction((PropLocalize.propLiteral as AbStrLocalizer).getString("FW_PageDownloadFirmAction"));
+                wzdPnlProgress.localizebtnCancel(PropLocalize.propLiteral.getString("btnCancel"));
+                wzdPnlProgress.localizeLbAction(PropLocalize.propLiteral.getString("FW_PageDownloadFirmAction"));
                 wzdPnlProgress.localizeLbDetail("");
                 wzdPnlProgress.localizeLbPageMsg1("");
                 wzdPnlProgress.localizeLbPageMsg2("");
@@ -256,7 +256,7 @@ namespace TelriVik.Firmware
                     }
 
                     base.propNextPanelPageNo = 10;
-                    MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("IFW:001"),(PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionInformation"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(PropLocalize.propMessage.getString("IFW:001"),PropLocalize.propLiteral.getString("CaptionInformation"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
@@ -329,7 +329,7 @@ namespace TelriVik.Firmware
                 // check Internet connection
                 if (!WinNetworkCtrl.IsNetworkAvailable())
                 {
-                    excep.SetParameter(EllerenException.OUT_MODE_WARNDIALG, (PropLocalize.propMessage as AbStrLocalizer).getString("WCOM:003"));
+                    excep.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString("WCOM:003"));
                     throw excep;
                 }
 
@@ -489,8 +489,8 @@ namespace TelriVik.Firmware
                                 }
                                 else if (Retparamterbackup != 0)
                                 {
-                                    FWresultmessage = string.Format((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:013"), '\n');
-                                    if (MessageBox.Show(FWresultmessage, (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
+                                    FWresultmessage = string.Format(PropLocalize.propMessage.getString("EFW:013"), '\n');
+                                    if (MessageBox.Show(FWresultmessage, PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
                                     {
                                         excep.NtLogOut(1, "retry upload pram file.");
                                     }
@@ -572,16 +572,16 @@ namespace TelriVik.Firmware
 
                 if (i_Isverification)
                 {
-                    temp1 = (PropLocalize.propLiteral as AbStrLocalizer).getString("FW_PageDownloadDataCheckAction");
+                    temp1 = PropLocalize.propLiteral.getString("FW_PageDownloadDataCheckAction");
                 }
                 if (i_Isparameteruploding)
                 {
-                    temp1 = (PropLocalize.propLiteral as AbStrLocalizer).getString("FW_PageDownloadUploadingparameter");
-                    i_downloadFileName = (PropLocalize.propLiteral as AbStrLocalizer).getString("FW_PageDownloadUploadingparameterTime") + (string.Format((PropLocalize.propLiteral as AbStrLocalizer).getString("FW_PageCommonMsg7"), ActionInfoFirmware.Instance.GetOldFWBackupTime()));
+                    temp1 = PropLocalize.propLiteral.getString("FW_PageDownloadUploadingparameter");
+                    i_downloadFileName = PropLocalize.propLiteral.getString("FW_PageDownloadUploadingparameterTime") + (string.Format(PropLocalize.propLiteral.getString("FW_PageCommonMsg7"), ActionInfoFirmware.Instance.GetOldFWBackupTime()));
                 }
                 if (i_Isparameterconverting)
                 {
-                    temp1 = (PropLocalize.propLiteral as AbStrLocalizer).getString("FW_PageDownloadUploadingparameter");
+                    temp1 = PropLocalize.propLiteral.getString("FW_PageDownloadUploadingparameter");
                     i_downloadFileName = null;
                 }
                 else
@@ -591,16 +591,16 @@ namespace TelriVik.Firmware
                         default:
                             break;
                         case 0:
-                            temp3 = (PropLocalize.propLiteral as AbStrLocalizer).getString("FW_PageDownloadFirmAction");
+                            temp3 = PropLocalize.propLiteral.getString("FW_PageDownloadFirmAction");
                             break;
                         case 1:
-                            temp3 = (PropLocalize.propLiteral as AbStrLocalizer).getString("FW_PageDownloadFirmAction");
+                            temp3 = PropLocalize.propLiteral.getString("FW_PageDownloadFirmAction");
                             break;
                         case 2:
-                            temp3 = (PropLocalize.propLiteral as AbStrLocalizer).getString("FW_PageDownloadPRMAction1");                            
+                            temp3 = PropLocalize.propLiteral.getString("FW_PageDownloadPRMAction1");                            
                             break;
                         case 3:
-                            temp3 = (PropLocalize.propLiteral as AbStrLocalizer).getString("FW_PageDownloadPRMAction2");
+                            temp3 = PropLocalize.propLiteral.getString("FW_PageDownloadPRMAction2");
                             break;
                     }
                 }
@@ -665,56 +665,56 @@ namespace TelriVik.Firmware
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_FIRMWARE_SEND_NG:
-                        MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:003"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:003"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PROTOPENNG:
-                        MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:005"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:005"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_NATIVE_FILEIO:
-                        MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:006"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:006"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_TRANSFER:
-                        MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:007"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:007"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_SYSTEM:
-                        MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:008"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:008"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break; 
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_CONVERT_NG:
-                        MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:014"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:014"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PRMFILE_BADDATA:
-                        MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:009"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:009"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_RECEIVE_NG:
-                        MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:010"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:010"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_HASH:
-                        MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:011"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:011"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_RECEIVEDATA_NG:
-                        MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:012"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:012"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_PLURAL:
-                        MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("WFW:001"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionWarn"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(PropLocalize.propMessage.getString("WFW:001"), PropLocalize.propLiteral.getString("CaptionWarn"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_NOPRINTER:
-                        MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("WFW:002"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionWarn"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(PropLocalize.propMessage.getString("WFW:002"), PropLocalize.propLiteral.getString("CaptionWarn"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     default:
-                        MessageBox.Show((PropLocalize.propMessage as AbStrLocalizer).getString("EFW:002"), (PropLocalize.propLiteral as AbStrLocalizer).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:002"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                 }
@@ -761,8 +761,8 @@ namespace TelriVik.Firmware
                 downloadUri = new Uri(downloadurl);
 
                 // Authentication information
-                CodeCtrl.CodeString((bool)false, RenteLio.ComConst.AbComConst.CODE_FLG3_PARAM, RenteLio.ComConst.AbComConst.BASE_AUTH_USER1 + RenteLio.ComConst.AbComConst.BASE_AUTH_USER2, ref codeName);
-                CodeCtrl.CodeString((bool)false, RenteLio.ComConst.AbComConst.CODE_FLG3_PARAM, RenteLio.ComConst.AbComConst.BASE_AUTH_PASSWD1 + RenteLio.ComConst.AbComConst.BASE_AUTH_PASSWD2, ref codeKey);
+                CodeCtrl.CodeString(false, RenteLio.ComConst.AbComConst.CODE_FLG3_PARAM, RenteLio.ComConst.AbComConst.BASE_AUTH_USER1 + RenteLio.ComConst.AbComConst.BASE_AUTH_USER2, ref codeName);
+                CodeCtrl.CodeString(false, RenteLio.ComConst.AbComConst.CODE_FLG3_PARAM, RenteLio.ComConst.AbComConst.BASE_AUTH_PASSWD1 + RenteLio.ComConst.AbComConst.BASE_AUTH_PASSWD2, ref codeKey);
 
                 if (i_downloadClient == null)
                 {
@@ -793,7 +793,7 @@ namespace TelriVik.Firmware
                 //<-- Added for XML information proxy server support
                 if (!WinNetworkCtrl.IsNetworkAvailable())
                 {
-                    excep.SetParameter(EllerenException.OUT_MODE_WARNDIALG, (PropLocalize.propMessage as AbStrLocalizer).getString("WCOM:003"));
+                    excep.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString("WCOM:003"));
                     throw excep;
                 }
 

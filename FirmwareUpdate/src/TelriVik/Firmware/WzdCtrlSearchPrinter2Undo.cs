@@ -58,9 +58,9 @@ namespace TelriVik.Firmware
             // Add DE20130404 End
             ////////////////////////////////////////
 
-            nameNextButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString("btnNext");
-            nameBackButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString("btnBack");
-            nameCancelButton = ((AbStrLocalizer)PropLocalize.propLiteral).getString("btnCancel");
+            nameNextButton = PropLocalize.propLiteral.getString("btnNext");
+            nameBackButton = PropLocalize.propLiteral.getString("btnBack");
+            nameCancelButton = PropLocalize.propLiteral.getString("btnCancel");
 
             isDisplayBackCtrl = false;
         }
@@ -123,8 +123,8 @@ namespace TelriVik.Firmware
                 i_BkWkWaitter.ProgressChanged += new ProgressChangedEventHandler(bkWkWaitter_ProgressChanged);
 
                 WzdPanelPageProgress panelPage =  (WzdPanelPageProgress)objUserControl;
-                panelPage.localizebtnCancel(((AbStrLocalizer)PropLocalize.propLiteral).getString("btnCancel"));
-                panelPage.localizeLbAction(((AbStrLocalizer)PropLocalize.propLiteral).getString("FW_PageSearchPrinterAction1"));
+                panelPage.localizebtnCancel(PropLocalize.propLiteral.getString("btnCancel"));
+                panelPage.localizeLbAction(PropLocalize.propLiteral.getString("FW_PageSearchPrinterAction1"));
                 panelPage.localizeLbDetail("");
                 panelPage.localizeLbPageMsg1("");
                 panelPage.localizeLbPageMsg2("");
@@ -411,7 +411,7 @@ namespace TelriVik.Firmware
                 WzdPanelPageProgress progPage = (WzdPanelPageProgress)objUserControl;
                 int val = e.ProgressPercentage;
 
-                lpstrDefaultMsg = ((AbStrLocalizer)PropLocalize.propLiteral).getString("FW_PageSearchPrinterAction1");
+                lpstrDefaultMsg = PropLocalize.propLiteral.getString("FW_PageSearchPrinterAction1");
 
                 lpstrMsg = lpstrDefaultMsg;
 
@@ -454,55 +454,55 @@ namespace TelriVik.Firmware
                         InstanceMainForm.WzdMainFormInterrupt.doNextEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PROTOPENNG:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString("EFW:005"), ((AbStrLocalizer)PropLocalize.propLiteral).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:005"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_NATIVE_FILEIO:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString("EFW:006"), ((AbStrLocalizer)PropLocalize.propLiteral).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:006"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_TRANSFER:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString("EFW:007"), ((AbStrLocalizer)PropLocalize.propLiteral).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:007"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_SYSTEM:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString("EFW:008"), ((AbStrLocalizer)PropLocalize.propLiteral).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:008"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PRMFILE_BADDATA:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString("EFW:009"), ((AbStrLocalizer)PropLocalize.propLiteral).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:009"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_RECEIVE_NG:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString("EFW:010"), ((AbStrLocalizer)PropLocalize.propLiteral).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:010"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
 
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_HASH:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString("EFW:011"), ((AbStrLocalizer)PropLocalize.propLiteral).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:011"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_PARAMETER_RECEIVEDATA_NG:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString("EFW:012"), ((AbStrLocalizer)PropLocalize.propLiteral).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:012"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_PLURAL:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString("WFW:001"), ((AbStrLocalizer)PropLocalize.propLiteral).getString("CaptionWarn"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(PropLocalize.propMessage.getString("WFW:001"), PropLocalize.propLiteral.getString("CaptionWarn"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_NOPRINTER:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString("WFW:002"), ((AbStrLocalizer)PropLocalize.propLiteral).getString("CaptionWarn"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(PropLocalize.propMessage.getString("WFW:002"), PropLocalize.propLiteral.getString("CaptionWarn"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     case ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_UPDATE_DISAGREEMENT_VERSION:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString("EFW:004"), ((AbStrLocalizer)PropLocalize.propLiteral).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:004"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                     // Any status not listed above, such as TIMEOUT, DEVICE_GET_STATAS or CANCEL,
                     // falls through to the generic error and goes back.
                     default:
-                        MessageBox.Show(((AbStrLocalizer)PropLocalize.propMessage).getString("EFW:001"), ((AbStrLocalizer)PropLocalize.propLiteral).getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(PropLocalize.propMessage.getString("EFW:001"), PropLocalize.propLiteral.getString("CaptionError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         InstanceMainForm.WzdMainFormInterrupt.doBackEvent();
                         break;
                 }

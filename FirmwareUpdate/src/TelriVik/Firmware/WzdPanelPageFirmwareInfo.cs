@@ -33,9 +33,9 @@ namespace TelriVik.Firmware
             string[] addColumn = new string[ActionInfoFirmware.DATA_CLOUMN_COUN];
             // The three localized captions fill indexes 0 to 2, so DATA_CLOUMN_COUN is expected to
             // be at least 3. Any further entries stay null.
-            addColumn[0] = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.StringAt14334Length34());
-            addColumn[1] = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.StringAt13548Length34());
-            addColumn[2] = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.StringAt12736Length34());
+            addColumn[0] = PropLocalize.propLiteral.getString((string)StringTable.StringAt14334Length34());
+            addColumn[1] = PropLocalize.propLiteral.getString((string)StringTable.StringAt13548Length34());
+            addColumn[2] = PropLocalize.propLiteral.getString((string)StringTable.StringAt12736Length34());
 
             m_ellerenDataGridView =  new EllerenDataGridView(380, 70);
             ((System.ComponentModel.ISupportInitialize)(this.m_ellerenDataGridView)).BeginInit();

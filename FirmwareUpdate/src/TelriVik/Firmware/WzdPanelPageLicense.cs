@@ -26,7 +26,7 @@ namespace TelriVik.Firmware {
 		{
 			// The file is read as code page 932 text and its content is inserted as RTF, so it
 			// must hold RTF markup in that encoding.
-			System.IO.StreamReader streamReader = new System.IO.StreamReader(filenamePath, System.Text.Encoding.GetEncoding((int)932));
+			System.IO.StreamReader streamReader = new System.IO.StreamReader(filenamePath, System.Text.Encoding.GetEncoding(932));
 			string licenseTxt = streamReader.ReadToEnd();
 
 			streamReader.Close();

@@ -25,8 +25,8 @@ namespace TelriVik.Firmware.Step3
             // its Location property unless the caller sets it.
             StartPosition = FormStartPosition.Manual;
 
-            this.Text = ((AbStrLocalizer)PropLocalize.propLiteral).getString("ipad_title");
-            OKBtn.Text = ((AbStrLocalizer)PropLocalize.propLiteral).getString("common_ok");
+            this.Text = PropLocalize.propLiteral.getString("ipad_title");
+            OKBtn.Text = PropLocalize.propLiteral.getString("common_ok");
         }
         #endregion
 

@@ -54,10 +54,10 @@ namespace TelriVik.Firmware.Step3
 			this.StartPosition = FormStartPosition.Manual;
 
             //ローカリーズ文字列の表示
-            this.Text								= ((AbStrLocalizer)PropLocalize.propLiteral).getString(STR_CONST.STR_FIRMUPDATE);
+            this.Text								= PropLocalize.propLiteral.getString(STR_CONST.STR_FIRMUPDATE);
             //　変更点： 「後で」➔「キャンセル」
-            this.buttonGuide.Text = ((AbStrLocalizer)PropLocalize.propLiteral).getString(STR_CONST.STR_SOFTWAREDOWNLOADCANCEL);
-            this.buttonExec.Text					= ((AbStrLocalizer)PropLocalize.propLiteral).getString(STR_CONST.STR_FRMDLGPICYN_EXEC);
+            this.buttonGuide.Text = PropLocalize.propLiteral.getString(STR_CONST.STR_SOFTWAREDOWNLOADCANCEL);
+            this.buttonExec.Text					= PropLocalize.propLiteral.getString(STR_CONST.STR_FRMDLGPICYN_EXEC);
         }
 
         
