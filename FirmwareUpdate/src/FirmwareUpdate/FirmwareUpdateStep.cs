@@ -47,7 +47,7 @@ namespace FirmwareUpdate
             base.i_className = StringTable.TextAt17504Of30();
             base.syncObject = new object();
             base.wzdPnlPangeNextNo = 10;
-            base.wzdPnlPageNo = 0x15;
+            base.wzdPnlPageNo = 21;
             base.isBackground = true;
             base.isLastPanel = false;
             base.isNextButton = false;
@@ -196,7 +196,7 @@ namespace FirmwareUpdate
                 if (num > 100)
                 {
                     num = 100;
-                    Helper.Sleep1(0x3e8);
+                    Helper.Sleep1(1000);
                 }
                 page.setProgressValue(num);
                 Helper.UpdateControl1(page);
@@ -629,7 +629,7 @@ namespace FirmwareUpdate
             {
                 Helper.WriteLogEntry22(exception, 1, StringTable.DecodeSegment006());
                 this.downloadPercent = 100;
-                Helper.Sleep5(0x3e8);
+                Helper.Sleep5(1000);
             }
             catch (EllerenException exception2)
             {
@@ -2523,7 +2523,7 @@ namespace FirmwareUpdate
                             Helper.CancelWebClient(((FirmwareUpdateStep) t).webClient);
                         }
                         Helper.CancelWorker(((FirmwareUpdateStep) t).progressWorker);
-                        Helper.Sleep6(0x3e8);
+                        Helper.Sleep6(1000);
                     }
                 }
                 catch (EllerenException exception2)

@@ -27,8 +27,8 @@ namespace TelriVik.Firmware
             // The page numbers say this is page 12 and the next page is 13. All wizard buttons are
             // hidden and disabled, so the page moves forward or back only through the completion
             // handler.
-            this.wzdPnlPangeNextNo = 0xd;
-            this.wzdPnlPageNo = 0xc;
+            this.wzdPnlPangeNextNo = 13;
+            this.wzdPnlPageNo = 12;
             this.isBackground = true;
             this.isLastPanel = false;
             this.isNextButton = false;
@@ -180,7 +180,7 @@ namespace TelriVik.Firmware
                 // Forces the bar to full for the final report; the one-second sleep gives the
                 // waiter at least one more 100 ms tick to show it before the flag is cleared.
                 this.i_progressCount = 100;
-                Thread.Sleep(0x3e8);
+                Thread.Sleep(1000);
             }
             catch (EllerenException exception2)
             {
@@ -413,10 +413,10 @@ namespace TelriVik.Firmware
             EllerenException exception = new EllerenException(this.i_className + "(Getdeviceport)");
             try
             {
-                builder = new StringBuilder(0x100);
-                builder2 = new StringBuilder(0x100);
-                builder3 = new StringBuilder(0x100);
-                builder4 = new StringBuilder(0x100);
+                builder = new StringBuilder(256);
+                builder2 = new StringBuilder(256);
+                builder3 = new StringBuilder(256);
+                builder4 = new StringBuilder(256);
                 exception.NtLogOut(1, "Start--->");
                 NtComDllCtrl.GetDevicePorts(AbCondition.i_USB2_Device_Flag, builder, builder2, builder3, null, ref num2);
                 NtComDllCtrl.GetDevicePorts(AbCondition.i_IEEE1394_Device_Flag, null, null, null, builder4, ref num3);
@@ -464,8 +464,8 @@ namespace TelriVik.Firmware
                 // The device name from the 1394 query is spliced into the fixed path templates at
                 // fixed offsets 31 and 24; the templates must be at least that long or Insert
                 // throws.
-                str = str.Insert(0x1f, str6);
-                str2 = str2.Insert(0x18, str6);
+                str = str.Insert(31, str6);
+                str2 = str2.Insert(24, str6);
                 // Paths are rewritten only when they differ, so an unchanged printer logs nothing.
                 if ((ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name != str.ToString()) || (ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name != str2.ToString()))
                 {
