@@ -63,10 +63,10 @@ namespace TelriVik.Firmware
 
         private void bkWkExcuter_DoWork(object sender, DoWorkEventArgs e)
         {
-            string str;
-            int num = 0;
-            double num2 = 0.0;
-            EllerenException exception = new EllerenException(this.i_className + "(bkWkExcuter_DoWork)");
+            string strOutText;
+            int rtn = 0;
+            double stepWait = 0.0;
+            EllerenException excep = new EllerenException(this.i_className + "(bkWkExcuter_DoWork)");
             try
             {
                 WzdPanelPageProgress userControl = (WzdPanelPageProgress) this.objUserControl;
@@ -75,8 +75,8 @@ namespace TelriVik.Firmware
                 // 0 means one printer and its paths are refreshed, 1 means two or more printers, 2
                 // means none. Any other value leaves the status as it was, so the check below
                 // decides.
-                num = this.GetRefreshedDeviceport();
-                switch (num)
+                rtn = this.GetRefreshedDeviceport();
+                switch (rtn)
                 {
                     case 0:
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_PORTGETOK;
@@ -94,15 +94,15 @@ namespace TelriVik.Firmware
                 // completion handler then shows the matching message from the status set above.
                 if (ActionInfoFirmware.Instance.FirmwareUpdateInforStatus != ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_PORTGETOK)
                 {
-                    str = string.Format("Error Get Refreshed Device port.[{0}]", num);
-                    exception.SetParameter(EllerenException.OUT_MODE_ERROUT, str);
-                    throw exception;
+                    strOutText = string.Format("Error Get Refreshed Device port.[{0}]", rtn);
+                    excep.SetParameter(EllerenException.OUT_MODE_ERROUT, strOutText);
+                    throw excep;
                 }
                 // An unlisted return code leaves the status at the port-found value, which the
                 // check below treats as a failure, so the default branch on completion steps back
                 // twice without a message.
-                num = NtComDllCtrl.SendROMToPrinter(ActionInfoFirmware.Instance.PrinterCondition.Now_Device_Flag, ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, ActionInfoFirmware.Instance.PrinterCondition.NewROMFileFullPath, ms_callback);
-                switch (num)
+                rtn = NtComDllCtrl.SendROMToPrinter(ActionInfoFirmware.Instance.PrinterCondition.Now_Device_Flag, ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, ActionInfoFirmware.Instance.PrinterCondition.NewROMFileFullPath, ms_callback);
+                switch (rtn)
                 {
                     case 0:
                         ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_FIRMWARE_SEND_OK;
@@ -126,11 +126,11 @@ namespace TelriVik.Firmware
                 }
                 if (ActionInfoFirmware.Instance.FirmwareUpdateInforStatus != ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_FIRMWARE_SEND_OK)
                 {
-                    str = string.Format("Error Send FW.[{0}]", num);
-                    exception.SetParameter(EllerenException.OUT_MODE_ERROUT, str);
-                    throw exception;
+                    strOutText = string.Format("Error Send FW.[{0}]", rtn);
+                    excep.SetParameter(EllerenException.OUT_MODE_ERROUT, strOutText);
+                    throw excep;
                 }
-                exception.NtLogOut(1, "Send Printer FW sucseed");
+                excep.NtLogOut(1, "Send Printer FW sucseed");
                 // The transfer bar is shown as complete, then the counter restarts at 0 for the
                 // update-wait phase below; the waiter reports whichever value it reads next.
                 this.i_progressCount = 100;
@@ -142,58 +142,58 @@ namespace TelriVik.Firmware
                 // time; each step lasts the parsed time × 10 ms, so "60" gives 600 ms per step and
                 // 60 s in all. The text is parsed with the invariant culture and a bad value throws
                 // into the general catch.
-                num2 = double.Parse(ActionInfoFirmware.Instance.New_firmwareUpdateTime, System.Globalization.CultureInfo.InvariantCulture) * 10.0;
+                stepWait = double.Parse(ActionInfoFirmware.Instance.New_firmwareUpdateTime, System.Globalization.CultureInfo.InvariantCulture) * 10.0;
                 // This loop writes the counter without the lock; the waiter only reads it, so at
                 // worst one 100 ms report shows a stale step.
                 while (this.i_progressCount < 100)
                 {
-                    Thread.Sleep((int)num2);
+                    Thread.Sleep((int)stepWait);
                     this.i_progressCount++;
                 }
             }
-            catch (EllerenException exception2)
+            catch (EllerenException ellerenEx)
             {
-                exception2.NtOutwithMode();
+                ellerenEx.NtOutwithMode();
             }
-            catch (Exception exception3)
+            catch (Exception ex)
             {
-                exception.SetParameter(exception3.Message);
-                exception.NtErrOutWithDialog();
+                excep.SetParameter(ex.Message);
+                excep.NtErrOutWithDialog();
             }
             finally
             {
-                exception.NtLogOut(1, "End <---");
+                excep.NtLogOut(1, "End <---");
             }
         }
 
         private void bkWkExcuter_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            EllerenException exception = new EllerenException(this.i_className + "(bkWkExcuter_ProgressChanged)");
+            EllerenException excep = new EllerenException(this.i_className + "(bkWkExcuter_ProgressChanged)");
         }
 
         private void bkWkExcuter_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            EllerenException exception = new EllerenException(this.i_className + "(bkWkExcuter_RunWorkerCompleted)");
+            EllerenException excep = new EllerenException(this.i_className + "(bkWkExcuter_RunWorkerCompleted)");
             try
             {
-                exception.NtLogOut(1, "Start--->");
+                excep.NtLogOut(1, "Start--->");
                 // Forces the bar to full for the final report; the one-second sleep gives the
                 // waiter at least one more 100 ms tick to show it before the flag is cleared.
                 this.i_progressCount = 100;
                 Thread.Sleep(1000);
             }
-            catch (EllerenException exception2)
+            catch (EllerenException ellerenEx)
             {
-                exception2.NtOutwithMode();
+                ellerenEx.NtOutwithMode();
             }
-            catch (Exception exception3)
+            catch (Exception ex)
             {
-                exception.SetParameter(exception3.Message);
-                exception.NtErrOutWithDialog();
+                excep.SetParameter(ex.Message);
+                excep.NtErrOutWithDialog();
             }
             finally
             {
-                exception.NtLogOut(1, "End <---");
+                excep.NtLogOut(1, "End <---");
                 // Cleared in finally so the waiter's loop always ends, even if the lines above
                 // throw.
                 this.i_IsbkWkExcuterRun = false;
@@ -202,10 +202,10 @@ namespace TelriVik.Firmware
 
         private void bkWkWaitter_DoWork(object sender, DoWorkEventArgs e)
         {
-            EllerenException exception = new EllerenException(this.i_className + "(bkWkWaitter_DoWork)");
+            EllerenException excep = new EllerenException(this.i_className + "(bkWkWaitter_DoWork)");
             try
             {
-                exception.NtLogOut(1, "Start--->");
+                excep.NtLogOut(1, "Start--->");
                 // Reset before the executor starts so the loop below cannot see a false left over
                 // from an earlier run and exit at once.
                 this.i_IsbkWkExcuterRun = true;
@@ -228,18 +228,18 @@ namespace TelriVik.Firmware
                     }
                 }
             }
-            catch (EllerenException exception2)
+            catch (EllerenException ellerenEx)
             {
-                exception2.NtOutwithMode();
+                ellerenEx.NtOutwithMode();
             }
-            catch (Exception exception3)
+            catch (Exception ex)
             {
-                exception.SetParameter(exception3.Message);
-                exception.NtErrOutWithDialog();
+                excep.SetParameter(ex.Message);
+                excep.NtErrOutWithDialog();
             }
             finally
             {
-                exception.NtLogOut(1, "End <---");
+                excep.NtLogOut(1, "End <---");
             }
         }
 
@@ -247,15 +247,15 @@ namespace TelriVik.Firmware
         {
             WzdPanelPageProgress objUserControl = null;
             string strMsg = null;
-            string str2 = null;
-            string str3 = null;
-            EllerenException exception = new EllerenException(this.i_className + "(bkWkWaitter_ProgressChanged)");
+            string timeFormat = null;
+            string sendMessage = null;
+            EllerenException excep = new EllerenException(this.i_className + "(bkWkWaitter_ProgressChanged)");
             try
             {
                 objUserControl = (WzdPanelPageProgress) this.objUserControl;
                 strMsg = PropLocalize.propLiteral.getString("FW_PageUpdateFWMsg3");
-                str2 = PropLocalize.propLiteral.getString("FW_PageCommonMsg7");
-                str3 = PropLocalize.propLiteral.getString("FW_PageSendFWMsg2");
+                timeFormat = PropLocalize.propLiteral.getString("FW_PageCommonMsg7");
+                sendMessage = PropLocalize.propLiteral.getString("FW_PageSendFWMsg2");
                 objUserControl.localizeLbPageMsg1(PropLocalize.propLiteral.getString("FW_PageCommonMsg1"));
                 objUserControl.localizeLbPageMsg2(PropLocalize.propLiteral.getString("FW_PageUpdateFWMsg4"));
                 if (this.IsfirmwereUpdating)
@@ -263,31 +263,31 @@ namespace TelriVik.Firmware
                     objUserControl.localizeLbAction(PropLocalize.propLiteral.getString("FW_PageConfirmingFWAction"));
                     // In the update phase, the detail label shows the expected update time; before
                     // that it shows the transmit time.
-                    objUserControl.localizeLbDetail(strMsg + string.Format(str2, ActionInfoFirmware.Instance.GetNewFWUpdateTime()));
+                    objUserControl.localizeLbDetail(strMsg + string.Format(timeFormat, ActionInfoFirmware.Instance.GetNewFWUpdateTime()));
                 }
                 else
                 {
-                    objUserControl.localizeLbDetail(str3 + string.Format(str2, ActionInfoFirmware.Instance.GetNewFWTransmitTime()));
+                    objUserControl.localizeLbDetail(sendMessage + string.Format(timeFormat, ActionInfoFirmware.Instance.GetNewFWTransmitTime()));
                 }
                 this.UpdateProgress(e.ProgressPercentage);
             }
-            catch (EllerenException exception2)
+            catch (EllerenException ellerenEx)
             {
-                exception2.NtOutwithMode();
+                ellerenEx.NtOutwithMode();
             }
-            catch (Exception exception3)
+            catch (Exception ex)
             {
-                exception.SetParameter(exception3.Message);
-                exception.NtErrOutWithDialog();
+                excep.SetParameter(ex.Message);
+                excep.NtErrOutWithDialog();
             }
         }
 
         private void bkWkWaitter_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            EllerenException exception = new EllerenException(this.i_className + "(bkWkWaitter_RunWorkerCompleted)");
+            EllerenException excep = new EllerenException(this.i_className + "(bkWkWaitter_RunWorkerCompleted)");
             try
             {
-                exception.NtLogOut(1, "Start--->");
+                excep.NtLogOut(1, "Start--->");
                 // Only a completed send moves forward. Every failure shows its message and steps
                 // back twice, so the wizard returns two pages earlier, not to the page just before
                 // this one.
@@ -350,45 +350,45 @@ namespace TelriVik.Firmware
                         break;
                 }
             }
-            catch (EllerenException exception2)
+            catch (EllerenException ellerenEx)
             {
-                exception2.NtOutwithMode();
+                ellerenEx.NtOutwithMode();
             }
-            catch (Exception exception3)
+            catch (Exception ex)
             {
-                exception.SetParameter(exception3.Message);
-                exception.NtErrOutWithDialog();
+                excep.SetParameter(ex.Message);
+                excep.NtErrOutWithDialog();
             }
             finally
             {
-                exception.NtLogOut(1, "End <---");
+                excep.NtLogOut(1, "End <---");
             }
         }
 
         protected override bool createPanelPage()
         {
-            bool flag = false;
-            EllerenException exception = new EllerenException(this.i_className + "(createPanelPage)");
+            bool ret = false;
+            EllerenException excep = new EllerenException(this.i_className + "(createPanelPage)");
             try
             {
-                exception.NtLogOut(1, "Start--->");
+                excep.NtLogOut(1, "Start--->");
                 this.objUserControl = new WzdPanelPageProgress();
-                flag = true;
+                ret = true;
             }
-            catch (EllerenException exception2)
+            catch (EllerenException ellerenEx)
             {
-                exception2.NtOutwithMode();
+                ellerenEx.NtOutwithMode();
             }
-            catch (Exception exception3)
+            catch (Exception ex)
             {
-                exception.SetParameter(exception3.Message);
-                exception.NtErrOutWithDialog();
+                excep.SetParameter(ex.Message);
+                excep.NtErrOutWithDialog();
             }
             finally
             {
-                exception.NtLogOut(1, "End <---");
+                excep.NtLogOut(1, "End <---");
             }
-            return flag;
+            return ret;
         }
 
         /// <summary>
@@ -398,99 +398,99 @@ namespace TelriVik.Firmware
         /// </summary>
         private int GetRefreshedDeviceport()
         {
-            int num = 0;
+            int rtn = 0;
             StringBuilder builder = null;
             StringBuilder builder2 = null;
             StringBuilder builder3 = null;
-            int num2 = 0;
-            StringBuilder builder4 = null;
-            string str = AbComConst.FIRMWARE_1394_STAT;
-            string str2 = AbComConst.FIRMWARE_1394_PLOT;
-            int num3 = 0;
+            int PShareNumber = 0;
+            StringBuilder cmStatusPath = null;
+            string aStatusPath = AbComConst.FIRMWARE_1394_STAT;
+            string aPlotPath = AbComConst.FIRMWARE_1394_PLOT;
+            int cmShareNumber = 0;
             string msg = null;
-            string str4 = null;
-            string str5 = null;
-            EllerenException exception = new EllerenException(this.i_className + "(Getdeviceport)");
+            string strOutText = null;
+            string strOutText2 = null;
+            EllerenException excep = new EllerenException(this.i_className + "(Getdeviceport)");
             try
             {
                 builder = new StringBuilder(256);
                 builder2 = new StringBuilder(256);
                 builder3 = new StringBuilder(256);
-                builder4 = new StringBuilder(256);
-                exception.NtLogOut(1, "Start--->");
-                NtComDllCtrl.GetDevicePorts(AbCondition.i_USB2_Device_Flag, builder, builder2, builder3, null, ref num2);
-                NtComDllCtrl.GetDevicePorts(AbCondition.i_IEEE1394_Device_Flag, null, null, null, builder4, ref num3);
+                cmStatusPath = new StringBuilder(256);
+                excep.NtLogOut(1, "Start--->");
+                NtComDllCtrl.GetDevicePorts(AbCondition.i_USB2_Device_Flag, builder, builder2, builder3, null, ref PShareNumber);
+                NtComDllCtrl.GetDevicePorts(AbCondition.i_IEEE1394_Device_Flag, null, null, null, cmStatusPath, ref cmShareNumber);
                 // Counts are summed over both buses, so one USB printer plus one 1394 printer
                 // counts as plural.
-                if ((num2 + num3) >= 2)
+                if ((PShareNumber + cmShareNumber) >= 2)
                 {
                     ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_PLURAL;
-                    str4 = string.Format("Error USB Device_Number = {0}", num2);
-                    str5 = string.Format("Error 1394 Device_Number = {0}", num3);
-                    exception.SetParameter(EllerenException.OUT_MODE_ERROUT, str4 + str5);
+                    strOutText = string.Format("Error USB Device_Number = {0}", PShareNumber);
+                    strOutText2 = string.Format("Error 1394 Device_Number = {0}", cmShareNumber);
+                    excep.SetParameter(EllerenException.OUT_MODE_ERROUT, strOutText + strOutText2);
                     // The parameter set here is not logged or thrown, and the status was already
                     // set, so the caller mainly relies on the return code.
                     return 1;
                 }
-                if ((num2 == 0) && (num3 == 0))
+                if ((PShareNumber == 0) && (cmShareNumber == 0))
                 {
                     ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_DEVICE_GET_NOPRINTER;
                     msg = "Error The printer is not connected. ";
-                    exception.SetParameter(EllerenException.OUT_MODE_ERROUT, msg);
+                    excep.SetParameter(EllerenException.OUT_MODE_ERROUT, msg);
                     return 2;
                 }
                 msg = "Number of USB2.0 Printers = ";
-                msg = msg + num2.ToString();
-                exception.NtLogOut(1, msg);
+                msg = msg + PShareNumber.ToString();
+                excep.NtLogOut(1, msg);
                 msg = "Number of IEEE1394 Printers = ";
-                msg = msg + num3.ToString();
-                exception.NtLogOut(1, msg);
+                msg = msg + cmShareNumber.ToString();
+                excep.NtLogOut(1, msg);
                 // USB takes precedence; reaching the 1394 branch below means the USB count is 0
                 // and the 1394 count is 1.
-                if (num2 == 1)
+                if (PShareNumber == 1)
                 {
                     if ((ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name != builder.ToString()) || (ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name != builder2.ToString()))
                     {
                         msg = string.Format("StatPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, builder.ToString());
-                        exception.NtLogOut(1, msg);
+                        excep.NtLogOut(1, msg);
                         msg = string.Format("PlotPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, builder2.ToString());
-                        exception.NtLogOut(1, msg);
+                        excep.NtLogOut(1, msg);
                         ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name = builder.ToString();
                         ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name = builder2.ToString();
                     }
-                    return num;
+                    return rtn;
                 }
-                string str6 = builder4.ToString();
+                string cm_Share_Number = cmStatusPath.ToString();
                 // The device name from the 1394 query is spliced into the fixed path templates at
                 // fixed offsets 31 and 24; the templates must be at least that long or Insert
                 // throws.
-                str = str.Insert(31, str6);
-                str2 = str2.Insert(24, str6);
+                aStatusPath = aStatusPath.Insert(31, cm_Share_Number);
+                aPlotPath = aPlotPath.Insert(24, cm_Share_Number);
                 // Paths are rewritten only when they differ, so an unchanged printer logs nothing.
-                if ((ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name != str.ToString()) || (ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name != str2.ToString()))
+                if ((ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name != aStatusPath.ToString()) || (ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name != aPlotPath.ToString()))
                 {
-                    msg = string.Format("StatPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, str.ToString());
-                    exception.NtLogOut(1, msg);
-                    msg = string.Format("PlotPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, str2.ToString());
-                    exception.NtLogOut(1, msg);
-                    ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name = str.ToString();
-                    ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name = str2.ToString();
+                    msg = string.Format("StatPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name, aStatusPath.ToString());
+                    excep.NtLogOut(1, msg);
+                    msg = string.Format("PlotPath: {0}-->{1}", ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name, aPlotPath.ToString());
+                    excep.NtLogOut(1, msg);
+                    ActionInfoFirmware.Instance.PrinterCondition.StatPath_Name = aStatusPath.ToString();
+                    ActionInfoFirmware.Instance.PrinterCondition.PlotPath_Name = aPlotPath.ToString();
                 }
             }
-            catch (EllerenException exception2)
+            catch (EllerenException ellerenEx)
             {
-                exception2.NtOutwithMode();
+                ellerenEx.NtOutwithMode();
                 ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_SYSTEM;
-                num = -1;
+                rtn = -1;
             }
-            catch (Exception exception3)
+            catch (Exception ex)
             {
-                exception.SetParameter(exception3.Message);
-                exception.NtErrOutWithDialog();
+                excep.SetParameter(ex.Message);
+                excep.NtErrOutWithDialog();
                 ActionInfoFirmware.Instance.FirmwareUpdateInforStatus = ActionInfoFirmware.FIRMWARE_STATUS.DW_FWUP_STATUS_SYSTEM;
-                num = -1;
+                rtn = -1;
             }
-            return num;
+            return rtn;
         }
 
         /// <summary>
@@ -499,12 +499,12 @@ namespace TelriVik.Firmware
         /// </summary>
         protected override bool initPanelPage()
         {
-            bool flag = false;
+            bool ret = false;
             WzdPanelPageProgress objUserControl = null;
-            EllerenException exception = new EllerenException(this.i_className + "(initPanelPage)");
+            EllerenException excep = new EllerenException(this.i_className + "(initPanelPage)");
             try
             {
-                exception.NtLogOut(1, "Start--->");
+                excep.NtLogOut(1, "Start--->");
                 this.i_BkWkWaitter = new BackgroundWorker();
                 this.i_BkWkWaitter.WorkerReportsProgress = true;
                 this.i_BkWkWaitter.DoWork += new DoWorkEventHandler(this.bkWkWaitter_DoWork);
@@ -521,75 +521,75 @@ namespace TelriVik.Firmware
                 objUserControl.localizeLbDetail("");
                 objUserControl.localizeLbPageMsg1("");
                 objUserControl.localizeLbPageMsg2("");
-                flag = true;
+                ret = true;
             }
-            catch (EllerenException exception2)
+            catch (EllerenException ellerenEx)
             {
-                exception2.NtOutwithMode();
+                ellerenEx.NtOutwithMode();
             }
-            catch (Exception exception3)
+            catch (Exception ex)
             {
-                exception.SetParameter(exception3.Message);
-                exception.NtErrOutWithDialog();
+                excep.SetParameter(ex.Message);
+                excep.NtErrOutWithDialog();
             }
             finally
             {
-                exception.NtLogOut(1, "End <---");
+                excep.NtLogOut(1, "End <---");
             }
-            return flag;
+            return ret;
         }
 
         public override bool postProcessing()
         {
-            bool flag = false;
-            EllerenException exception = new EllerenException(this.i_className + "(postProcessing)");
+            bool ret = false;
+            EllerenException excep = new EllerenException(this.i_className + "(postProcessing)");
             try
             {
-                exception.NtLogOut(1, "Start--->");
-                flag = true;
+                excep.NtLogOut(1, "Start--->");
+                ret = true;
             }
-            catch (EllerenException exception2)
+            catch (EllerenException ellerenEx)
             {
-                exception2.NtOutwithMode();
+                ellerenEx.NtOutwithMode();
             }
-            catch (Exception exception3)
+            catch (Exception ex)
             {
-                exception.SetParameter(exception3.Message);
-                exception.NtErrOutWithDialog();
+                excep.SetParameter(ex.Message);
+                excep.NtErrOutWithDialog();
             }
             finally
             {
-                exception.NtLogOut(1, "End <---");
+                excep.NtLogOut(1, "End <---");
             }
-            return flag;
+            return ret;
         }
 
         public override bool preProcessing()
         {
-            bool flag = false;
-            EllerenException exception = new EllerenException(this.i_className + "(preProcessing)");
+            bool ret = false;
+            EllerenException excep = new EllerenException(this.i_className + "(preProcessing)");
             try
             {
-                exception.NtLogOut(1, "Start--->");
+                excep.NtLogOut(1, "Start--->");
                 // Throws if the waiter is still busy from an earlier entry to this page; the
                 // general catch then reports it and this returns false.
                 this.i_BkWkWaitter.RunWorkerAsync();
-                flag = true;
+                ret = true;
             }
-            catch (EllerenException exception2)
+            catch (EllerenException ellerenEx)
             {
-                exception2.NtOutwithMode();
+                ellerenEx.NtOutwithMode();
             }
-            catch (Exception exception3)
+            catch (Exception ex)
             {
-                exception.SetParameter(exception3.Message);
-                exception.NtErrOutWithDialog();
+                excep.SetParameter(ex.Message);
+                excep.NtErrOutWithDialog();
             }
             finally
             {
-                exception.NtLogOut(1, "End <---");
+                excep.NtLogOut(1, "End <---");
             }
-            return flag;
+            return ret;
         }
 
         private void UpdateProgress(int progress)
