@@ -8,10 +8,10 @@
  *   bus=usb|1394     the bus it is on (usb when absent)    port=<name>  its port (USB001)
  *   model=  firmware=  serial=  iffirmware=  the values the status calls give back
  *   command=<text>   the command type (Mrlcomand)          kind=<n>     MainteCommandInfo (0)
- *   cdstat=<n>       connect state of the Step3 call (0)    status=<n>   status calls' result (0)
+ *   cdstat=<n>       connect state of the Step3 call (32)   status=<n>   status calls' result (0)
  *   parameters=<file> the printer's parameter file (printer.prm; relative to RENTELIO_HOME)
  *   mode=<n>         written by ModeChangeFunction, which also puts cdstat to 64 (the printer waits
- *                    in update mode: what the Step3 pages poll for; 0 is "not ready", before the change)
+ *                    in update mode: what the Step3 pages poll for; 32 is idle, 0 is "not ready")
  * A ROM file states its version on its first line, "firmware=<version>" (or a bare "<version>")
  * or "iffirmware=<version>" for interface firmware; SendROMToPrinter records that line.
  * Results, as the callers read them: 0 success; -1 no printer; -2 file error (a missing or empty
@@ -128,8 +128,10 @@ int GetRefreshedStatus_Step3(int flag, const char *dev, char *model, char *ver, 
     state_get("command", v, ""); out(cmd, v);
     state_get("serial", v, ""); out(serial, v);
     state_get("iffirmware", v, ""); out(ifver, v);
-    if (cdstat)
-        *cdstat = state_int("cdstat");
+    if (cdstat) {
+        state_get("cdstat", v, "32");
+        *cdstat = atoi(v);
+    }
     if (mainte)
         *mainte = state_int("kind");
     return state_int("status");

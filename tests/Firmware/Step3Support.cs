@@ -8,7 +8,7 @@ namespace Tests.Firmware
     /// <summary>
     /// A Step3 printer for the simulated printer's state file (stubs/native/printer.c): the Step3 model (the
     /// model name PrinterConditionManager gives Model300000), maintenance flags marking a Step3 device (0x20) of
-    /// parameter step 2 (0x01), not ready until ModeChangeFunction puts it in update mode; and the picture of its
+    /// parameter step 2 (0x01), idle until ModeChangeFunction puts it in update mode; and the picture of its
     /// initialize operation that the Step3 pages show.
     /// </summary>
     internal static class Step3Printer
@@ -17,7 +17,7 @@ namespace Tests.Firmware
 
         public static string State(string firmware)
         {
-            return "model=" + Model + "\nfirmware=" + firmware + "\nserial=SN0003\nkind=33\ncdstat=0\nparameters=printer.prm\n";
+            return "model=" + Model + "\nfirmware=" + firmware + "\nserial=SN0003\nkind=33\nparameters=printer.prm\n";
         }
 
         /// <summary>

@@ -1,7 +1,8 @@
 /*
  * Holds the state of one printer device: its array index, its PropFW record, the interface
  * firmware version, the command type, a status code, a maintenance command and two port names. The
- * IsStat methods each compare the status code with one fixed value. GetManteCmdType maps the
+ * IsStat methods each compare the status code with one fixed value; IsStatReady is true for any code
+ * but the not-ready one. GetManteCmdType maps the
  * command type to a maintenance type: a value equal to FIRMWARE_COMTYPE_STR_MRL3 or
  * FIRMWARE_COMTYPE_STR_MGL2C gives FIRMWARE_COMTYPE_XP, while null or any other string gives
  * FIRMWARE_COMTYPE_WQ, because the constant's Equals is an exact, case-sensitive match. Every
@@ -27,7 +28,7 @@ namespace RenteLio.Properties
         private string commandType = null;  // コマンドの種類
         /// <summary>
         /// Starts at -1, which matches none of the values the IsStat methods test (0, 16, 32, 64
-        /// and 67), so each of them returns false until a status is set.
+        /// and 67), so each of them but IsStatReady returns false until a status is set.
         /// </summary>
         private int deviceStat = -1;        // 機器(プリンタ)の状態
         /// <summary>
@@ -63,8 +64,8 @@ namespace RenteLio.Properties
         //■［戻り値］ True/False
         public bool IsStatReady()
         {
-            // 機器の状態が「動作不可」の状態ならば、trueを返す
-            if (IsStatNotReady())
+            // 機器の状態が「動作不可」の状態でなければ、trueを返す
+            if (!IsStatNotReady())
                 return true;
             return false;
         }
