@@ -235,7 +235,10 @@ namespace TelriVik.Firmware.Manager
 		private void OnEnd(object sender, EventArgs e)
 		{
 			this.Close();
-			this.Dispose();
+			// A modal dialog is disposed by its opener once ShowDialog returns: disposing it here would end
+			// it before FormClosed saves the list and the notify box.
+			if (!this.Modal)
+				this.Dispose();
 		}
 
 		/** デバイスマネージャ → ファーム情報リストボックス**/

@@ -411,6 +411,7 @@ namespace TelriVik.Firmware.Step3
                 // Modal with this form as owner, so the handler returns only when the device
                 // manager closes; the Windows Forms timer keeps ticking meanwhile.
                 deviceMgr.ShowDialog(this);
+                deviceMgr.Dispose();
                 #endregion
             }
             catch (EllerenException me1)
